@@ -19,8 +19,8 @@ namespace SQRDebug {
         public const string INACTIVE_CODE_COLOR_INDEX	= @"\cf5 ";
         public static readonly DateTime EXPDT           = new DateTime(2014, 09, 30);
         /// <summary>
-        /// CodeBase is a URI, so GetDirectoryName leaves a "file:\" prefix. The static constructor
-        /// strips it.
+        /// CodeBase is a URI, so GetDirectoryName leaves a "file:\" prefix ("file:" under Mono). The
+        /// static constructor strips it.
         /// </summary>
         public static readonly string   AppPath         = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
         public static string            CurrentDirectory;
@@ -39,8 +39,8 @@ namespace SQRDebug {
         /// all start on.
         /// </summary>
         static Global() {
-            if (AppPath.Length > 6 && AppPath.Substring(0, 6) == "file:\\")
-                AppPath = AppPath.Substring(6);
+            if (AppPath.StartsWith("file:"))
+                AppPath = AppPath.Substring(5).TrimStart('\\');
 
             ASCIIEncoding encoding = new ASCIIEncoding();
             byte[] found = new byte[]{4};

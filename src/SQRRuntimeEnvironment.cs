@@ -161,7 +161,7 @@ public class SQRRuntimeEnvironment
 	}
 
 	/// <summary>
-	/// Builds the full argument string. View gives a display form with the password masked; the
+	/// Builds the full argument string. Displayable gives a display form with the password masked; the
 	/// executable form carries the debug-only temp file switches.
 	/// </summary>
 	public string getCommandLine(CommandLineType type)
@@ -169,7 +169,7 @@ public class SQRRuntimeEnvironment
 		StringBuilder commandLineSB = new StringBuilder(300);
 		string commandTail;
 		string commandLine;
-		if (type == CommandLineType.View)
+		if (type == CommandLineType.Displayable)
 		{
 			commandLine = _SQRProgramFolder + _SQRProgramBaseName + _SQRProgramExt;
 		}
@@ -227,7 +227,7 @@ public class SQRRuntimeEnvironment
 		string password = _mainForm.txtPassword_Text;
 		// The mask keeps the password's length up to 20 characters, e.g. "secret" shows as
 		// "******".
-		if (type == CommandLineType.View && password.Length > 0)
+		if (type == CommandLineType.Displayable && password.Length > 0)
 		{
 			password = (password.Length > 20 ? "********************" : "********************".Substring(0, password.Length));
 		}
@@ -281,7 +281,7 @@ public class SQRRuntimeEnvironment
 
 		commandLineSB.Append(' ');
 		// Debug runs get no -I here because the temp exec file is run instead.
-		if (_mainForm.RunType != "D" || type == CommandLineType.View)
+		if (_mainForm.RunType != "D" || type == CommandLineType.Displayable)
 		{
 			// Despite its name, this is true once a folder has been added and then puts ";" before
 			// each later one.

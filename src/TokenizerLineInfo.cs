@@ -191,7 +191,7 @@ namespace SQRDebug {
                         case TokenType.OtherSQRSymbol:
                             // Inside an SQL area, keywords stay in the default color unless the
                             // line itself opens the SQL block.
-                            Colored[t.Start] = (inSQLArea == true && ((TokenInfo)Tokens[0]).Token != "BEGIN-SQL") ? SyntaxHighlightColor.Default : SyntaxHighlightColor.SQL;
+                            Colored[t.Start] = (inSQLArea == true && ((TokenInfo)Tokens[0]).Token != "BEGIN-SQL") ? SyntaxHighlightColor.Default : SyntaxHighlightColor.SQRSymbol;
                             break;
                         case TokenType.CompilerDirective:
                             Colored[t.Start] = SyntaxHighlightColor.SQRSymbol;
@@ -200,7 +200,7 @@ namespace SQRDebug {
                             Colored[t.Start] = SyntaxHighlightColor.Variable;
                             break;
                         case TokenType.Array:
-                            Colored[t.Start] = (inSQLArea == true) ? SyntaxHighlightColor.Default : SyntaxHighlightColor.Array;
+                            Colored[t.Start] = (inSQLArea == true) ? SyntaxHighlightColor.Default : SyntaxHighlightColor.Variable;
                             break;
                         case TokenType.Constant:
                             Colored[t.Start] = SyntaxHighlightColor.Constant;

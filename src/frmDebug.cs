@@ -2970,7 +2970,7 @@ namespace SQRDebug
                             {
                                 foreach (SourceLineVariable sourceLineVariable in loopLine.Variables)
                                 {
-                                    if (sourceLineVariable.Type == SourceLineVariableType.Regular)
+                                    if (sourceLineVariable.Type == SourceLineVariableType.Variable)
                                     {
                                         v = ((Variable)_targetProgram.Variables[sourceLineVariable.InternalName]);
 
