@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace SQRDebug.Tests
+{
+    /// <summary>
+    /// Runs code that shows message boxes or dialogs, and closes each one as a user would,
+    /// keeping the texts that were shown.
+    /// </summary>
+    static class MessageBoxes
+    {
+        public static List<string> Answer(Action action, DialogResult answer = DialogResult.OK, Func<Form, bool> respond = null)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(OpenForms()))
+                {
+                    if (!f.Modal || !f.Visible)
+                        continue;
+                    if (respond != null && respond(f))
+                        continue;
+                    texts.Add(f.Text + ": " + AllText(f));
+                    f.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return texts;
+        }
+
+        static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form f in Application.OpenForms)
+                yield return f;
+        }
+
+        public static string AllText(Control c)
+        {
+            string s = c.Text;
+            foreach (Control child in c.Controls)
+                s += " " + AllText(child);
+            return s;
+        }
+    }
+}
