@@ -152,6 +152,8 @@ namespace SQRDebug
 
             Font codeFont = new Font(fontName, 9f);
             Font headingFont = new Font(rtbAlerts.Font, FontStyle.Bold);
+            // The fonts apply only once the box has its window handle.
+            IntPtr handle = rtbAlerts.Handle;
             rtbAlerts.Clear();
             addAlerts(usedOnce, "Variables referenced only once",
                 "Each of these variables appears only once in the program, which often means that its name is misspelled.",
@@ -165,7 +167,7 @@ namespace SQRDebug
             addAlerts(bothCases, "One-letter constants used in both cases",
                 "Each of these letters is used both in upper and in lower case; a comparison with the other case does not match.",
                 headingFont, codeFont);
-            rtbAlerts.SelectionStart = 0;
+            rtbAlerts.Select(0, 0);
 
             return (usedOnce.Count + modified.Count + definedInFlowControl.Count + bothCases.Count) > 0;
         }
@@ -177,19 +179,21 @@ namespace SQRDebug
                 return;
             }
 
-            rtbAlerts.SelectionStart = rtbAlerts.TextLength;
-            rtbAlerts.SelectionFont = headingFont;
-            rtbAlerts.AppendText(heading + "\n");
-            rtbAlerts.SelectionStart = rtbAlerts.TextLength;
-            rtbAlerts.SelectionFont = rtbAlerts.Font;
-            rtbAlerts.AppendText(explanation + "\n");
+            appendText(heading + "\n", headingFont);
+            appendText(explanation + "\n", rtbAlerts.Font);
             foreach (string alert in alerts)
             {
-                rtbAlerts.SelectionStart = rtbAlerts.TextLength;
-                rtbAlerts.SelectionFont = codeFont;
-                rtbAlerts.AppendText("    " + alert + "\n");
+                appendText("    " + alert + "\n", codeFont);
             }
             rtbAlerts.AppendText("\n");
+        }
+
+        private void appendText(string text, Font font)
+        {
+            int start = rtbAlerts.TextLength;
+            rtbAlerts.AppendText(text);
+            rtbAlerts.Select(start, text.Length);
+            rtbAlerts.SelectionFont = font;
         }
     }
 }
