@@ -1,44 +1,651 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace SQRDebug
 {
     /// <summary>
-    /// The Configuration Panel: the main window, which holds the run settings.
+    /// The Configuration Panel: the main window. It holds the run settings in its controls; the
+    /// runtime, the debugger, the wizard and the Options dialog read and write them through the
+    /// *_Text / *_Checked members, whose setters write the control at once. It loads and saves
+    /// configuration files, and starts runs with or without debugging.
     /// </summary>
-    public class frmMain : System.Windows.Forms.Form
+    public partial class frmMain : System.Windows.Forms.Form
     {
-        public RadioButton radRunDebug = new RadioButton();
-        public RadioButton radRunNoDebug = new RadioButton();
+        private const string PRODUCT_NAME = "SP Debugger for SQR";
+        private const string CONFIG_FILTER = "Configuration files (*.sqd)|*.sqd|All files (*.*)|*.*";
 
-        public string txtProgram_Text { get { throw new NotImplementedException(); } }
-        public string txtIncludes_Text { get { throw new NotImplementedException(); } }
-        public string txtInclude1_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public string txtInclude2_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public string txtInclude3_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public string txtInclude4_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public string txtLogFile_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public string txtLisFolder_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public string txtZIF_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public string txtSQRFolder_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public string txtFlags_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public string txtParms_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public string txtDatabaseName_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public string txtUserID_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public string txtPassword_Text { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public object cboDatabaseType_SelectedItem { get { throw new NotImplementedException(); } }
-        public int cboDatabaseType_SelectedIndex { get { throw new NotImplementedException(); } }
-        public bool chkNTAuthentication_Checked { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public bool chkLaunchViewer_Checked { get { throw new NotImplementedException(); } }
-        public string RunType { get { throw new NotImplementedException(); } }
-        public string ExeName { get { throw new NotImplementedException(); } }
-        public string[] FixedPitchFonts { get { throw new NotImplementedException(); } }
+        // Names the SQR executable may have, in the order they are looked for.
+        private static readonly string[] SQR_EXE_NAMES = { "SQRW.EXE", "SQR.EXE" };
 
-        public bool GetExeName() { throw new NotImplementedException(); }
-        public void Unquote(TextBox box) { throw new NotImplementedException(); }
-        public void SetDirty(bool dirty) { throw new NotImplementedException(); }
-        public void SetDatabaseType(string databaseType) { throw new NotImplementedException(); }
-        public void SetBackgroundColor() { throw new NotImplementedException(); }
-        public void ReShow() { throw new NotImplementedException(); }
+        private static string[] _fixedPitchFonts;
+
+        private bool _dirty;
+        // While the controls are filled from a configuration file their change events must not
+        // mark the settings as changed.
+        private bool _loading;
+        private string _exeName = "";
+
+        // Kept across runs: the statistics tell whether the program must be parsed again, the
+        // runtime carries the breakpoints and the rerun requests from one run to the next.
+        private SourceStatistics _sourceStatistics = new SourceStatistics();
+        private SQRRuntimeEnvironment _runtime;
+        private ParameterCollection _parameterCollection;
+        private TargetProgram _targetProgram;
+        private bool _targetBuilt;
+
+        private frmWizard _wizard;
+        private Process _noDebugProcess;
+        private string _newVersion;
+
+        public frmMain()
+        {
+            InitializeComponent();
+
+            // The combo always has a selection, because the runtime calls ToString on it.
+            _loading = true;
+            cboDatabaseType.SelectedIndex = 0;
+            _loading = false;
+            enableLoginBoxes();
+
+            // The debugger's font list is built once here and reused by every debug window.
+            BuildFixedPitchFontList();
+
+            SetBackgroundColor();
+
+            string lastFile = RegistrySettings.ConfigFile;
+            // A last file that has gone since is not worth a message at start: the panel opens
+            // empty.
+            if (lastFile.Trim().Length > 0 && File.Exists(lastFile))
+            {
+                LoadConfiguration(lastFile, true);
+            }
+            SetDirty(false);
+        }
+
+        // ---------- SETTINGS, READ AND WRITTEN BY THE OTHER CLASSES ----------
+
+        public string txtProgram_Text
+        {
+            get { return txtProgram.Text; }
+        }
+
+        /// <summary>
+        /// The non-empty include folder boxes 1 to 4 joined with ";", in search order.
+        /// </summary>
+        public string txtIncludes_Text
+        {
+            get
+            {
+                List<string> parts = new List<string>(4);
+                foreach (TextBox box in new TextBox[] { txtInclude1, txtInclude2, txtInclude3, txtInclude4 })
+                {
+                    string s = box.Text.Trim();
+                    if (s.Length > 0)
+                        parts.Add(s);
+                }
+                return string.Join(";", parts.ToArray());
+            }
+        }
+
+        public string txtInclude1_Text { get { return txtInclude1.Text; } set { txtInclude1.Text = value; } }
+        public string txtInclude2_Text { get { return txtInclude2.Text; } set { txtInclude2.Text = value; } }
+        public string txtInclude3_Text { get { return txtInclude3.Text; } set { txtInclude3.Text = value; } }
+        public string txtInclude4_Text { get { return txtInclude4.Text; } set { txtInclude4.Text = value; } }
+        public string txtLogFile_Text { get { return txtLogFile.Text; } set { txtLogFile.Text = value; } }
+        public string txtLisFolder_Text { get { return txtLisFolder.Text; } set { txtLisFolder.Text = value; } }
+        public string txtZIF_Text { get { return txtZIF.Text; } set { txtZIF.Text = value; } }
+        public string txtSQRFolder_Text { get { return txtSQRFolder.Text; } set { txtSQRFolder.Text = value; } }
+        public string txtFlags_Text { get { return txtFlags.Text; } set { txtFlags.Text = value; } }
+        public string txtParms_Text { get { return txtParms.Text; } set { txtParms.Text = value; } }
+        public string txtDatabaseName_Text { get { return txtDatabaseName.Text; } set { txtDatabaseName.Text = value; } }
+        public string txtUserID_Text { get { return txtUserID.Text; } set { txtUserID.Text = value; } }
+        public string txtPassword_Text { get { return txtPassword.Text; } set { txtPassword.Text = value; } }
+
+        public object cboDatabaseType_SelectedItem
+        {
+            get { return cboDatabaseType.SelectedItem; }
+        }
+
+        public int cboDatabaseType_SelectedIndex
+        {
+            get { return cboDatabaseType.SelectedIndex; }
+        }
+
+        public bool chkNTAuthentication_Checked
+        {
+            get { return chkNTAuthentication.Checked; }
+            set { chkNTAuthentication.Checked = value; }
+        }
+
+        public bool chkLaunchViewer_Checked
+        {
+            get { return chkLaunchViewer.Checked; }
+        }
+
+        /// <summary>
+        /// "D" for a debug run, "N" for a run without debugging, "" while neither is chosen.
+        /// </summary>
+        public string RunType
+        {
+            get
+            {
+                if (radRunDebug.Checked)
+                    return "D";
+                if (radRunNoDebug.Checked)
+                    return "N";
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// Full path of the SQR executable that the last successful GetExeName found.
+        /// </summary>
+        public string ExeName
+        {
+            get { return _exeName; }
+        }
+
+        /// <summary>
+        /// Installed fixed-pitch font families, for the debugger's code font list.
+        /// </summary>
+        public string[] FixedPitchFonts
+        {
+            get { return BuildFixedPitchFontList(); }
+        }
+
+        /// <summary>
+        /// Looks for SQRW.EXE, then SQR.EXE, in the SQR folder. Sets ExeName to the full path and
+        /// returns true when one is there. Shows nothing: the callers word their own messages.
+        /// </summary>
+        public bool GetExeName()
+        {
+            string folder = CleanPath(txtSQRFolder.Text);
+            if (folder.Length == 0)
+                return false;
+            foreach (string name in SQR_EXE_NAMES)
+            {
+                string path;
+                try
+                {
+                    path = (folder.EndsWith("\\") || folder.EndsWith("/")) ? folder + name : Path.Combine(folder, name);
+                }
+                catch (ArgumentException)
+                {
+                    return false;
+                }
+                if (File.Exists(path))
+                {
+                    _exeName = path;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Removes the quotes that pasted paths often carry, from the whole text and from each
+        /// ";"-separated entry, and the blanks around them. The box is changed only when its text
+        /// changes.
+        /// </summary>
+        public void Unquote(TextBox box)
+        {
+            string[] entries = box.Text.Split(';');
+            for (int i = 0; i < entries.Length; i++)
+            {
+                entries[i] = CleanPath(entries[i]);
+            }
+            string result = string.Join(";", entries).Trim();
+            if (result != box.Text)
+            {
+                box.Text = result;
+            }
+        }
+
+        /// <summary>
+        /// Marks whether the settings differ from the configuration file; the title shows a "*"
+        /// while they do.
+        /// </summary>
+        public void SetDirty(bool dirty)
+        {
+            _dirty = dirty;
+            string file = ConfigurationFile.ConfigFileName;
+            string name = (file.Length == 0) ? "(no configuration file)" : Path.GetFileName(file);
+            this.Text = PRODUCT_NAME + " - Configuration Panel - " + name + (dirty ? " *" : "");
+        }
+
+        /// <summary>
+        /// True while there are changes not saved to the configuration file.
+        /// </summary>
+        internal bool Dirty
+        {
+            get { return _dirty; }
+        }
+
+        /// <summary>
+        /// Selects the database type whose text matches, ignoring case and surrounding blanks.
+        /// With no match the selection stays as it is.
+        /// </summary>
+        public void SetDatabaseType(string databaseType)
+        {
+            if (databaseType == null)
+                return;
+            string wanted = databaseType.Trim().ToUpper();
+            for (int i = 0; i < cboDatabaseType.Items.Count; i++)
+            {
+                if (cboDatabaseType.Items[i].ToString().Trim().ToUpper() == wanted)
+                {
+                    cboDatabaseType.SelectedIndex = i;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Applies the background colour chosen in Options.
+        /// </summary>
+        public void SetBackgroundColor()
+        {
+            Color bgColor = RegistrySettings.BackgroundColor;
+            this.BackColor = bgColor;
+            pnlSettings.BackColor = bgColor;
+            grpRunMode.BackColor = bgColor;
+        }
+
+        // ---------- HELPERS ----------
+
+        /// <summary>
+        /// Trims blanks and removes the quotes (" or ') that enclose a path.
+        /// </summary>
+        private static string CleanPath(string text)
+        {
+            string s = text.Trim();
+            while (s.Length >= 2 && ((s[0] == '"' && s[s.Length - 1] == '"') || (s[0] == '\'' && s[s.Length - 1] == '\'')))
+            {
+                s = s.Substring(1, s.Length - 2).Trim();
+            }
+            // A quote left at one end alone is a paste mistake too; paths cannot hold '"'.
+            return s.Trim('"').Trim();
+        }
+
+        private static string[] BuildFixedPitchFontList()
+        {
+            if (_fixedPitchFonts != null)
+                return _fixedPitchFonts;
+
+            List<string> names = new List<string>();
+            using (Bitmap bmp = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                foreach (FontFamily family in FontFamily.Families)
+                {
+                    try
+                    {
+                        if (!family.IsStyleAvailable(FontStyle.Regular))
+                            continue;
+                        using (Font f = new Font(family, 10f, FontStyle.Regular))
+                        {
+                            // A fixed-pitch font gives narrow and wide letters the same width.
+                            float narrow = g.MeasureString("iiiiiiiiii", f, PointF.Empty, StringFormat.GenericTypographic).Width;
+                            float wide = g.MeasureString("WWWWWWWWWW", f, PointF.Empty, StringFormat.GenericTypographic).Width;
+                            if (narrow > 0 && Math.Abs(wide - narrow) < 0.5f)
+                                names.Add(family.Name);
+                        }
+                    }
+                    catch
+                    {
+                        // A font that can't be measured is left out.
+                    }
+                }
+            }
+            names.Sort(StringComparer.CurrentCultureIgnoreCase);
+            _fixedPitchFonts = names.ToArray();
+            return _fixedPitchFonts;
+        }
+
+        private void enableLoginBoxes()
+        {
+            bool login = cboDatabaseType.SelectedItem == null || cboDatabaseType.SelectedItem.ToString() != "No Database Login";
+            txtDatabaseName.Enabled = login;
+            chkNTAuthentication.Enabled = login;
+            txtUserID.Enabled = login && !chkNTAuthentication.Checked;
+            txtPassword.Enabled = login && !chkNTAuthentication.Checked;
+        }
+
+        // ---------- CONFIGURATION FILES ----------
+
+        /// <summary>
+        /// Reads a configuration file into the controls. Returns false, and shows why, when the
+        /// file can't be read.
+        /// </summary>
+        internal bool LoadConfiguration(string path, bool rememberLastConfigFile)
+        {
+            if (!ConfigurationFile.Load(path, rememberLastConfigFile))
+            {
+                SetDirty(_dirty);
+                TopMostMessageBox.Show("The configuration file \"" + path + "\" could not be read.",
+                    "Open Configuration", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return false;
+            }
+
+            _loading = true;
+            try
+            {
+                txtProgram.Text = ConfigurationFile.Program;
+                txtInclude1.Text = ConfigurationFile.Include1;
+                txtInclude2.Text = ConfigurationFile.Include2;
+                txtInclude3.Text = ConfigurationFile.Include3;
+                txtInclude4.Text = ConfigurationFile.Include4;
+                txtLogFile.Text = ConfigurationFile.LogFile;
+                txtLisFolder.Text = ConfigurationFile.ReportFolder;
+                txtZIF.Text = ConfigurationFile.InitializationFile;
+                txtSQRFolder.Text = ConfigurationFile.BinFolder;
+                txtFlags.Text = ConfigurationFile.Flags;
+                txtParms.Text = ConfigurationFile.InputParms;
+                SetDatabaseType(ConfigurationFile.DatabaseType);
+                txtDatabaseName.Text = ConfigurationFile.DatabaseName;
+                txtUserID.Text = ConfigurationFile.UserID;
+                chkNTAuthentication.Checked = ConfigurationFile.NTAuthentication;
+                chkLaunchViewer.Checked = ConfigurationFile.LaunchViewer;
+                switch (ConfigurationFile.RunMode.Trim().ToUpper())
+                {
+                    case "D":
+                        radRunDebug.Checked = true;
+                        break;
+                    case "N":
+                        radRunNoDebug.Checked = true;
+                        break;
+                    default:
+                        radRunDebug.Checked = false;
+                        radRunNoDebug.Checked = false;
+                        break;
+                }
+                // The password belongs to the session, not to the file.
+                if (!ConfigurationFile.KeepPassword)
+                    txtPassword.Text = "";
+                foreach (Control c in pnlSettings.Controls)
+                {
+                    if (c is TextBox)
+                        c.BackColor = SystemColors.Window;
+                }
+            }
+            finally
+            {
+                _loading = false;
+            }
+            enableLoginBoxes();
+            SetDirty(false);
+            return true;
+        }
+
+        /// <summary>
+        /// Copies the controls into ConfigurationFile's settings (all but the password).
+        /// </summary>
+        private void copySettingsToConfiguration()
+        {
+            ConfigurationFile.Program = txtProgram.Text;
+            ConfigurationFile.Include1 = txtInclude1.Text;
+            ConfigurationFile.Include2 = txtInclude2.Text;
+            ConfigurationFile.Include3 = txtInclude3.Text;
+            ConfigurationFile.Include4 = txtInclude4.Text;
+            ConfigurationFile.LogFile = txtLogFile.Text;
+            ConfigurationFile.ReportFolder = txtLisFolder.Text;
+            ConfigurationFile.InitializationFile = txtZIF.Text;
+            ConfigurationFile.BinFolder = txtSQRFolder.Text;
+            ConfigurationFile.Flags = txtFlags.Text;
+            ConfigurationFile.InputParms = txtParms.Text;
+            ConfigurationFile.DatabaseType = cboDatabaseType.SelectedItem == null ? "" : cboDatabaseType.SelectedItem.ToString();
+            ConfigurationFile.DatabaseName = txtDatabaseName.Text;
+            ConfigurationFile.UserID = txtUserID.Text;
+            ConfigurationFile.NTAuthentication = chkNTAuthentication.Checked;
+            ConfigurationFile.LaunchViewer = chkLaunchViewer.Checked;
+            ConfigurationFile.RunMode = RunType;
+        }
+
+        /// <summary>
+        /// Saves to the current configuration file, or asks for a name when there is none yet.
+        /// Returns false when nothing was saved.
+        /// </summary>
+        internal bool SaveConfiguration()
+        {
+            if (ConfigurationFile.ConfigFileName.Length == 0)
+                return SaveConfigurationAs(null);
+            return saveTo(ConfigurationFile.ConfigFileName);
+        }
+
+        /// <summary>
+        /// Saves under a new name. With a null name the user is asked for one.
+        /// </summary>
+        internal bool SaveConfigurationAs(string newFileName)
+        {
+            if (newFileName == null)
+            {
+                using (SaveFileDialog dlg = new SaveFileDialog())
+                {
+                    dlg.Title = "Save Configuration As";
+                    dlg.Filter = CONFIG_FILTER;
+                    dlg.DefaultExt = "sqd";
+                    string current = ConfigurationFile.ConfigFileName;
+                    if (current.Length > 0)
+                    {
+                        try
+                        {
+                            dlg.InitialDirectory = Path.GetDirectoryName(current);
+                            dlg.FileName = Path.GetFileName(current);
+                        }
+                        catch (ArgumentException) { }
+                    }
+                    if (dlg.ShowDialog(this) != DialogResult.OK)
+                        return false;
+                    newFileName = dlg.FileName;
+                }
+            }
+            return saveTo(newFileName);
+        }
+
+        private bool saveTo(string path)
+        {
+            // ConfigurationFile.Save ignores write errors, so find out first whether the file can
+            // be written.
+            try
+            {
+                using (new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write)) { }
+            }
+            catch (Exception ex)
+            {
+                TopMostMessageBox.Show("The configuration could not be saved to \"" + path + "\".\r\n\r\n" + ex.Message,
+                    "Save Configuration", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return false;
+            }
+            copySettingsToConfiguration();
+            if (path == ConfigurationFile.ConfigFileName)
+                ConfigurationFile.Save();
+            else
+                ConfigurationFile.Save(path);
+            SetDirty(false);
+            return true;
+        }
+
+        /// <summary>
+        /// Asks whether to save unsaved changes. Returns false when the user cancels, so the
+        /// action that would lose them must stop.
+        /// </summary>
+        internal bool ConfirmLoseChanges()
+        {
+            if (!_dirty)
+                return true;
+            DialogResult answer = TopMostMessageBox.Show(
+                "The settings have changed. Save the changes to the configuration file?",
+                "Configuration Panel", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (answer == DialogResult.Cancel)
+                return false;
+            if (answer == DialogResult.Yes)
+                return SaveConfiguration();
+            return true;
+        }
+
+        // ---------- CONTROL EVENTS ----------
+
+        private void setting_Changed(object sender, EventArgs e)
+        {
+            if (!_loading)
+                SetDirty(true);
+        }
+
+        private void cboDatabaseType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            enableLoginBoxes();
+            setting_Changed(sender, e);
+        }
+
+        private void chkNTAuthentication_CheckedChanged(object sender, EventArgs e)
+        {
+            enableLoginBoxes();
+            setting_Changed(sender, e);
+        }
+
+        /// <summary>
+        /// Path boxes are unquoted and checked as they are left; a bad path turns yellow.
+        /// </summary>
+        private void pathBox_Leave(object sender, EventArgs e)
+        {
+            TextBox box = (TextBox)sender;
+            Unquote(box);
+            if (box == txtProgram || box == txtZIF)
+                FileSystemValidator.ValidateFile(box);
+            else if (box == txtSQRFolder || box == txtLisFolder || box == txtLogFile)
+                FileSystemValidator.ValidateFolder(box);
+            else
+                FileSystemValidator.ValidateAndReformatListOfFolders(box);
+        }
+
+        private void browseFile(TextBox box, string title, string filter)
+        {
+            using (OpenFileDialog dlg = new OpenFileDialog())
+            {
+                dlg.Title = title;
+                dlg.Filter = filter;
+                dlg.FileName = box.Text.Trim();
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                {
+                    box.Text = dlg.FileName;
+                    box.BackColor = SystemColors.Window;
+                }
+            }
+        }
+
+        private void browseFolder(TextBox box, string description)
+        {
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog())
+            {
+                dlg.Description = description;
+                dlg.SelectedPath = box.Text.Trim();
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                {
+                    box.Text = dlg.SelectedPath;
+                    box.BackColor = SystemColors.Window;
+                }
+            }
+        }
+
+        private void btnBrowseProgram_Click(object sender, EventArgs e)
+        {
+            browseFile(txtProgram, "Select the SQR program", "SQR programs (*.sqr)|*.sqr|All files (*.*)|*.*");
+        }
+
+        private void btnBrowseSQRFolder_Click(object sender, EventArgs e)
+        {
+            browseFolder(txtSQRFolder, "Select the folder containing SQR binaries (SQRW.EXE and/or SQR.EXE).");
+        }
+
+        private void btnBrowseZIF_Click(object sender, EventArgs e)
+        {
+            browseFile(txtZIF, "Select the SQR initialization file", "Initialization files (*.ini)|*.ini|All files (*.*)|*.*");
+        }
+
+        private void btnBrowseLisFolder_Click(object sender, EventArgs e)
+        {
+            browseFolder(txtLisFolder, "Select the folder for report output.");
+        }
+
+        private void btnBrowseInclude1_Click(object sender, EventArgs e) { browseFolder(txtInclude1, "Select include folder 1."); }
+        private void btnBrowseInclude2_Click(object sender, EventArgs e) { browseFolder(txtInclude2, "Select include folder 2."); }
+        private void btnBrowseInclude3_Click(object sender, EventArgs e) { browseFolder(txtInclude3, "Select include folder 3."); }
+        private void btnBrowseInclude4_Click(object sender, EventArgs e) { browseFolder(txtInclude4, "Select include folder 4."); }
+
+        // ---------- MENU: FILE ----------
+
+        private void mnuFileOpen_Click(object sender, EventArgs e)
+        {
+            if (!ConfirmLoseChanges())
+                return;
+            using (OpenFileDialog dlg = new OpenFileDialog())
+            {
+                dlg.Title = "Open Configuration";
+                dlg.Filter = CONFIG_FILTER;
+                string current = ConfigurationFile.ConfigFileName;
+                if (current.Length > 0)
+                {
+                    try { dlg.InitialDirectory = Path.GetDirectoryName(current); } catch (ArgumentException) { }
+                }
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    LoadConfiguration(dlg.FileName, true);
+            }
+        }
+
+        private void mnuFileSave_Click(object sender, EventArgs e)
+        {
+            SaveConfiguration();
+        }
+
+        private void mnuFileSaveAs_Click(object sender, EventArgs e)
+        {
+            SaveConfigurationAs(null);
+        }
+
+        private void mnuFileExit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing && !ConfirmLoseChanges())
+                e.Cancel = true;
+        }
+
+        private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            TempFileCleaner.DeleteFiles();
+        }
+            // ---------- RUNS, TOOLS AND HELP (filled in by the next commit) ----------
+
+        /// <summary>
+        /// Brings the panel back when a debug session closes.
+        /// </summary>
+        public void ReShow()
+        {
+            Show();
+            if (WindowState == FormWindowState.Minimized)
+                WindowState = FormWindowState.Normal;
+            Activate();
+        }
+
+        private void frmMain_Shown(object sender, EventArgs e) { }
+        private void btnRun_Click(object sender, EventArgs e) { }
+        private void mnuRunViewCommandLine_Click(object sender, EventArgs e) { }
+        private void mnuToolsOptions_Click(object sender, EventArgs e) { }
+        private void mnuToolsWizard_Click(object sender, EventArgs e) { }
+        private void mnuHelpPanel_Click(object sender, EventArgs e) { }
+        private void mnuHelpContents_Click(object sender, EventArgs e) { }
+        private void mnuHelpIndex_Click(object sender, EventArgs e) { }
+        private void mnuHelpSearch_Click(object sender, EventArgs e) { }
+        private void mnuHelpRegister_Click(object sender, EventArgs e) { }
+        private void mnuHelpAbout_Click(object sender, EventArgs e) { }
+        private void lnkNewVersion_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
     }
 }
