@@ -42,15 +42,18 @@ namespace SQRDebug
     }
     
     /// <summary>
-    /// Loads the newer rich edit library when it is there; otherwise the default RichTextBox class
-    /// is kept.
+    /// Loads the newer rich edit library when it is there; otherwise, or where there is no
+    /// kernel32, the default RichTextBox class is kept.
     /// </summary>
     protected override System.Windows.Forms.CreateParams CreateParams
     {
       get
       {
         CreateParams cp = base.CreateParams;
-        IntPtr ret = LoadLibrary("msftedit.dll");
+        IntPtr ret = IntPtr.Zero;
+        try { ret = LoadLibrary("msftedit.dll"); }
+        catch (EntryPointNotFoundException) { } // no kernel32 (Mono): the default class stays
+        catch (DllNotFoundException) { }
         if (ret != IntPtr.Zero)
         {
           cp.ClassName = "RICHEDIT50W";

@@ -61,7 +61,7 @@ public class SQRRuntimeEnvironment
 		
 		RandomizeTempFilePathPrefix();
 		// Include folders are semicolon-separated; quotes and spaces are trimmed, empty entries
-		// dropped, and each kept folder gets a trailing backslash.
+		// dropped, and each kept folder gets a trailing directory separator.
 		foreach (string stringIncludeFolder1 in this._mainForm.txtIncludes_Text.Split(
 			new char[] {';'}))
 		{
@@ -70,7 +70,7 @@ public class SQRRuntimeEnvironment
 				string stringIncludeFolder = stringIncludeFolder1.Trim(new char[] {'"', ' '});
 				if (stringIncludeFolder.Length > 0)
 				{
-					if (!stringIncludeFolder.EndsWith("\\")) stringIncludeFolder += '\\';
+					if (!stringIncludeFolder.EndsWith(Path.DirectorySeparatorChar.ToString())) stringIncludeFolder += Path.DirectorySeparatorChar;
 					this._includeFolders.Add(stringIncludeFolder);
 				}
 			}
@@ -297,13 +297,15 @@ public class SQRRuntimeEnvironment
 			commandLineSB.Append(Quote(includeFolders));
 		}
 		commandLineSB.Append(Quote("-O" + _logFile));					
-		if (_mainForm.txtLisFolder_Text.EndsWith("\\"))
+		// The folder ends in the platform's separator: under Mono a backslash before the space
+		// that ends the argument would join it to the next one.
+		if (_mainForm.txtLisFolder_Text.EndsWith(Path.DirectorySeparatorChar.ToString()))
 		{
 			commandLine = _mainForm.txtLisFolder_Text;
 		}
 		else
 		{
-			commandLine = _mainForm.txtLisFolder_Text + '\\';
+			commandLine = _mainForm.txtLisFolder_Text + Path.DirectorySeparatorChar;
 		}
 		commandLineSB.Append(Quote("-F" + commandLine));					
 		commandLineSB.Append(Quote("-ZIF" + _ZIF));					

@@ -85,6 +85,8 @@ namespace SQRDebug
 			_frmDebug.pnlVarTxtValue.ReadOnly = _valueTruncated || _isSubstitutionVariable || (name.StartsWith("&"));
 			_frmDebug.pnlVarPopup.Left = X;
 			_frmDebug.pnlVarPopup.Top = Y - _frmDebug.menuStrip1.Height - _frmDebug.toolStrip1.Height - 40;
+			try
+			{
 			IntPtr hdc = GetDC(_frmDebug.ctlCode.Handle);
 			// Copies the 4x4 block of code-view pixels under the popup's bottom-left corner, so
 			// Paint can draw it over the corner the shadow leaves showing.
@@ -97,6 +99,10 @@ namespace SQRDebug
 			ReleaseDC(_frmDebug.ctlCode.Handle, hdc);
 			graphics.ReleaseHdc(hdcDeskImg);
 			graphics.Dispose();
+			}
+			// Without user32/gdi32 (Mono) the saved corner stays blank.
+			catch (EntryPointNotFoundException) { }
+			catch (DllNotFoundException) { }
 			_frmDebug.pnlVarPopup.BringToFront();
 			if (!_frmDebug.pnlVarTxtValue.ReadOnly)
 			{

@@ -3459,6 +3459,7 @@ namespace SQRDebug
         private void menuClearAllVariableWatches_Click(System.Object sender, System.EventArgs e)
         {
             SendMessageToSQR("WC", false);
+            _runtime.Watches.Clear();
             lvwVariables.BeginUpdate();
             foreach (ListViewItem item in lvwVariables.Items)
             {
