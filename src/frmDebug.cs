@@ -3685,8 +3685,9 @@ namespace SQRDebug
         // Toolstrip event handlers
         private void cboFontName_TextChanged(object sender, EventArgs e)
         {
-            // Font changes are saved to the registry right away.
-            if (cboFontName.Text != _fontName)
+            // Font changes are saved to the registry right away. Mono clears the text before it
+            // sets a new one; the empty text is no font.
+            if (cboFontName.Text != _fontName && cboFontName.Text.Length > 0)
             {
                 _fontName = cboFontName.Text;
                 setFont();
@@ -3772,9 +3773,7 @@ namespace SQRDebug
             pnlVarPopup.Height = maxHeight + 10;
             pnlVarPopup.Invalidate();
 
-            newFont.Dispose();
-            newFont2.Dispose();
-            newFont3.Dispose();
+            // The fonts are not disposed: the controls keep them, and Mono paints with them.
 
             _frmCodeAlerts.BuildCodeAlerts(
                 _targetProgram.Variables,
