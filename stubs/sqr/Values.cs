@@ -1,0 +1,397 @@
+// Stand-in for the SQR runtime, written for this debugger's tests and tries; it is not the real
+// product. This file: values, conversions between text, numbers and dates, and edit masks.
+using System;
+using System.Globalization;
+using System.Text;
+
+namespace SqrStandIn
+{
+	internal enum VKind { Num, Str, Date }
+
+	/// <summary>A number, a string or a date; the sigil of the variable decides what it holds.</summary>
+	internal struct Value
+	{
+		public readonly VKind Kind;
+		public readonly double Num;
+		public readonly string Str;
+		public readonly DateTime Date;
+
+		private Value(VKind kind, double num, string str, DateTime date)
+		{
+			Kind = kind; Num = num; Str = str; Date = date;
+		}
+
+		public static readonly Value Empty = S("");
+		public static readonly Value Zero = N(0);
+
+		public static Value N(double n) { return new Value(VKind.Num, n == 0 ? 0 : n, null, default(DateTime)); }
+		public static Value S(string s) { return new Value(VKind.Str, 0, s ?? "", default(DateTime)); }
+		public static Value D(DateTime d) { return new Value(VKind.Date, 0, null, d); }
+		public static Value B(bool b) { return N(b ? 1 : 0); }
+
+		public bool IsNum { get { return Kind == VKind.Num; } }
+
+		public string AsString()
+		{
+			switch (Kind)
+			{
+				case VKind.Num: return Conv.NumToString(Num);
+				case VKind.Date: return Conv.DateToString(Date);
+				default: return Str;
+			}
+		}
+
+		public double AsNumber()
+		{
+			switch (Kind)
+			{
+				case VKind.Num: return Num;
+				case VKind.Date: return Date.ToOADate();
+				default: return Conv.ToNumber(Str);
+			}
+		}
+
+		public bool Truth()
+		{
+			return Kind == VKind.Num ? Num != 0 : AsString().Length > 0;
+		}
+
+		/// <summary>Converts to what a variable with this sigil holds.</summary>
+		public Value For(char sigil)
+		{
+			if (sigil == '#') return Kind == VKind.Num ? this : N(AsNumber());
+			if (sigil == '$') return Kind == VKind.Num ? S(AsString()) : this;
+			return this;
+		}
+
+		public override string ToString() { return AsString(); }
+	}
+
+	internal static class Conv
+	{
+		public static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+		private static readonly string[] MonthNames = CultureInfo.InvariantCulture.DateTimeFormat.MonthNames;
+
+		/// <summary>Numbers become text with six decimals, e.g. 3 gives "3.000000".</summary>
+		public static string NumToString(double n)
+		{
+			if (double.IsNaN(n) || double.IsInfinity(n)) return "0.000000";
+			return n.ToString("0.000000", Inv);
+		}
+
+		/// <summary>The shortest text for a number: 3 gives "3", 2.5 gives "2.5".</summary>
+		public static string NumToShort(double n)
+		{
+			return Math.Round(n, 10).ToString("0.##########", Inv);
+		}
+
+		/// <summary>Reads the leading number of a text; anything else gives 0 (also "").</summary>
+		public static double ToNumber(string s)
+		{
+			if (s == null) return 0;
+			s = s.Trim();
+			int i = 0;
+			if (i < s.Length && (s[i] == '+' || s[i] == '-')) i++;
+			int digitsStart = i;
+			while (i < s.Length && char.IsDigit(s[i])) i++;
+			if (i < s.Length && s[i] == '.') { i++; while (i < s.Length && char.IsDigit(s[i])) i++; }
+			if (i == digitsStart || (i == digitsStart + 1 && s[digitsStart] == '.')) return 0;
+			if (i < s.Length && (s[i] == 'e' || s[i] == 'E'))
+			{
+				int j = i + 1;
+				if (j < s.Length && (s[j] == '+' || s[j] == '-')) j++;
+				int expStart = j;
+				while (j < s.Length && char.IsDigit(s[j])) j++;
+				if (j > expStart) i = j;
+			}
+			double d;
+			return double.TryParse(s.Substring(0, i), NumberStyles.Float, Inv, out d) ? d : 0;
+		}
+
+		public static bool LooksNumeric(string s)
+		{
+			double d;
+			return double.TryParse(s.Trim(), NumberStyles.Float, Inv, out d);
+		}
+
+		public static string DateToString(DateTime d)
+		{
+			return FormatDate(d, "DD-MON-YYYY HH24:MI:SS");
+		}
+
+		public static DateTime ToDate(Value v)
+		{
+			if (v.Kind == VKind.Date) return v.Date;
+			if (v.Kind == VKind.Num) return DateTime.FromOADate(v.Num);
+			DateTime d;
+			if (TryParseDate(v.Str, null, out d)) return d;
+			throw new SqrError(2301, "Cannot convert '" + v.Str + "' to a date.");
+		}
+
+		public static int Compare(Value a, Value b)
+		{
+			if (a.Kind == VKind.Num && b.Kind == VKind.Num) return a.Num.CompareTo(b.Num);
+			if (a.Kind == VKind.Date || b.Kind == VKind.Date)
+			{
+				DateTime da, db;
+				try { da = ToDate(a); db = ToDate(b); return da.CompareTo(db); }
+				catch (SqrError) { }
+			}
+			if (a.Kind == VKind.Num && LooksNumeric(b.Str)) return a.Num.CompareTo(ToNumber(b.Str));
+			if (b.Kind == VKind.Num && LooksNumeric(a.Str)) return ToNumber(a.Str).CompareTo(b.Num);
+			return string.CompareOrdinal(a.AsString(), b.AsString());
+		}
+
+		// ---------------------------------------------------------------- edit masks
+
+		/// <summary>EDIT: a number, date or text through a mask.</summary>
+		public static string Edit(Value v, string mask)
+		{
+			string upper = mask.ToUpperInvariant();
+			if (v.Kind == VKind.Date) return FormatDate(v.Date, mask);
+			if (upper == "NUMBER" || upper == "MONEY") return NumToShort(v.AsNumber());
+			if (upper == "DATE") return v.AsString();
+			if (IsNumericMask(upper)) return EditNumber(v.AsNumber(), mask);
+			if (v.Kind == VKind.Str && IsDateMask(upper) && upper.IndexOf('X') < 0)
+			{
+				DateTime d;
+				if (TryParseDate(v.Str, null, out d)) return FormatDate(d, mask);
+			}
+			return EditText(v.AsString(), mask);
+		}
+
+		private static bool IsNumericMask(string m)
+		{
+			if (m.IndexOfAny(new[] { '9', '0', '8' }) < 0) return false;
+			foreach (char c in m)
+			{
+				if (char.IsLetter(c)) return false;
+			}
+			return true;
+		}
+
+		private static bool IsDateMask(string m)
+		{
+			foreach (string t in new[] { "YY", "MM", "DD", "HH", "MI", "SS", "MON", "DAY", "NNN" })
+			{
+				if (m.Contains(t)) return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// 9 is a digit with a blank when not needed, 0 a digit with a zero, 8 a digit that is left
+		/// out when not needed (so '88888888' gives the plain integer); '.' splits off the decimals,
+		/// ',' groups, a '-' or 'MI' shows the sign, and other characters are copied.
+		/// </summary>
+		public static string EditNumber(double n, string mask)
+		{
+			bool neg = n < 0;
+			double a = Math.Abs(n);
+			int dot = mask.IndexOf('.');
+			string intMask = dot >= 0 ? mask.Substring(0, dot) : mask;
+			string decMask = dot >= 0 ? mask.Substring(dot + 1) : "";
+			int decDigits = 0;
+			foreach (char c in decMask) { if (IsDigitPos(c)) decDigits++; }
+			a = Math.Round(a, decDigits, MidpointRounding.AwayFromZero);
+			string digits = a.ToString("F" + decDigits, Inv);
+			string intDigits = decDigits > 0 ? digits.Substring(0, digits.IndexOf('.')) : digits;
+			string decPart = decDigits > 0 ? digits.Substring(digits.IndexOf('.') + 1) : "";
+			bool signInMask = mask.IndexOf('-') >= 0;
+
+			int intPositions = 0;
+			foreach (char c in intMask) { if (IsDigitPos(c)) intPositions++; }
+			if (intPositions == 0 && intDigits == "0") intDigits = "";
+			if (intDigits.Length > intPositions) return new string('*', mask.Length);
+
+			// The integer part is filled from the right.
+			StringBuilder left = new StringBuilder();
+			int di = intDigits.Length - 1;
+			for (int i = intMask.Length - 1; i >= 0; i--)
+			{
+				char c = intMask[i];
+				if (IsDigitPos(c))
+				{
+					if (di >= 0) left.Insert(0, intDigits[di--]);
+					else if (c == '0') left.Insert(0, '0');
+					else if (c == '9') left.Insert(0, ' ');
+				}
+				else if (c == ',')
+				{
+					if (di >= 0 || intMask.Substring(0, i).IndexOf('0') >= 0) left.Insert(0, ',');
+					else if (intMask.Substring(0, i).IndexOf('9') >= 0) left.Insert(0, ' ');
+				}
+				else if (c == '-') left.Insert(0, neg ? '-' : ' ');
+				else left.Insert(0, c);
+			}
+			string result = left.ToString();
+			if (dot >= 0)
+			{
+				StringBuilder right = new StringBuilder(".");
+				int dj = 0;
+				foreach (char c in decMask)
+				{
+					if (IsDigitPos(c)) { if (dj < decPart.Length) right.Append(decPart[dj++]); }
+					else if (c == '-') right.Append(neg ? '-' : ' ');
+					else right.Append(c);
+				}
+				result += right.ToString();
+			}
+			if (neg && !signInMask)
+			{
+				// The sign goes just before the first digit, into a blank when there is one.
+				int first = 0;
+				while (first < result.Length && result[first] == ' ') first++;
+				result = first > 0 ? result.Substring(0, first - 1) + "-" + result.Substring(first) : "-" + result;
+			}
+			return result;
+		}
+
+		private static bool IsDigitPos(char c) { return c == '9' || c == '0' || c == '8'; }
+
+		/// <summary>Text masks: each X takes the next character, anything else is copied.</summary>
+		public static string EditText(string s, string mask)
+		{
+			StringBuilder sb = new StringBuilder();
+			int si = 0;
+			foreach (char c in mask)
+			{
+				if (c == 'X' || c == 'x') { if (si < s.Length) sb.Append(s[si++]); else sb.Append(' '); }
+				else sb.Append(c);
+			}
+			return sb.ToString();
+		}
+
+		// ---------------------------------------------------------------- dates
+
+		private static readonly string[] DateTokens =
+			{ "YYYY", "SSSSS", "MONTH", "HH24", "HH12", "YYY", "MON", "DAY", "NNN", "YY", "MM", "DD", "DY", "HH", "MI", "SS", "AM", "PM", "Y" };
+
+		private static string MatchToken(string mask, int i)
+		{
+			foreach (string t in DateTokens)
+			{
+				if (string.Compare(mask, i, t, 0, t.Length, StringComparison.OrdinalIgnoreCase) == 0) return t;
+			}
+			return null;
+		}
+
+		private static string Cased(string text, string maskPart)
+		{
+			if (maskPart.ToUpperInvariant() == maskPart) return text.ToUpperInvariant();
+			if (maskPart.Length > 1 && char.IsUpper(maskPart[0])) return char.ToUpperInvariant(text[0]) + text.Substring(1).ToLowerInvariant();
+			return text.ToLowerInvariant();
+		}
+
+		/// <summary>YYYY YY MM MON MONTH DD DAY DY HH24 HH12 HH MI SS SSSSS (seconds since midnight) NNN (ms) AM/PM.</summary>
+		public static string FormatDate(DateTime d, string mask)
+		{
+			StringBuilder sb = new StringBuilder();
+			int i = 0;
+			while (i < mask.Length)
+			{
+				string t = MatchToken(mask, i);
+				if (t == null) { sb.Append(mask[i]); i++; continue; }
+				string part = mask.Substring(i, t.Length);
+				switch (t)
+				{
+					case "YYYY": sb.Append(d.Year.ToString("0000")); break;
+					case "YYY": sb.Append((d.Year % 1000).ToString("000")); break;
+					case "YY": sb.Append((d.Year % 100).ToString("00")); break;
+					case "Y": sb.Append((d.Year % 10).ToString("0")); break;
+					case "MM": sb.Append(d.Month.ToString("00")); break;
+					case "MON": sb.Append(Cased(MonthNames[d.Month - 1].Substring(0, 3), part)); break;
+					case "MONTH": sb.Append(Cased(MonthNames[d.Month - 1], part)); break;
+					case "DD": sb.Append(d.Day.ToString("00")); break;
+					case "DAY": sb.Append(Cased(d.DayOfWeek.ToString(), part)); break;
+					case "DY": sb.Append(Cased(d.DayOfWeek.ToString().Substring(0, 3), part)); break;
+					case "HH24": sb.Append(d.Hour.ToString("00")); break;
+					case "HH12":
+					case "HH": sb.Append(((d.Hour + 11) % 12 + 1).ToString("00")); break;
+					case "MI": sb.Append(d.Minute.ToString("00")); break;
+					case "SS": sb.Append(d.Second.ToString("00")); break;
+					case "SSSSS": sb.Append(((int)d.TimeOfDay.TotalSeconds).ToString("00000")); break;
+					case "NNN": sb.Append(d.Millisecond.ToString("000")); break;
+					case "AM":
+					case "PM": sb.Append(Cased(d.Hour < 12 ? "AM" : "PM", part)); break;
+				}
+				i += t.Length;
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>Reads a date by a mask of the same tokens, or (no mask) by common forms.</summary>
+		public static bool TryParseDate(string s, string mask, out DateTime result)
+		{
+			result = default(DateTime);
+			if (s == null) return false;
+			s = s.Trim();
+			if (mask == null)
+			{
+				foreach (string m in new[] { "DD-MON-YYYY HH24:MI:SS", "DD-MON-YYYY HH24:MI", "DD-MON-YYYY", "YYYY-MM-DD HH24:MI:SS", "YYYY-MM-DD", "YYYYMMDD", "MM/DD/YYYY", "MM/DD/YYYY HH24:MI:SS" })
+				{
+					if (TryParseDate(s, m, out result)) return true;
+				}
+				return DateTime.TryParse(s, Inv, DateTimeStyles.None, out result);
+			}
+			int y = 1900, mo = 1, da = 1, h = 0, mi = 0, se = 0, ms = 0;
+			bool pm = false, ampm = false;
+			int i = 0, p = 0;
+			while (i < mask.Length)
+			{
+				string t = MatchToken(mask, i);
+				if (t == null)
+				{
+					if (p >= s.Length || char.ToUpperInvariant(s[p]) != char.ToUpperInvariant(mask[i])) return false;
+					p++; i++;
+					continue;
+				}
+				i += t.Length;
+				if (t == "MON" || t == "MONTH" || t == "DAY" || t == "DY" || t == "AM" || t == "PM")
+				{
+					int st = p;
+					while (p < s.Length && char.IsLetter(s[p])) p++;
+					string word = s.Substring(st, p - st).ToUpperInvariant();
+					if (t == "MON" || t == "MONTH")
+					{
+						int k = Array.FindIndex(MonthNames, n => n.Length > 0 && (n.ToUpperInvariant() == word || (word.Length == 3 && n.ToUpperInvariant().StartsWith(word))));
+						if (k < 0) return false;
+						mo = k + 1;
+					}
+					else if (t == "AM" || t == "PM") { ampm = true; pm = word == "PM"; }
+					continue;
+				}
+				int width = t == "YYYY" ? 4 : t == "SSSSS" ? 5 : t == "NNN" ? 3 : t == "YYY" ? 3 : t == "Y" ? 1 : 2;
+				int start = p;
+				while (p < s.Length && p - start < width && char.IsDigit(s[p])) p++;
+				if (p == start) return false;
+				int v = int.Parse(s.Substring(start, p - start), Inv);
+				switch (t)
+				{
+					case "YYYY": y = v; break;
+					case "YY": y = v < 50 ? 2000 + v : 1900 + v; break;
+					case "YYY": y = 2000 + v; break;
+					case "Y": y = 2020 + v; break;
+					case "MM": mo = v; break;
+					case "DD": da = v; break;
+					case "HH24": case "HH12": case "HH": h = v; break;
+					case "MI": mi = v; break;
+					case "SS": se = v; break;
+					case "SSSSS": h = v / 3600; mi = v / 60 % 60; se = v % 60; break;
+					case "NNN": ms = v; break;
+				}
+			}
+			if (p != s.Length) return false;
+			if (ampm) { if (pm && h < 12) h += 12; if (!pm && h == 12) h = 0; }
+			try { result = new DateTime(y, mo, da, h, mi, se, ms); return true; }
+			catch (ArgumentException) { return false; }
+		}
+	}
+
+	/// <summary>An error of the running program, reported as "(SQR code) text".</summary>
+	internal class SqrError : Exception
+	{
+		public readonly int Code;
+		public SqrError(int code, string message) : base(message) { Code = code; }
+	}
+}
