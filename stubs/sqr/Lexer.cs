@@ -15,6 +15,8 @@ namespace SqrStandIn
 		public string Text;
 		/// <summary>True when blanks (or the start of the line) come right before the token.</summary>
 		public bool SpaceBefore;
+		/// <summary>The line of the file the token is on (statements can go on over several lines).</summary>
+		public int Line;
 
 		public Token(TK kind, string text, bool spaceBefore) { Kind = kind; Text = text; SpaceBefore = spaceBefore; }
 

@@ -37,12 +37,20 @@ namespace SqrStandIn
 	{
 		private readonly List<Token> _t;
 		public int P;
-		public Cur(List<Token> t, int start) { _t = t; P = start; }
+		/// <summary>The line of the last token looked at, for errors in statements over several lines.</summary>
+		public static int LastLine;
+		public Cur(List<Token> t, int start) { _t = t; P = start; LastLine = 0; }
 		public bool AtEnd { get { return P >= _t.Count; } }
-		public Token Peek(int k = 0) { return P + k < _t.Count ? _t[P + k] : null; }
+		public Token Peek(int k = 0)
+		{
+			if (P + k >= _t.Count) return null;
+			if (_t[P + k].Line > LastLine) LastLine = _t[P + k].Line;
+			return _t[P + k];
+		}
 		public Token Next()
 		{
 			if (AtEnd) throw new SqrError(1401, "The statement ends too early.");
+			if (_t[P].Line > LastLine) LastLine = _t[P].Line;
 			return _t[P++];
 		}
 		public bool PeekWord(string w) { Token t = Peek(); return t != null && t.IsWord(w); }
@@ -276,7 +284,7 @@ namespace SqrStandIn
 				}
 				catch (SqrError e)
 				{
-					_compileErrors.Add(new Diag(s.File, s.Line, e.Code, e.Message));
+					_compileErrors.Add(new Diag(s.File, Math.Max(s.Line, Cur.LastLine), e.Code, e.Message));
 				}
 			}
 		}
