@@ -35,10 +35,10 @@ namespace SQRDebug
 
             this.txtLicenseKey.Location = new Point(12, 32);
             this.txtLicenseKey.Name = "txtLicenseKey";
-            this.txtLicenseKey.Size = new Size(376, 20);
+            this.txtLicenseKey.Size = new Size(436, 20);
             this.txtLicenseKey.TabIndex = 0;
 
-            this.btnOK.Location = new Point(232, 64);
+            this.btnOK.Location = new Point(292, 64);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size(75, 23);
             this.btnOK.TabIndex = 1;
@@ -46,7 +46,7 @@ namespace SQRDebug
             this.btnOK.Click += new EventHandler(this.btnOK_Click);
 
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Location = new Point(313, 64);
+            this.btnCancel.Location = new Point(373, 64);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new Size(75, 23);
             this.btnCancel.TabIndex = 2;
@@ -55,7 +55,7 @@ namespace SQRDebug
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.BackColor = RegistrySettings.BackgroundColor;
-            this.ClientSize = new Size(400, 99);
+            this.ClientSize = new Size(460, 99);
             this.Controls.Add(this.lblPrompt);
             this.Controls.Add(this.txtLicenseKey);
             this.Controls.Add(this.btnOK);
