@@ -858,8 +858,8 @@ namespace SQRDebug
         // Search for start of comment at the end of the line
         private void findComment(TokenizerRule rule)
         {
-            // The default rule never recognises comments, so "!" is ordinary text there.
-            if (rule == TokenizerRule.DefaultGroup)
+            // A line that goes on with a quoted string has no comment: "!" is text there.
+            if (rule == TokenizerRule.QuotedString)
             {
                 _startComment = LARGE_NUMBER;
                 return;
