@@ -393,7 +393,7 @@ namespace SqrStandIn
 			catch (Exception e)
 			{
 				// Not starting is quick: pause a little so a polling loop does not spin.
-				_out.Log("CALL SYSTEM could not start '" + program + "': " + e.Message + "\n");
+				Console.Error.WriteLine("CALL SYSTEM: cannot start '" + program + "' (" + e.GetType().Name + ").");
 				Thread.Sleep(50);
 				return -1;
 			}

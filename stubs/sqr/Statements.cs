@@ -57,7 +57,7 @@ namespace SqrStandIn
 					while (!c.AtEnd)
 					{
 						Token t = c.Next();
-						if (t.Kind == TK.Str || t.Kind == TK.Num) mask = t.Text;
+						if (t.Kind == TK.Str || t.Kind == TK.Num) mask = MaskText(c, t);
 						else if (t.IsWord("noline")) noline = true;
 						else if (t.IsWord("number") || t.IsWord("money") || t.IsWord("date") || t.IsWord("edit")) { }
 						else throw new SqrError(1701, "Unexpected '" + t + "' in DISPLAY.");
@@ -222,9 +222,21 @@ namespace SqrStandIn
 		{
 			if (c.AtEnd) return null;
 			Token t = c.Peek();
-			if (t.Kind == TK.Str || t.Kind == TK.Num) { c.Next(); return t.Text; }
+			if (t.Kind == TK.Str || t.Kind == TK.Num) { c.Next(); return MaskText(c, t); }
 			if (t.IsWord("number") || t.IsWord("money") || t.IsWord("date")) { c.Next(); return null; }
 			return null;
+		}
+
+		/// <summary>
+		/// A mask as a literal, or written bare (999,999.99): the tokens that follow without a blank
+		/// in between belong to it.
+		/// </summary>
+		private static string MaskText(Cur c, Token first)
+		{
+			if (first.Kind == TK.Str) return first.Text;
+			StringBuilder sb = new StringBuilder(first.Text);
+			while (!c.AtEnd && !c.Peek().SpaceBefore && c.Peek().Kind != TK.Str) sb.Append(c.Next().Text);
+			return sb.ToString();
 		}
 
 		private Action ParseArithmetic(string kw, Cur c)
@@ -283,7 +295,7 @@ namespace SqrStandIn
 				{
 					c.Next();
 					if (t.IsWord("noline")) noline = true;
-					else if (t.IsWord("edit") && masks.Count > 0) masks[masks.Count - 1] = c.Next().Text;
+					else if (t.IsWord("edit") && masks.Count > 0) masks[masks.Count - 1] = MaskText(c, c.Next());
 					// CLEAR-SCREEN, CLEAR-LINE, BEEP, BOLD, BLINK, UNDERLINE, REVERSE, NORMAL,
 					// NUMBER, MONEY, DATE: nothing to do in a log.
 					continue;
@@ -578,7 +590,7 @@ namespace SqrStandIn
 			while (!c.AtEnd)
 			{
 				Token t = c.Next();
-				if (t.IsWord("edit") && !c.AtEnd) mask = c.Next().Text;
+				if (t.IsWord("edit") && !c.AtEnd) mask = MaskText(c, c.Next());
 				else if (t.IsWord("center")) center = true;
 				// BOLD, FILL, WRAP ..., UNDERLINE, FOREGROUND=... and the like are layout only.
 			}

@@ -204,7 +204,9 @@ namespace SqrStandIn
 			if (intPositions == 0 && intDigits == "0") intDigits = "";
 			if (intDigits.Length > intPositions) return new string('*', mask.Length);
 
-			// The integer part is filled from the right.
+			// The integer part is filled from the right; a mask that starts with 0 fills with zeros.
+			int firstPos = intMask.IndexOfAny(new[] { '9', '0', '8' });
+			bool zeroFill = firstPos >= 0 && intMask[firstPos] == '0';
 			StringBuilder left = new StringBuilder();
 			int di = intDigits.Length - 1;
 			for (int i = intMask.Length - 1; i >= 0; i--)
@@ -213,12 +215,12 @@ namespace SqrStandIn
 				if (IsDigitPos(c))
 				{
 					if (di >= 0) left.Insert(0, intDigits[di--]);
-					else if (c == '0') left.Insert(0, '0');
+					else if (c == '0' || (c == '9' && zeroFill)) left.Insert(0, '0');
 					else if (c == '9') left.Insert(0, ' ');
 				}
 				else if (c == ',')
 				{
-					if (di >= 0 || intMask.Substring(0, i).IndexOf('0') >= 0) left.Insert(0, ',');
+					if (di >= 0 || zeroFill) left.Insert(0, ',');
 					else if (intMask.Substring(0, i).IndexOf('9') >= 0) left.Insert(0, ' ');
 				}
 				else if (c == '-') left.Insert(0, neg ? '-' : ' ');
