@@ -31,23 +31,15 @@ namespace SqrStandIn
 		public string NextParameter() { return Parameters.Count > 0 ? Parameters.Dequeue() : null; }
 
 		/// <summary>
-		/// Mono splits the debugger's argument text with POSIX rules, so "-F&lt;dir&gt;\ -ZIF..." arrives
-		/// as one argument; such a flag is split again at " -".
+		/// Mono splits the debugger's argument text with POSIX-like rules: the folder of "-F&lt;dir&gt;\ "
+		/// and of "-I&lt;dirs&gt;\ " loses its backslash and the blank after it, so the next flag arrives
+		/// glued to it ("-F/out-ZIF/x/sqr.ini"). Such an argument is split again.
 		/// </summary>
 		public static Options Parse(string[] argv)
 		{
 			Options o = new Options();
 			List<string> args = new List<string>();
-			foreach (string a in argv)
-			{
-				if ((a.StartsWith("-F", StringComparison.OrdinalIgnoreCase) || a.StartsWith("-I", StringComparison.OrdinalIgnoreCase)) && a.IndexOf(" -", StringComparison.Ordinal) > 0)
-				{
-					string[] pieces = a.Split(new[] { " -" }, StringSplitOptions.None);
-					args.Add(pieces[0]);
-					for (int i = 1; i < pieces.Length; i++) args.Add("-" + pieces[i]);
-				}
-				else args.Add(a);
-			}
+			foreach (string a in argv) Unglue(a, args);
 			if (args.Count == 0) throw new ArgumentException("No program file was given.");
 			o.ProgramPath = args[0];
 			int k = 1;
@@ -87,6 +79,49 @@ namespace SqrStandIn
 		}
 
 		private static string Path(string s) { return FileNames.Local(s.Trim().Trim('"')); }
+
+		private static readonly string[] GluedFlags = { "-ZIF", "-O", "-M", "-E", "-F", "-I", "-DEBUG", "-XCB", "-XMB", "-XL", "-S", "-DB", "-ZIV", "-PRINTER:" };
+
+		/// <summary>
+		/// For -F and -I: the first place where a known flag starts right after an existing folder
+		/// (or after a blank) ends the folder part; without such a place the flag the debugger
+		/// always puts next (-ZIF after -F, -O after -I) does.
+		/// </summary>
+		private static void Unglue(string a, List<string> args)
+		{
+			bool isF = a.StartsWith("-F", StringComparison.OrdinalIgnoreCase);
+			bool isI = a.StartsWith("-I", StringComparison.OrdinalIgnoreCase);
+			if (!isF && !isI) { args.Add(a); return; }
+			List<int> candidates = new List<int>();
+			for (int i = 3; i < a.Length; i++)
+			{
+				foreach (string f in GluedFlags)
+				{
+					if (string.Compare(a, i, f, 0, f.Length, StringComparison.OrdinalIgnoreCase) == 0) { candidates.Add(i); break; }
+				}
+			}
+			int cut = -1;
+			foreach (int i in candidates)
+			{
+				string folder = a.Substring(2, i - 2);
+				if (folder.EndsWith(" ")) { cut = i; break; }
+				string last = folder.Split(';')[folder.Split(';').Length - 1];
+				if (last.Length > 0 && Directory.Exists(FileNames.Local(last))) { cut = i; break; }
+			}
+			if (cut < 0)
+			{
+				string next = isF ? "-ZIF" : "-O";
+				foreach (int i in candidates)
+				{
+					if (string.Compare(a, i, next, 0, next.Length, StringComparison.OrdinalIgnoreCase) == 0) { cut = i; break; }
+				}
+			}
+			if (cut < 0) { args.Add(a); return; }
+			string head = a.Substring(0, cut).TrimEnd();
+			// What was cut off was a folder, so it keeps a separator at its end.
+			args.Add(head.EndsWith("/") || head.EndsWith("\\") ? head : head + "/");
+			Unglue(a.Substring(cut), args);
+		}
 	}
 
 	/// <summary>The -O log (display, show) and the -E error file; both exist from the start.</summary>
