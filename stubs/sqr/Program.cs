@@ -156,7 +156,9 @@ namespace SqrStandIn
 		public void Error(Diag d)
 		{
 			string where = d.File != null && !SameFile(d.File, _mainFile) ? " (in " + d.File + ")" : "";
-			string text = "Error on line " + d.Line + ":\n   (SQR " + d.Code + ") " + d.Message + where + "\n\n";
+			string text = d.Line > 0
+				? "Error on line " + d.Line + ":\n   (SQR " + d.Code + ") " + d.Message + where + "\n\n"
+				: "(SQR " + d.Code + ") " + d.Message + "\n\n";
 			if (_err != null) _err.Write(text);
 			else
 			{

@@ -139,7 +139,9 @@ namespace SqrStandIn
 			}
 			if (a.Kind == VKind.Num && LooksNumeric(b.Str)) return a.Num.CompareTo(ToNumber(b.Str));
 			if (b.Kind == VKind.Num && LooksNumeric(a.Str)) return ToNumber(a.Str).CompareTo(b.Num);
-			return string.CompareOrdinal(a.AsString(), b.AsString());
+			// Text compares as if blank-padded: trailing blanks do not count (so a watch operator
+			// "= " that lost its blank when the debugger trimmed the message still matches).
+			return string.CompareOrdinal(a.AsString().TrimEnd(' '), b.AsString().TrimEnd(' '));
 		}
 
 		// ---------------------------------------------------------------- edit masks
