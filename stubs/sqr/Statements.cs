@@ -646,6 +646,7 @@ namespace SqrStandIn
 				}
 				else c.Next();
 			}
+			if (kw == "BEGIN-SQL" && s.Body != null && OnlyTransactionControl(s.Body)) return null; // COMMIT does nothing
 			bool keyword = handler == "STOP" || handler == "WARN" || handler == "SKIP";
 			if (handler != null && !keyword) _calls.Add(Tuple.Create(handler, args.Count, s));
 			Func<Value>[] a = args.ToArray();
@@ -660,6 +661,18 @@ namespace SqrStandIn
 				if (handler == "WARN") _out.Log("Warning: " + message + "\n");
 				else if (handler != "SKIP") CallProc(handler, a, outs);
 			};
+		}
+
+		/// <summary>True when the SQL only commits, rolls back or begins a transaction.</summary>
+		private static bool OnlyTransactionControl(List<string> body)
+		{
+			foreach (string part in string.Join(" ", body).Split(';'))
+			{
+				string t = part.Trim().ToUpperInvariant();
+				if (t.Length > 0 && !t.StartsWith("COMMIT") && !t.StartsWith("ROLLBACK") && !t.StartsWith("BEGIN TRAN") && !t.StartsWith("BEGIN WORK"))
+					return false;
+			}
+			return true;
 		}
 
 		/// <summary>ENCODE '&lt;27&gt;[1m': each &lt;n&gt; is the character with that code.</summary>
