@@ -57,7 +57,7 @@ namespace SqrStandIn
 					while (!c.AtEnd)
 					{
 						Token t = c.Next();
-						if (t.Kind == TK.Str || t.Kind == TK.Num) mask = t.Text;
+						if (t.Kind == TK.Str || t.Kind == TK.Num) mask = MaskText(c, t);
 						else if (t.IsWord("noline")) noline = true;
 						else if (t.IsWord("number") || t.IsWord("money") || t.IsWord("date") || t.IsWord("edit")) { }
 						else throw new SqrError(1701, "Unexpected '" + t + "' in DISPLAY.");
@@ -222,9 +222,21 @@ namespace SqrStandIn
 		{
 			if (c.AtEnd) return null;
 			Token t = c.Peek();
-			if (t.Kind == TK.Str || t.Kind == TK.Num) { c.Next(); return t.Text; }
+			if (t.Kind == TK.Str || t.Kind == TK.Num) { c.Next(); return MaskText(c, t); }
 			if (t.IsWord("number") || t.IsWord("money") || t.IsWord("date")) { c.Next(); return null; }
 			return null;
+		}
+
+		/// <summary>
+		/// A mask as a literal, or written bare (999,999.99): the tokens that follow without a blank
+		/// in between belong to it.
+		/// </summary>
+		private static string MaskText(Cur c, Token first)
+		{
+			if (first.Kind == TK.Str) return first.Text;
+			StringBuilder sb = new StringBuilder(first.Text);
+			while (!c.AtEnd && !c.Peek().SpaceBefore && c.Peek().Kind != TK.Str) sb.Append(c.Next().Text);
+			return sb.ToString();
 		}
 
 		private Action ParseArithmetic(string kw, Cur c)
@@ -283,7 +295,7 @@ namespace SqrStandIn
 				{
 					c.Next();
 					if (t.IsWord("noline")) noline = true;
-					else if (t.IsWord("edit") && masks.Count > 0) masks[masks.Count - 1] = c.Next().Text;
+					else if (t.IsWord("edit") && masks.Count > 0) masks[masks.Count - 1] = MaskText(c, c.Next());
 					// CLEAR-SCREEN, CLEAR-LINE, BEEP, BOLD, BLINK, UNDERLINE, REVERSE, NORMAL,
 					// NUMBER, MONEY, DATE: nothing to do in a log.
 					continue;
@@ -578,7 +590,7 @@ namespace SqrStandIn
 			while (!c.AtEnd)
 			{
 				Token t = c.Next();
-				if (t.IsWord("edit") && !c.AtEnd) mask = c.Next().Text;
+				if (t.IsWord("edit") && !c.AtEnd) mask = MaskText(c, c.Next());
 				else if (t.IsWord("center")) center = true;
 				// BOLD, FILL, WRAP ..., UNDERLINE, FOREGROUND=... and the like are layout only.
 			}
@@ -634,6 +646,7 @@ namespace SqrStandIn
 				}
 				else c.Next();
 			}
+			if (kw == "BEGIN-SQL" && s.Body != null && OnlyTransactionControl(s.Body)) return null; // COMMIT does nothing
 			bool keyword = handler == "STOP" || handler == "WARN" || handler == "SKIP";
 			if (handler != null && !keyword) _calls.Add(Tuple.Create(handler, args.Count, s));
 			Func<Value>[] a = args.ToArray();
@@ -648,6 +661,18 @@ namespace SqrStandIn
 				if (handler == "WARN") _out.Log("Warning: " + message + "\n");
 				else if (handler != "SKIP") CallProc(handler, a, outs);
 			};
+		}
+
+		/// <summary>True when the SQL only commits, rolls back or begins a transaction.</summary>
+		private static bool OnlyTransactionControl(List<string> body)
+		{
+			foreach (string part in string.Join(" ", body).Split(';'))
+			{
+				string t = part.Trim().ToUpperInvariant();
+				if (t.Length > 0 && !t.StartsWith("COMMIT") && !t.StartsWith("ROLLBACK") && !t.StartsWith("BEGIN TRAN") && !t.StartsWith("BEGIN WORK"))
+					return false;
+			}
+			return true;
 		}
 
 		/// <summary>ENCODE '&lt;27&gt;[1m': each &lt;n&gt; is the character with that code.</summary>

@@ -139,7 +139,9 @@ namespace SqrStandIn
 			}
 			if (a.Kind == VKind.Num && LooksNumeric(b.Str)) return a.Num.CompareTo(ToNumber(b.Str));
 			if (b.Kind == VKind.Num && LooksNumeric(a.Str)) return ToNumber(a.Str).CompareTo(b.Num);
-			return string.CompareOrdinal(a.AsString(), b.AsString());
+			// Text compares as if blank-padded: trailing blanks do not count (so a watch operator
+			// "= " that lost its blank when the debugger trimmed the message still matches).
+			return string.CompareOrdinal(a.AsString().TrimEnd(' '), b.AsString().TrimEnd(' '));
 		}
 
 		// ---------------------------------------------------------------- edit masks
@@ -204,7 +206,9 @@ namespace SqrStandIn
 			if (intPositions == 0 && intDigits == "0") intDigits = "";
 			if (intDigits.Length > intPositions) return new string('*', mask.Length);
 
-			// The integer part is filled from the right.
+			// The integer part is filled from the right; a mask that starts with 0 fills with zeros.
+			int firstPos = intMask.IndexOfAny(new[] { '9', '0', '8' });
+			bool zeroFill = firstPos >= 0 && intMask[firstPos] == '0';
 			StringBuilder left = new StringBuilder();
 			int di = intDigits.Length - 1;
 			for (int i = intMask.Length - 1; i >= 0; i--)
@@ -213,12 +217,12 @@ namespace SqrStandIn
 				if (IsDigitPos(c))
 				{
 					if (di >= 0) left.Insert(0, intDigits[di--]);
-					else if (c == '0') left.Insert(0, '0');
+					else if (c == '0' || (c == '9' && zeroFill)) left.Insert(0, '0');
 					else if (c == '9') left.Insert(0, ' ');
 				}
 				else if (c == ',')
 				{
-					if (di >= 0 || intMask.Substring(0, i).IndexOf('0') >= 0) left.Insert(0, ',');
+					if (di >= 0 || zeroFill) left.Insert(0, ',');
 					else if (intMask.Substring(0, i).IndexOf('9') >= 0) left.Insert(0, ' ');
 				}
 				else if (c == '-') left.Insert(0, neg ? '-' : ' ');
