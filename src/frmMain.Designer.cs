@@ -93,6 +93,7 @@ namespace SQRDebug
             this.btnRun = new System.Windows.Forms.Button();
             this.btnViewCommandLine = new System.Windows.Forms.Button();
             this.lnkNewVersion = new System.Windows.Forms.LinkLabel();
+            this.lblStatus = new System.Windows.Forms.Label();
             this.mnuMain.SuspendLayout();
             this.pnlSettings.SuspendLayout();
             this.grpRunMode.SuspendLayout();
@@ -297,6 +298,7 @@ namespace SQRDebug
             this.pnlSettings.Controls.Add(this.btnRun);
             this.pnlSettings.Controls.Add(this.btnViewCommandLine);
             this.pnlSettings.Controls.Add(this.lnkNewVersion);
+            this.pnlSettings.Controls.Add(this.lblStatus);
             //
             // lblProgram
             //
@@ -737,11 +739,19 @@ namespace SQRDebug
             this.lnkNewVersion.Visible = false;
             this.lnkNewVersion.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkNewVersion_LinkClicked);
             //
+            // lblStatus
+            //
+            this.lblStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblStatus.Location = new System.Drawing.Point(8, 512);
+            this.lblStatus.Name = "lblStatus";
+            this.lblStatus.Size = new System.Drawing.Size(562, 18);
+            this.lblStatus.TabIndex = 54;
+            //
             // frmMain
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(584, 536);
+            this.ClientSize = new System.Drawing.Size(584, 560);
             this.Controls.Add(this.pnlSettings);
             this.Controls.Add(this.mnuMain);
             this.MainMenuStrip = this.mnuMain;
@@ -834,5 +844,6 @@ namespace SQRDebug
         private System.Windows.Forms.Button btnRun;
         private System.Windows.Forms.Button btnViewCommandLine;
         private System.Windows.Forms.LinkLabel lnkNewVersion;
+        private System.Windows.Forms.Label lblStatus;
     }
 }

@@ -622,12 +622,475 @@ namespace SQRDebug
         {
             TempFileCleaner.DeleteFiles();
         }
-            // ---------- RUNS, TOOLS AND HELP (filled in by the next commit) ----------
+            // ---------- START ----------
+
+        private void frmMain_Shown(object sender, EventArgs e)
+        {
+            if (RegistrySettings.CheckVersion == "Y")
+                StartVersionCheck();
+
+            // On the first start the wizard opens by itself, resuming at its first unfinished
+            // step.
+            frmWizard wizard = new frmWizard(this);
+            if (!wizard.WizardFinished())
+                openWizard(wizard, false);
+            else
+                wizard.Dispose();
+        }
 
         /// <summary>
-        /// Brings the panel back when a debug session closes.
+        /// Asks for the current version in the background; a newer one is announced on the
+        /// panel. Without a connection nothing is shown.
+        /// </summary>
+        internal Thread StartVersionCheck()
+        {
+            Thread t = new Thread(delegate ()
+            {
+                string version = Global.GetCurrentVersion();
+                if (version == null || version.CompareTo(Global.VERSION) <= 0)
+                    return;
+                try
+                {
+                    BeginInvoke(new Action(delegate { ShowNewVersion(version); }));
+                }
+                catch (InvalidOperationException)
+                {
+                    // The panel was closed meanwhile.
+                }
+            });
+            t.IsBackground = true;
+            t.Start();
+            return t;
+        }
+
+        internal void ShowNewVersion(string version)
+        {
+            _newVersion = version;
+            lnkNewVersion.Text = "Version " + version + " is now available." + (License.Licensed ? " Click here to download it." : "");
+            lnkNewVersion.LinkArea = License.Licensed ? new LinkArea(lnkNewVersion.Text.Length - 26, 26) : new LinkArea(0, 0);
+            lnkNewVersion.Visible = true;
+        }
+
+        private void lnkNewVersion_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            if (!License.Licensed)
+                return;
+            try
+            {
+                Process.Start(Global.GetDownloadURL());
+            }
+            catch (Exception ex)
+            {
+                TopMostMessageBox.Show("The download page could not be opened.\r\n\r\n" + ex.Message,
+                    "New Version", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+
+        // ---------- SETUP WIZARD ----------
+
+        private void mnuToolsWizard_Click(object sender, EventArgs e)
+        {
+            if (_wizard != null && _wizard.IsRunning)
+            {
+                _wizard.Activate();
+                return;
+            }
+            openWizard(new frmWizard(this), true);
+        }
+
+        /// <summary>
+        /// Opens the wizard beside the panel. Each step writes straight into the panel's
+        /// settings; when the wizard ends they are saved and the panel comes to the front.
+        /// </summary>
+        private void openWizard(frmWizard wizard, bool fromMenu)
+        {
+            _wizard = wizard;
+            wizard.FormClosed += wizard_FormClosed;
+            wizard.Start(fromMenu);
+            wizard.Show();
+            wizard.Activate();
+        }
+
+        private void wizard_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            frmWizard wizard = (frmWizard)sender;
+            bool finished = wizard.WizardFinished();
+            if (_wizard == wizard)
+                _wizard = null;
+            if (IsDisposed)
+                return;
+
+            if (finished && _dirty)
+            {
+                // A new install has no configuration file yet: the settings go to one in the
+                // user's application data folder, which is loaded at the next start.
+                if (ConfigurationFile.ConfigFileName.Length == 0)
+                {
+                    string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SQRDebug");
+                    try
+                    {
+                        Directory.CreateDirectory(folder);
+                        saveTo(Path.Combine(folder, "SQRDebug.sqd"));
+                    }
+                    catch (Exception)
+                    {
+                        // Left unsaved; the title keeps its "*" and Save asks for a name.
+                    }
+                }
+                else
+                {
+                    saveTo(ConfigurationFile.ConfigFileName);
+                }
+            }
+            ReShow();
+        }
+
+        // ---------- OPTIONS ----------
+
+        private void mnuToolsOptions_Click(object sender, EventArgs e)
+        {
+            openOptions(string.Empty, string.Empty, string.Empty);
+        }
+
+        /// <summary>
+        /// Opens Options, on a panel with a warning when given. OK has already applied the
+        /// background colour (frmOptions calls SetBackgroundColor); parse-related changes make the
+        /// next debug run parse the program again.
+        /// </summary>
+        private DialogResult openOptions(string panelName, string errorText, string errorCaption)
+        {
+            using (frmOptions options = new frmOptions(this, null, panelName, errorText, errorCaption))
+            {
+                DialogResult result = options.ShowDialog(this);
+                if (result == DialogResult.OK && options.ParseRelatedChangesMade)
+                    _sourceStatistics.ForceReInit();
+                return result;
+            }
+        }
+
+        // ---------- COMMAND LINE AND RUNS ----------
+
+        /// <summary>
+        /// Checks what a run needs: a program file that exists, the SQR executable in the SQR
+        /// folder, a run mode, and for debugging an initialization file. Shows what is wrong and
+        /// returns false.
+        /// </summary>
+        private bool checkRunSettings(bool forRun)
+        {
+            string message = null;
+            Control focus = null;
+            string program = txtProgram.Text.Trim();
+            if (program.Length == 0)
+            {
+                message = "Please enter the SQR program file to run.";
+                focus = txtProgram;
+            }
+            else if (!File.Exists(program))
+            {
+                message = "The SQR program file \"" + program + "\" does not exist.";
+                focus = txtProgram;
+            }
+            else if (forRun && !GetExeName())
+            {
+                message = "Error:  Could not find SQRW.EXE or SQR.EXE in folder \"" + txtSQRFolder.Text + "\". Check this folder and make changes to the binaries folder setting if needed.";
+                focus = txtSQRFolder;
+            }
+            else if (forRun && RunType.Length == 0)
+            {
+                message = "Please choose Debug or Run without debugging.";
+                focus = radRunDebug;
+            }
+            else if (forRun && RunType == "D" && !File.Exists(txtZIF.Text.Trim()))
+            {
+                message = (txtZIF.Text.Trim().Length == 0)
+                    ? "Please enter the SQR initialization file (for example SQR.INI); the debugger reads its processing limits."
+                    : "The initialization file \"" + txtZIF.Text.Trim() + "\" does not exist.";
+                focus = txtZIF;
+            }
+
+            if (message == null)
+                return true;
+            TopMostMessageBox.Show(message, "Configuration Panel", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            if (focus != null && focus.CanFocus)
+                focus.Focus();
+            return false;
+        }
+
+        private void mnuRunViewCommandLine_Click(object sender, EventArgs e)
+        {
+            if (!checkRunSettings(false))
+                return;
+            string commandLine = GetDisplayCommandLine();
+            TopMostMessageBox.Show(commandLine, "Command Line", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// The command line a run would use, with the password masked.
+        /// </summary>
+        internal string GetDisplayCommandLine()
+        {
+            SQRRuntimeEnvironment runtime = new SQRRuntimeEnvironment(this, null, new ParameterCollection());
+            string exe = GetExeName() ? ExeName : Path.Combine(CleanPath(txtSQRFolder.Text), SQR_EXE_NAMES[0]);
+            return "\"" + exe + "\" " + runtime.getCommandLine(CommandLineType.Displayable);
+        }
+
+        /// <summary>
+        /// The folder a run starts in, as Options "Current directory" says. Returns null and the
+        /// reason when it can't be resolved.
+        /// </summary>
+        internal string ResolveCurrentDirectory(out string error)
+        {
+            error = null;
+            string dir;
+            string option = RegistrySettings.CDOption.Trim().ToUpper();
+            string value = RegistrySettings.CDValue.Trim();
+            switch (option)
+            {
+                case "X":
+                    if (!GetExeName())
+                    {
+                        error = "The current directory is set to the location of SQRW.EXE or SQR.EXE, but neither was found in the folder \"" + txtSQRFolder.Text + "\".";
+                        return null;
+                    }
+                    dir = Path.GetDirectoryName(ExeName);
+                    break;
+                case "P":
+                    try
+                    {
+                        dir = Path.GetDirectoryName(txtProgram.Text.Trim());
+                    }
+                    catch (ArgumentException)
+                    {
+                        dir = null;
+                    }
+                    if (string.IsNullOrEmpty(dir))
+                    {
+                        error = "The current directory is set to the folder of the main SQR program, but the program file \"" + txtProgram.Text.Trim() + "\" has no folder.";
+                        return null;
+                    }
+                    break;
+                case "F":
+                    if (value.Length == 0)
+                    {
+                        error = "The current directory is set to a fixed folder, but no folder has been entered.";
+                        return null;
+                    }
+                    dir = value;
+                    break;
+                case "E":
+                    if (value.Length == 0)
+                    {
+                        error = "The current directory is set to the value of an environment variable, but no variable name has been entered.";
+                        return null;
+                    }
+                    dir = Environment.GetEnvironmentVariable(value);
+                    if (string.IsNullOrEmpty(dir))
+                    {
+                        error = "The current directory is set to the value of the environment variable \"" + value + "\", but that variable is not defined.";
+                        return null;
+                    }
+                    dir = dir.Trim().Trim('"');
+                    break;
+                default:
+                    // "S": the folder the debugger was started from.
+                    dir = Global.CurrentDirectory;
+                    if (string.IsNullOrEmpty(dir))
+                        dir = Directory.GetCurrentDirectory();
+                    break;
+            }
+            if (!Directory.Exists(dir))
+            {
+                error = "The current directory \"" + dir + "\" does not exist.";
+                return null;
+            }
+            return dir;
+        }
+
+        private void btnRun_Click(object sender, EventArgs e)
+        {
+            Run();
+        }
+
+        /// <summary>
+        /// Runs the program as the run mode says: through the debugger, or straight through SQR.
+        /// Returns false when the run could not start.
+        /// </summary>
+        internal bool Run()
+        {
+            if (!checkRunSettings(true))
+                return false;
+
+            string error;
+            string dir = ResolveCurrentDirectory(out error);
+            if (dir == null)
+            {
+                openOptions("Environment", error + "\r\n\r\nPlease choose another current directory.", "Current Directory");
+                return false;
+            }
+            try
+            {
+                Directory.SetCurrentDirectory(dir);
+            }
+            catch (Exception ex)
+            {
+                openOptions("Environment", "The current directory \"" + dir + "\" could not be set: " + ex.Message, "Current Directory");
+                return false;
+            }
+
+            ParameterCollection parameters = new ParameterCollection();
+            if (!parameters.Load(txtParms.Text, dir))
+            {
+                TopMostMessageBox.Show("An input parameter file named with @ in \"" + txtParms.Text.Trim() + "\" could not be read (relative names are looked for in \"" + dir + "\").",
+                    "Input Parameters", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return false;
+            }
+
+            if (RunType == "D")
+            {
+                _parameterCollection = parameters;
+                // Breakpoints carry over from the previous run; the new runtime reads the panel's
+                // settings as they are now.
+                _runtime = new SQRRuntimeEnvironment(this, _runtime == null ? null : _runtime.Breakpoints, parameters);
+                return StartDebugSession(false);
+            }
+            return runWithoutDebugging(dir, parameters);
+        }
+
+        /// <summary>
+        /// Starts SQR on the program itself, in the current directory; the panel stays.
+        /// </summary>
+        private bool runWithoutDebugging(string dir, ParameterCollection parameters)
+        {
+            SQRRuntimeEnvironment runtime = new SQRRuntimeEnvironment(this, null, parameters);
+            string arguments = runtime.getCommandLine(CommandLineType.Executable);
+            Process process = new Process();
+            process.StartInfo.FileName = ExeName;
+            process.StartInfo.Arguments = arguments;
+            process.StartInfo.WorkingDirectory = dir;
+            process.StartInfo.UseShellExecute = false;
+            process.EnableRaisingEvents = true;
+            process.Exited += noDebugProcess_Exited;
+            try
+            {
+                process.Start();
+            }
+            catch (Exception ex)
+            {
+                process.Dispose();
+                TopMostMessageBox.Show("Error:  The SQR process \"" + ExeName + "\" could not be started.\r\n\r\n" + ex.Message,
+                    "Run", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return false;
+            }
+            _noDebugProcess = process;
+            lblStatus.Text = "SQR is running " + Path.GetFileName(txtProgram.Text.Trim()) + "; its log goes to " + runtime.LogFile + ".";
+            return true;
+        }
+
+        private void noDebugProcess_Exited(object sender, EventArgs e)
+        {
+            Process process = (Process)sender;
+            int code;
+            try { code = process.ExitCode; } catch { return; }
+            try
+            {
+                BeginInvoke(new Action(delegate
+                {
+                    lblStatus.Text = "SQR ended with return code " + code + ".";
+                }));
+            }
+            catch (InvalidOperationException)
+            {
+                // The panel is gone.
+            }
+        }
+
+        /// <summary>
+        /// The process of the last run without debugging.
+        /// </summary>
+        internal Process NoDebugProcess
+        {
+            get { return _noDebugProcess; }
+        }
+
+        /// <summary>
+        /// Parses the program (or reuses the last parse when nothing changed), hides the panel and
+        /// opens the debugger on it. A rerun uses the same runtime with fresh communication file
+        /// names.
+        /// </summary>
+        internal bool StartDebugSession(bool rerun)
+        {
+            if (rerun)
+                _runtime.RandomizeTempFilePathPrefix();
+
+            // isSameInput is asked on every run: it also consumes a pending ForceReInit.
+            bool same = _sourceStatistics.isSameInput(txtProgram_Text, txtIncludes_Text, txtFlags_Text, txtParms_Text, _parameterCollection);
+            bool reused = same && !_runtime.RetryParse && _targetProgram != null && _targetBuilt;
+            if (!reused)
+            {
+                if (_targetProgram != null && _targetBuilt)
+                    _targetProgram.Dispose();
+                _targetProgram = null;
+                _targetBuilt = false;
+                _sourceStatistics.Init(txtProgram_Text, txtIncludes_Text, txtFlags_Text, txtParms_Text, _parameterCollection);
+                TargetProgram target = new TargetProgram(_runtime, _sourceStatistics, cboDatabaseType_SelectedItem.ToString());
+                Cursor = Cursors.WaitCursor;
+                try
+                {
+                    _targetBuilt = target.Build();
+                }
+                catch (SQRCodeException ex)
+                {
+                    TopMostMessageBox.Show(ex.ExceptionMessage, "SQR Program", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    ReShowPanel();
+                    return false;
+                }
+                catch (Exception ex)
+                {
+                    TopMostMessageBox.Show(ex.Message, "SQR Program", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    ReShowPanel();
+                    return false;
+                }
+                finally
+                {
+                    Cursor = Cursors.Default;
+                }
+                _targetProgram = target;
+            }
+
+            Hide();
+            try
+            {
+                frmDebug debugger = new frmDebug(this, _runtime);
+                debugger.Start(_targetProgram, ExeName, _runtime.getCommandLine(CommandLineType.Executable),
+                    _runtime.SQRProgramFullName, reused, _targetBuilt);
+            }
+            catch (Exception ex)
+            {
+                TopMostMessageBox.Show("The debugger could not be started.\r\n\r\n" + ex.Message,
+                    "Debug", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                ReShowPanel();
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Called by the debugger as it closes: starts the next run when it asked for a rerun (or
+        /// a retry with a new parse), otherwise brings the panel back.
         /// </summary>
         public void ReShow()
+        {
+            if (_runtime != null && _runtime.Rerun)
+            {
+                _runtime.Rerun = false;
+                // The debugger is still inside its closing handler: the next run starts after it.
+                BeginInvoke(new Action(delegate { StartDebugSession(true); }));
+                return;
+            }
+            ReShowPanel();
+        }
+
+        private void ReShowPanel()
         {
             Show();
             if (WindowState == FormWindowState.Minimized)
@@ -635,17 +1098,38 @@ namespace SQRDebug
             Activate();
         }
 
-        private void frmMain_Shown(object sender, EventArgs e) { }
-        private void btnRun_Click(object sender, EventArgs e) { }
-        private void mnuRunViewCommandLine_Click(object sender, EventArgs e) { }
-        private void mnuToolsOptions_Click(object sender, EventArgs e) { }
-        private void mnuToolsWizard_Click(object sender, EventArgs e) { }
-        private void mnuHelpPanel_Click(object sender, EventArgs e) { }
-        private void mnuHelpContents_Click(object sender, EventArgs e) { }
-        private void mnuHelpIndex_Click(object sender, EventArgs e) { }
-        private void mnuHelpSearch_Click(object sender, EventArgs e) { }
-        private void mnuHelpRegister_Click(object sender, EventArgs e) { }
-        private void mnuHelpAbout_Click(object sender, EventArgs e) { }
-        private void lnkNewVersion_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
+        // ---------- HELP ----------
+
+        private void mnuHelpPanel_Click(object sender, EventArgs e)
+        {
+            Global.showHelpFile(this, "configuration.htm");
+        }
+
+        private void mnuHelpContents_Click(object sender, EventArgs e)
+        {
+            Global.showHelpNavigation(this, HelpNavigator.TableOfContents);
+        }
+
+        private void mnuHelpIndex_Click(object sender, EventArgs e)
+        {
+            Global.showHelpNavigation(this, HelpNavigator.Index);
+        }
+
+        private void mnuHelpSearch_Click(object sender, EventArgs e)
+        {
+            Global.showHelpNavigation(this, HelpNavigator.Find);
+        }
+
+        private void mnuHelpRegister_Click(object sender, EventArgs e)
+        {
+            frmRegister register = new frmRegister();
+            register.Show();
+        }
+
+        private void mnuHelpAbout_Click(object sender, EventArgs e)
+        {
+            frmAbout about = new frmAbout();
+            about.Show();
+        }
     }
 }

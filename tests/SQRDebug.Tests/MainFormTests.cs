@@ -1,32 +1,88 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
 namespace SQRDebug.Tests
 {
     /// <summary>
-    /// The Configuration Panel, created directly (the licence check belongs to the start).
+    /// The Configuration Panel, created directly (the licence check belongs to the start): one
+    /// short test a job.
     /// </summary>
     public class MainFormTests : IDisposable
     {
         private readonly string _dir;
-        private readonly string _oldConfigFile;
+        private readonly Dictionary<string, string> _saved = new Dictionary<string, string>();
+        private readonly System.Drawing.Color _oldBackground;
+        private readonly int _oldWizardStatus;
 
         public MainFormTests()
         {
             _dir = Path.Combine(Path.GetTempPath(), "sqrdebug-main-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_dir);
-            _oldConfigFile = RegistrySettings.ConfigFile;
+            _saved["ConfigFile"] = RegistrySettings.ConfigFile;
+            _saved["CheckVersion"] = RegistrySettings.CheckVersion;
+            _saved["CDOption"] = RegistrySettings.CDOption;
+            _saved["CDValue"] = RegistrySettings.CDValue;
+            _oldBackground = RegistrySettings.BackgroundColor;
+            _oldWizardStatus = RegistrySettings.WizardStatus;
             RegistrySettings.ConfigFile = "";
+            RegistrySettings.CheckVersion = "N";
+            // Finished, so that the wizard does not open when a test shows the panel.
+            RegistrySettings.WizardStatus = 1 << 29;
+            // The start checks the licence before the panel exists; About shows its texts.
+            License.ValidateLicense();
         }
 
         public void Dispose()
         {
-            RegistrySettings.ConfigFile = _oldConfigFile;
+            RegistrySettings.ConfigFile = _saved["ConfigFile"];
+            RegistrySettings.CheckVersion = _saved["CheckVersion"];
+            RegistrySettings.CDOption = _saved["CDOption"];
+            RegistrySettings.CDValue = _saved["CDValue"];
+            RegistrySettings.BackgroundColor = _oldBackground;
+            RegistrySettings.WizardStatus = _oldWizardStatus;
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                f.Dispose();
+            // Events left by closed windows must not reach the next test's dialogs.
+            Pump(100);
             try { Directory.Delete(_dir, true); } catch { }
         }
 
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        private static ToolStripItem MenuItem(Form f, string menu, string item)
+        {
+            return Find<MenuStrip>(f, "mnuMain").Items.Cast<ToolStripMenuItem>()
+                .Single(m => m.Name == menu).DropDownItems[item];
+        }
+
+        private static void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private string WriteProgram()
+        {
+            string program = Path.Combine(_dir, "report.sqr");
+            File.WriteAllText(program, "begin-program\n  display 'hello'\nend-program\n");
+            return program;
+        }
+
+        // Job 1: the settings, a configuration file saved, loaded again at start, and unsaved
+        // changes asked about.
         [Fact]
         public void SettingsAreWrittenToTheControlsAndAConfigurationFileRoundTrips()
         {
@@ -64,6 +120,12 @@ namespace SQRDebug.Tests
                 Assert.False(f.Dirty);
                 Assert.Equal(config, RegistrySettings.ConfigFile);
                 Assert.DoesNotContain("secret", File.ReadAllText(config));
+
+                f.txtFlags_Text = "-XC -S";
+                Assert.True(f.Dirty);
+                List<string> asked = MessageBoxes.Answer(() => Assert.False(f.ConfirmLoseChanges()), DialogResult.Cancel);
+                Assert.Contains(asked, t => t.Contains("Save the changes"));
+                MessageBoxes.Answer(() => Assert.True(f.ConfirmLoseChanges()), DialogResult.No);
             }
 
             // The last file is loaded at start.
@@ -73,7 +135,226 @@ namespace SQRDebug.Tests
                 Assert.Equal("Oracle", f.cboDatabaseType_SelectedItem.ToString());
                 Assert.Equal("/a;/c;/d", f.txtIncludes_Text);
                 Assert.True(f.radRunNoDebug.Checked);
+                Assert.Equal("", f.txtPassword_Text);
                 Assert.False(f.Dirty);
+                Assert.Contains("test.sqd", f.Text);
+            }
+        }
+
+        // Job 2: Tools > Options; OK applies the background colour to the panel.
+        [Fact]
+        public void OptionsOkAppliesTheBackgroundColour()
+        {
+            using (frmMain f = new frmMain())
+            {
+                f.Show();
+                System.Drawing.Color chosen = System.Drawing.Color.FromArgb(255, 200, 210, 220);
+                RegistrySettings.BackgroundColor = chosen;
+                Assert.NotEqual(chosen.ToArgb(), f.BackColor.ToArgb());
+
+                bool opened = false;
+                MessageBoxes.Answer(() => MenuItem(f, "mnuTools", "mnuToolsOptions").PerformClick(),
+                    DialogResult.OK,
+                    form =>
+                    {
+                        if (!(form is frmOptions))
+                            return false;
+                        opened = true;
+                        Find<Button>(form, "btnOK").PerformClick();
+                        form.DialogResult = DialogResult.OK;
+                        return true;
+                    });
+                Assert.True(opened);
+                Assert.Equal(chosen.ToArgb(), f.BackColor.ToArgb());
+            }
+        }
+
+        // Job 3: on the first start the wizard opens by itself and its steps write into the panel.
+        [Fact]
+        public void TheWizardOpensOnTheFirstStartAndWritesIntoThePanel()
+        {
+            RegistrySettings.WizardStatus = 0;
+            using (frmMain f = new frmMain())
+            {
+                f.Show();
+                Pump(200);
+                frmWizard wizard = Application.OpenForms.OfType<frmWizard>().Single();
+                Assert.True(wizard.IsRunning);
+                Assert.True(f.radRunDebug.Checked);
+
+                Find<TextBox>(wizard, "txtSQRFolder").Text = _dir;
+                Find<TextBox>(wizard, "txtFlags").Text = "-S";
+                Assert.Equal(_dir, f.txtSQRFolder_Text);
+                Assert.Equal("-S", f.txtFlags_Text);
+
+                wizard.Close();
+                Pump(100);
+                Assert.True(f.Visible);
+                Assert.Equal(_dir, f.txtSQRFolder_Text);
+            }
+        }
+
+        // Job 4: the command line is shown with the password masked.
+        [Fact]
+        public void TheCommandLineShowsAMaskedPassword()
+        {
+            using (frmMain f = new frmMain())
+            {
+                Find<TextBox>(f, "txtProgram").Text = WriteProgram();
+                f.txtDatabaseName_Text = "db";
+                f.txtUserID_Text = "me";
+                f.txtPassword_Text = "secret";
+                f.Show();
+                List<string> shown = MessageBoxes.Answer(() => MenuItem(f, "mnuRun", "mnuRunViewCommandLine").PerformClick());
+                string text = Assert.Single(shown);
+                Assert.Contains("report.sqr", text);
+                Assert.Contains("db/me/******", text);
+                Assert.DoesNotContain("secret", text);
+            }
+        }
+
+        // Job 5: a run without debugging starts the SQR executable in the current directory that
+        // Options gives; a missing folder opens Options on "Environment".
+        // The SQR stand-in (issue 4) is not on this branch yet: a script named SQRW.EXE records
+        // what it was started with.
+        [Fact]
+        public void ARunWithoutDebuggingStartsSQRInTheCurrentDirectory()
+        {
+            string sqrFolder = Path.Combine(_dir, "bin");
+            Directory.CreateDirectory(sqrFolder);
+            string record = Path.Combine(_dir, "started.txt");
+            string exe = Path.Combine(sqrFolder, "SQRW.EXE");
+            File.WriteAllText(exe, "#!/bin/sh\npwd > '" + record + "'\necho \"$@\" >> '" + record + "'\n");
+            Process.Start("chmod", "+x \"" + exe + "\"").WaitForExit();
+            string work = Path.Combine(_dir, "work");
+            Directory.CreateDirectory(work);
+            string oldCwd = Directory.GetCurrentDirectory();
+
+            try
+            {
+                using (frmMain f = new frmMain())
+                {
+                    Find<TextBox>(f, "txtProgram").Text = WriteProgram();
+                    f.txtSQRFolder_Text = sqrFolder;
+                    f.SetDatabaseType("No Database Login");
+                    f.radRunNoDebug.Checked = true;
+
+                    RegistrySettings.CDOption = "F";
+                    RegistrySettings.CDValue = Path.Combine(_dir, "missing");
+                    bool optionsOpened = false;
+                    List<string> shown = MessageBoxes.Answer(() => Assert.False(f.Run()), DialogResult.OK, form =>
+                    {
+                        if (!(form is frmOptions))
+                            return false;
+                        optionsOpened = true;
+                        form.DialogResult = DialogResult.Cancel;
+                        return true;
+                    });
+                    Assert.True(optionsOpened);
+                    Assert.Contains(shown, t => t.Contains("missing") && t.Contains("does not exist"));
+
+                    RegistrySettings.CDValue = work;
+                    Assert.True(f.Run());
+                    Assert.True(f.NoDebugProcess.WaitForExit(10000));
+                    string[] lines = File.ReadAllLines(record);
+                    Assert.Equal(work, lines[0]);
+                    Assert.Contains("report.sqr", lines[1]);
+                    Assert.Contains("-XL", lines[1]);
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(oldCwd);
+            }
+        }
+
+        // A harmless mistake: the SQR folder holds no SQR executable.
+        [Fact]
+        public void AFolderWithoutTheSQRExecutableShowsTheCodesMessage()
+        {
+            using (frmMain f = new frmMain())
+            {
+                Find<TextBox>(f, "txtProgram").Text = WriteProgram();
+                f.txtSQRFolder_Text = _dir;
+                f.radRunNoDebug.Checked = true;
+                List<string> shown = MessageBoxes.Answer(() => Assert.False(f.Run()));
+                Assert.Contains(shown, t => t.Contains("Could not find SQRW.EXE or SQR.EXE in folder"));
+            }
+        }
+
+        // Job 6: the version check fails quietly without a network; a newer version is announced;
+        // About opens from the menu.
+        [Fact]
+        public void TheVersionCheckIsQuietWithoutANetworkAndAboutOpens()
+        {
+            using (frmMain f = new frmMain())
+            {
+                f.Show();
+                LinkLabel notice = Find<LinkLabel>(f, "lnkNewVersion");
+                Assert.True(f.StartVersionCheck().Join(60000));
+                Pump(100);
+                Assert.False(notice.Visible);
+
+                f.ShowNewVersion("9.9.9");
+                Assert.True(notice.Visible, "notice");
+                Assert.Contains("9.9.9", notice.Text);
+
+                MenuItem(f, "mnuHelp", "mnuHelpAbout").PerformClick();
+                Pump(100);
+                frmAbout about = Application.OpenForms.OfType<frmAbout>().Single();
+                Assert.True(about.Visible, "about " + about.IsDisposed + " " + about.IsHandleCreated + " " + about.WindowState + " " + string.Join(",", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible)));
+                about.Close();
+                Pump(100);
+                Assert.Empty(Application.OpenForms.OfType<frmAbout>());
+            }
+        }
+
+        // Job 7: leaving the panel deletes the temporary files.
+        [Fact]
+        public void ExitDeletesTheTemporaryFiles()
+        {
+            string temp = Path.Combine(_dir, "left.tmp");
+            File.WriteAllText(temp, "");
+            TempFileCleaner.Add(temp);
+            frmMain f = new frmMain();
+            f.Show();
+            f.Close();
+            Assert.False(File.Exists(temp));
+        }
+
+        // The debug run (issue 5): a program that the parser rejects shows the parser's message,
+        // and no debug session opens.
+        [Fact]
+        public void ADebugRunOfAProgramWithAnErrorShowsTheParsersMessage()
+        {
+            string sqrFolder = Path.Combine(_dir, "bin");
+            Directory.CreateDirectory(sqrFolder);
+            File.WriteAllText(Path.Combine(sqrFolder, "SQRW.EXE"), "");
+            string zif = Path.Combine(_dir, "SQR.INI");
+            File.WriteAllText(zif, "[Processing-Limits]\n");
+            string program = Path.Combine(_dir, "broken.sqr");
+            File.WriteAllText(program, "#include 'missing.sqc'\nbegin-program\n  display 'x'\nend-program\n");
+            RegistrySettings.CDOption = "P";
+            string oldCwd = Directory.GetCurrentDirectory();
+            try
+            {
+                using (frmMain f = new frmMain())
+                {
+                    f.Show();
+                    Find<TextBox>(f, "txtProgram").Text = program;
+                    f.txtSQRFolder_Text = sqrFolder;
+                    f.txtZIF_Text = zif;
+                    f.SetDatabaseType("No Database Login");
+                    f.radRunDebug.Checked = true;
+                    List<string> shown = MessageBoxes.Answer(() => Assert.False(f.Run()));
+                    Assert.Contains(shown, t => t.Contains("missing.sqc") && t.Contains("was not found") && t.Contains("Please correct the code and rerun."));
+                    Assert.Empty(Application.OpenForms.OfType<frmDebug>());
+                    Assert.True(f.Visible);
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(oldCwd);
             }
         }
     }

@@ -51,6 +51,11 @@ namespace SQRDebug.Tests
         public static string AllText(Control c)
         {
             string s = c.Text;
+            // Mono's message box draws its text itself; it is kept in a private field.
+            System.Reflection.FieldInfo message = c.GetType().GetField("msgbox_text",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            if (message != null)
+                s += " " + message.GetValue(c);
             foreach (Control child in c.Controls)
                 s += " " + AllText(child);
             return s;
