@@ -310,7 +310,6 @@ namespace SQRDebug
             //
             // txtProgram
             //
-            this.txtProgram.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtProgram.Location = new System.Drawing.Point(200, 8);
             this.txtProgram.Name = "txtProgram";
             this.txtProgram.Size = new System.Drawing.Size(330, 20);
@@ -320,7 +319,6 @@ namespace SQRDebug
             //
             // btnBrowseProgram
             //
-            this.btnBrowseProgram.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseProgram.Location = new System.Drawing.Point(534, 7);
             this.btnBrowseProgram.Name = "btnBrowseProgram";
             this.btnBrowseProgram.Size = new System.Drawing.Size(36, 22);
@@ -339,7 +337,6 @@ namespace SQRDebug
             //
             // txtSQRFolder
             //
-            this.txtSQRFolder.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtSQRFolder.Location = new System.Drawing.Point(200, 34);
             this.txtSQRFolder.Name = "txtSQRFolder";
             this.txtSQRFolder.Size = new System.Drawing.Size(330, 20);
@@ -349,7 +346,6 @@ namespace SQRDebug
             //
             // btnBrowseSQRFolder
             //
-            this.btnBrowseSQRFolder.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseSQRFolder.Location = new System.Drawing.Point(534, 33);
             this.btnBrowseSQRFolder.Name = "btnBrowseSQRFolder";
             this.btnBrowseSQRFolder.Size = new System.Drawing.Size(36, 22);
@@ -368,7 +364,6 @@ namespace SQRDebug
             //
             // txtZIF
             //
-            this.txtZIF.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtZIF.Location = new System.Drawing.Point(200, 60);
             this.txtZIF.Name = "txtZIF";
             this.txtZIF.Size = new System.Drawing.Size(330, 20);
@@ -378,7 +373,6 @@ namespace SQRDebug
             //
             // btnBrowseZIF
             //
-            this.btnBrowseZIF.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseZIF.Location = new System.Drawing.Point(534, 59);
             this.btnBrowseZIF.Name = "btnBrowseZIF";
             this.btnBrowseZIF.Size = new System.Drawing.Size(36, 22);
@@ -397,7 +391,6 @@ namespace SQRDebug
             //
             // txtLisFolder
             //
-            this.txtLisFolder.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtLisFolder.Location = new System.Drawing.Point(200, 86);
             this.txtLisFolder.Name = "txtLisFolder";
             this.txtLisFolder.Size = new System.Drawing.Size(330, 20);
@@ -407,7 +400,6 @@ namespace SQRDebug
             //
             // btnBrowseLisFolder
             //
-            this.btnBrowseLisFolder.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseLisFolder.Location = new System.Drawing.Point(534, 85);
             this.btnBrowseLisFolder.Name = "btnBrowseLisFolder";
             this.btnBrowseLisFolder.Size = new System.Drawing.Size(36, 22);
@@ -426,7 +418,6 @@ namespace SQRDebug
             //
             // txtLogFile
             //
-            this.txtLogFile.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtLogFile.Location = new System.Drawing.Point(200, 112);
             this.txtLogFile.Name = "txtLogFile";
             this.txtLogFile.Size = new System.Drawing.Size(370, 20);
@@ -444,7 +435,6 @@ namespace SQRDebug
             //
             // txtInclude1
             //
-            this.txtInclude1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtInclude1.Location = new System.Drawing.Point(200, 138);
             this.txtInclude1.Name = "txtInclude1";
             this.txtInclude1.Size = new System.Drawing.Size(330, 20);
@@ -454,7 +444,6 @@ namespace SQRDebug
             //
             // btnBrowseInclude1
             //
-            this.btnBrowseInclude1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseInclude1.Location = new System.Drawing.Point(534, 137);
             this.btnBrowseInclude1.Name = "btnBrowseInclude1";
             this.btnBrowseInclude1.Size = new System.Drawing.Size(36, 22);
@@ -473,7 +462,6 @@ namespace SQRDebug
             //
             // txtInclude2
             //
-            this.txtInclude2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtInclude2.Location = new System.Drawing.Point(200, 164);
             this.txtInclude2.Name = "txtInclude2";
             this.txtInclude2.Size = new System.Drawing.Size(330, 20);
@@ -483,7 +471,6 @@ namespace SQRDebug
             //
             // btnBrowseInclude2
             //
-            this.btnBrowseInclude2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseInclude2.Location = new System.Drawing.Point(534, 163);
             this.btnBrowseInclude2.Name = "btnBrowseInclude2";
             this.btnBrowseInclude2.Size = new System.Drawing.Size(36, 22);
@@ -502,7 +489,6 @@ namespace SQRDebug
             //
             // txtInclude3
             //
-            this.txtInclude3.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtInclude3.Location = new System.Drawing.Point(200, 190);
             this.txtInclude3.Name = "txtInclude3";
             this.txtInclude3.Size = new System.Drawing.Size(330, 20);
@@ -512,7 +498,6 @@ namespace SQRDebug
             //
             // btnBrowseInclude3
             //
-            this.btnBrowseInclude3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseInclude3.Location = new System.Drawing.Point(534, 189);
             this.btnBrowseInclude3.Name = "btnBrowseInclude3";
             this.btnBrowseInclude3.Size = new System.Drawing.Size(36, 22);
@@ -531,7 +516,6 @@ namespace SQRDebug
             //
             // txtInclude4
             //
-            this.txtInclude4.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtInclude4.Location = new System.Drawing.Point(200, 216);
             this.txtInclude4.Name = "txtInclude4";
             this.txtInclude4.Size = new System.Drawing.Size(330, 20);
@@ -541,7 +525,6 @@ namespace SQRDebug
             //
             // btnBrowseInclude4
             //
-            this.btnBrowseInclude4.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseInclude4.Location = new System.Drawing.Point(534, 215);
             this.btnBrowseInclude4.Name = "btnBrowseInclude4";
             this.btnBrowseInclude4.Size = new System.Drawing.Size(36, 22);
@@ -560,7 +543,6 @@ namespace SQRDebug
             //
             // txtFlags
             //
-            this.txtFlags.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtFlags.Location = new System.Drawing.Point(200, 242);
             this.txtFlags.Name = "txtFlags";
             this.txtFlags.Size = new System.Drawing.Size(370, 20);
@@ -577,7 +559,6 @@ namespace SQRDebug
             //
             // txtParms
             //
-            this.txtParms.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtParms.Location = new System.Drawing.Point(200, 268);
             this.txtParms.Name = "txtParms";
             this.txtParms.Size = new System.Drawing.Size(370, 20);
@@ -741,7 +722,6 @@ namespace SQRDebug
             //
             // lblStatus
             //
-            this.lblStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.lblStatus.Location = new System.Drawing.Point(8, 512);
             this.lblStatus.Name = "lblStatus";
             this.lblStatus.Size = new System.Drawing.Size(562, 18);
