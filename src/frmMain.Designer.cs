@@ -93,6 +93,7 @@ namespace SQRDebug
             this.btnRun = new System.Windows.Forms.Button();
             this.btnViewCommandLine = new System.Windows.Forms.Button();
             this.lnkNewVersion = new System.Windows.Forms.LinkLabel();
+            this.lblStatus = new System.Windows.Forms.Label();
             this.mnuMain.SuspendLayout();
             this.pnlSettings.SuspendLayout();
             this.grpRunMode.SuspendLayout();
@@ -297,6 +298,7 @@ namespace SQRDebug
             this.pnlSettings.Controls.Add(this.btnRun);
             this.pnlSettings.Controls.Add(this.btnViewCommandLine);
             this.pnlSettings.Controls.Add(this.lnkNewVersion);
+            this.pnlSettings.Controls.Add(this.lblStatus);
             //
             // lblProgram
             //
@@ -308,7 +310,6 @@ namespace SQRDebug
             //
             // txtProgram
             //
-            this.txtProgram.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtProgram.Location = new System.Drawing.Point(200, 8);
             this.txtProgram.Name = "txtProgram";
             this.txtProgram.Size = new System.Drawing.Size(330, 20);
@@ -318,7 +319,6 @@ namespace SQRDebug
             //
             // btnBrowseProgram
             //
-            this.btnBrowseProgram.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseProgram.Location = new System.Drawing.Point(534, 7);
             this.btnBrowseProgram.Name = "btnBrowseProgram";
             this.btnBrowseProgram.Size = new System.Drawing.Size(36, 22);
@@ -337,7 +337,6 @@ namespace SQRDebug
             //
             // txtSQRFolder
             //
-            this.txtSQRFolder.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtSQRFolder.Location = new System.Drawing.Point(200, 34);
             this.txtSQRFolder.Name = "txtSQRFolder";
             this.txtSQRFolder.Size = new System.Drawing.Size(330, 20);
@@ -347,7 +346,6 @@ namespace SQRDebug
             //
             // btnBrowseSQRFolder
             //
-            this.btnBrowseSQRFolder.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseSQRFolder.Location = new System.Drawing.Point(534, 33);
             this.btnBrowseSQRFolder.Name = "btnBrowseSQRFolder";
             this.btnBrowseSQRFolder.Size = new System.Drawing.Size(36, 22);
@@ -366,7 +364,6 @@ namespace SQRDebug
             //
             // txtZIF
             //
-            this.txtZIF.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtZIF.Location = new System.Drawing.Point(200, 60);
             this.txtZIF.Name = "txtZIF";
             this.txtZIF.Size = new System.Drawing.Size(330, 20);
@@ -376,7 +373,6 @@ namespace SQRDebug
             //
             // btnBrowseZIF
             //
-            this.btnBrowseZIF.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseZIF.Location = new System.Drawing.Point(534, 59);
             this.btnBrowseZIF.Name = "btnBrowseZIF";
             this.btnBrowseZIF.Size = new System.Drawing.Size(36, 22);
@@ -395,7 +391,6 @@ namespace SQRDebug
             //
             // txtLisFolder
             //
-            this.txtLisFolder.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtLisFolder.Location = new System.Drawing.Point(200, 86);
             this.txtLisFolder.Name = "txtLisFolder";
             this.txtLisFolder.Size = new System.Drawing.Size(330, 20);
@@ -405,7 +400,6 @@ namespace SQRDebug
             //
             // btnBrowseLisFolder
             //
-            this.btnBrowseLisFolder.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseLisFolder.Location = new System.Drawing.Point(534, 85);
             this.btnBrowseLisFolder.Name = "btnBrowseLisFolder";
             this.btnBrowseLisFolder.Size = new System.Drawing.Size(36, 22);
@@ -424,7 +418,6 @@ namespace SQRDebug
             //
             // txtLogFile
             //
-            this.txtLogFile.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtLogFile.Location = new System.Drawing.Point(200, 112);
             this.txtLogFile.Name = "txtLogFile";
             this.txtLogFile.Size = new System.Drawing.Size(370, 20);
@@ -442,7 +435,6 @@ namespace SQRDebug
             //
             // txtInclude1
             //
-            this.txtInclude1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtInclude1.Location = new System.Drawing.Point(200, 138);
             this.txtInclude1.Name = "txtInclude1";
             this.txtInclude1.Size = new System.Drawing.Size(330, 20);
@@ -452,7 +444,6 @@ namespace SQRDebug
             //
             // btnBrowseInclude1
             //
-            this.btnBrowseInclude1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseInclude1.Location = new System.Drawing.Point(534, 137);
             this.btnBrowseInclude1.Name = "btnBrowseInclude1";
             this.btnBrowseInclude1.Size = new System.Drawing.Size(36, 22);
@@ -471,7 +462,6 @@ namespace SQRDebug
             //
             // txtInclude2
             //
-            this.txtInclude2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtInclude2.Location = new System.Drawing.Point(200, 164);
             this.txtInclude2.Name = "txtInclude2";
             this.txtInclude2.Size = new System.Drawing.Size(330, 20);
@@ -481,7 +471,6 @@ namespace SQRDebug
             //
             // btnBrowseInclude2
             //
-            this.btnBrowseInclude2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseInclude2.Location = new System.Drawing.Point(534, 163);
             this.btnBrowseInclude2.Name = "btnBrowseInclude2";
             this.btnBrowseInclude2.Size = new System.Drawing.Size(36, 22);
@@ -500,7 +489,6 @@ namespace SQRDebug
             //
             // txtInclude3
             //
-            this.txtInclude3.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtInclude3.Location = new System.Drawing.Point(200, 190);
             this.txtInclude3.Name = "txtInclude3";
             this.txtInclude3.Size = new System.Drawing.Size(330, 20);
@@ -510,7 +498,6 @@ namespace SQRDebug
             //
             // btnBrowseInclude3
             //
-            this.btnBrowseInclude3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseInclude3.Location = new System.Drawing.Point(534, 189);
             this.btnBrowseInclude3.Name = "btnBrowseInclude3";
             this.btnBrowseInclude3.Size = new System.Drawing.Size(36, 22);
@@ -529,7 +516,6 @@ namespace SQRDebug
             //
             // txtInclude4
             //
-            this.txtInclude4.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtInclude4.Location = new System.Drawing.Point(200, 216);
             this.txtInclude4.Name = "txtInclude4";
             this.txtInclude4.Size = new System.Drawing.Size(330, 20);
@@ -539,7 +525,6 @@ namespace SQRDebug
             //
             // btnBrowseInclude4
             //
-            this.btnBrowseInclude4.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnBrowseInclude4.Location = new System.Drawing.Point(534, 215);
             this.btnBrowseInclude4.Name = "btnBrowseInclude4";
             this.btnBrowseInclude4.Size = new System.Drawing.Size(36, 22);
@@ -558,7 +543,6 @@ namespace SQRDebug
             //
             // txtFlags
             //
-            this.txtFlags.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtFlags.Location = new System.Drawing.Point(200, 242);
             this.txtFlags.Name = "txtFlags";
             this.txtFlags.Size = new System.Drawing.Size(370, 20);
@@ -575,7 +559,6 @@ namespace SQRDebug
             //
             // txtParms
             //
-            this.txtParms.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.txtParms.Location = new System.Drawing.Point(200, 268);
             this.txtParms.Name = "txtParms";
             this.txtParms.Size = new System.Drawing.Size(370, 20);
@@ -737,11 +720,18 @@ namespace SQRDebug
             this.lnkNewVersion.Visible = false;
             this.lnkNewVersion.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkNewVersion_LinkClicked);
             //
+            // lblStatus
+            //
+            this.lblStatus.Location = new System.Drawing.Point(8, 512);
+            this.lblStatus.Name = "lblStatus";
+            this.lblStatus.Size = new System.Drawing.Size(562, 18);
+            this.lblStatus.TabIndex = 54;
+            //
             // frmMain
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(584, 536);
+            this.ClientSize = new System.Drawing.Size(584, 560);
             this.Controls.Add(this.pnlSettings);
             this.Controls.Add(this.mnuMain);
             this.MainMenuStrip = this.mnuMain;
@@ -834,5 +824,6 @@ namespace SQRDebug
         private System.Windows.Forms.Button btnRun;
         private System.Windows.Forms.Button btnViewCommandLine;
         private System.Windows.Forms.LinkLabel lnkNewVersion;
+        private System.Windows.Forms.Label lblStatus;
     }
 }
