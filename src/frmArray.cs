@@ -102,15 +102,23 @@ namespace SQRDebug
         }
 
         /// <summary>
-        /// Lays out a column for each occurrence of each field and asks SQR for every field's
-        /// values: an 'A' command with the field's row and column, the highest element index as
-        /// Sub1 and the highest occurrence index as Sub2. The callers pass 0 for n, and the grid
+        /// Lays out a column for each field, or for each occurrence of a field with OCCURS, and asks
+        /// SQR for every field's values: an 'A' command with the field's row and column, the
+        /// highest element index as Sub1 and the highest occurrence index as Sub2. SQR reads all
+        /// fields of the array at the same occurrence (debugproc_Load), so only the occurrences
+        /// that every field has are asked for and shown. The callers pass 0 for n, and the grid
         /// always starts at element 0.
         /// </summary>
         public void DisplayArray(TargetProgram targetProgram, Variable variable, int n)
         {
             this._sqrArray = targetProgram.GetArray(variable);
             this._fieldColumns = new Hashtable();
+
+            int occurrences = int.MaxValue;
+            foreach (SQRArrayField field in this._sqrArray.Fields)
+            {
+                occurrences = Math.Min(occurrences, (field.Occurs > 0) ? field.Occurs : 1);
+            }
 
             this.Text = variable.Name;
             this.dgvArray.Rows.Clear();
@@ -122,7 +130,7 @@ namespace SQRDebug
                 this._fieldColumns[field.ArrayRow.ToString() + "/" + field.ArrayCol.ToString()] = this.dgvArray.Columns.Count;
                 if (field.Occurs > 0)
                 {
-                    for (int occurrence = 0; occurrence < field.Occurs; occurrence++)
+                    for (int occurrence = 0; occurrence < occurrences; occurrence++)
                     {
                         this.dgvArray.Columns.Add(field.Name + occurrence.ToString(), field.Name + "(" + occurrence.ToString() + ")");
                     }
@@ -144,7 +152,7 @@ namespace SQRDebug
                 msg.VarSpec.Row = field.ArrayRow;
                 msg.VarSpec.Col = field.ArrayCol;
                 msg.VarSpec.Sub1 = this._sqrArray.Size - 1;
-                msg.VarSpec.Sub2 = (field.Occurs > 0) ? field.Occurs - 1 : 0;
+                msg.VarSpec.Sub2 = occurrences - 1;
                 this._frmDebug.SendMessageToSQR(msg.ToString(), false);
             }
         }

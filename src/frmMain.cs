@@ -72,6 +72,7 @@ namespace SQRDebug
         public string txtProgram_Text
         {
             get { return txtProgram.Text; }
+            set { txtProgram.Text = value; }
         }
 
         /// <summary>
