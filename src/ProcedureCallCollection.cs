@@ -5,7 +5,7 @@ namespace SQRDebug
 {
     /// <summary>
     /// The calls between procedures, keyed by upper-cased caller and callee, so a procedure that
-    /// calls another more than once gives one call; a DO makes it a DoOrBoth call.
+    /// calls another more than once gives one call.
     /// </summary>
     public class ProcedureCallCollection
     {
@@ -19,7 +19,7 @@ namespace SQRDebug
         public void Add(string callingProcName, string calledProcName, ProcedureCallType callType)
         {
             string key = callingProcName.ToUpper() + " " + calledProcName.ToUpper();
-            if (!this._procedureCalls.ContainsKey(key) || callType == ProcedureCallType.DoOrBoth)
+            if (!this._procedureCalls.ContainsKey(key))
             {
                 this._procedureCalls[key] = new ProcedureCall(callingProcName, calledProcName, callType);
             }
