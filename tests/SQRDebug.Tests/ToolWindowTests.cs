@@ -1,0 +1,475 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SQRDebug.Tests
+{
+    /// <summary>
+    /// The debugger's tool windows, opened from frmDebug (and the tutorial from the wizard) in
+    /// debug sessions that frmMain starts through the SQR stand-in: one test a job, then the rules
+    /// they rest on.
+    /// </summary>
+    public class ToolWindowTests : IDisposable
+    {
+        private const string PROGRAM = @"begin-setup
+  create-array name=emp size=5 field=ename:char:2 field=sal:number:2
+  create-array name=unused size=3 field=code:char
+end-setup
+begin-program
+  let $name = 'World'
+  let emp.ename(0) = 'Ann'
+  let emp.ename(2, 1) = 'Cid'
+  let emp.sal(2, 1) = 250
+  do sub($name)
+  display $name
+end-program
+begin-procedure sub($p)
+  let $p = 'changed'
+  let #once = 1
+  if $p = 'Y' or $p = 'y'
+    display 'yes'
+  end-if
+  if $p = 'x'
+#define LIMIT 10
+  end-if
+  print 'x' (1,1)
+end-procedure
+begin-heading 2
+  print 'Head' (1,1)
+end-heading
+";
+
+        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        private readonly string _dir;
+        private readonly Dictionary<string, string> _saved = new Dictionary<string, string>();
+        private readonly int _oldWizardStatus;
+        private readonly string _oldCwd;
+
+        public ToolWindowTests()
+        {
+            _dir = Path.Combine(Path.GetTempPath(), "sqrdebug-tools-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+            _oldCwd = Directory.GetCurrentDirectory();
+            foreach (string name in new[] { "ConfigFile", "CheckVersion", "CDOption", "StartupCode", "CodeAlertsMain", "CodeAlertsIncl" })
+                _saved[name] = (string)typeof(RegistrySettings).GetProperty(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
+            _oldWizardStatus = RegistrySettings.WizardStatus;
+            RegistrySettings.ConfigFile = "";
+            RegistrySettings.CheckVersion = "N";
+            RegistrySettings.CDOption = "P";
+            RegistrySettings.StartupCode = "";
+            RegistrySettings.CodeAlertsMain = "Y";
+            RegistrySettings.CodeAlertsIncl = "N";
+            // Finished, so that the wizard does not open with the panel.
+            RegistrySettings.WizardStatus = 1 << 29;
+            License.ValidateLicense();
+        }
+
+        public void Dispose()
+        {
+            foreach (KeyValuePair<string, string> setting in _saved)
+                typeof(RegistrySettings).GetProperty(setting.Key, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, setting.Value);
+            RegistrySettings.WizardStatus = _oldWizardStatus;
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                f.Dispose();
+            Pump(100);
+            Directory.SetCurrentDirectory(_oldCwd);
+            try { Directory.Delete(_dir, true); } catch { }
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, ANY).GetValue(o);
+        }
+
+        private static void Click(object o, string handler)
+        {
+            o.GetType().GetMethod(handler, ANY).Invoke(o, new object[] { null, EventArgs.Empty });
+        }
+
+        private static void Pump(int milliseconds)
+        {
+            WaitFor(() => false, milliseconds);
+        }
+
+        private static bool WaitFor(Func<bool> condition, int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (condition())
+                    return true;
+                Thread.Sleep(10);
+            }
+            return condition();
+        }
+
+        private string WriteFile(string name, string text)
+        {
+            string path = Path.Combine(_dir, name);
+            File.WriteAllText(path, text.Replace("\r\n", "\n"));
+            return path;
+        }
+
+        /// <summary>The Configuration Panel, set to debug the program through the stand-in.</summary>
+        private frmMain NewPanel(string program)
+        {
+            string stub = Path.GetFullPath(Path.Combine(Global.AppPath,
+                "..", "..", "..", "..", "..", "stubs", "sqr", "bin"));
+            frmMain main = new frmMain();
+            main.Show();
+            main.txtProgram_Text = program;
+            main.txtSQRFolder_Text = stub;
+            main.txtZIF_Text = Path.Combine(stub, "sqr.ini");
+            main.txtLogFile_Text = Path.Combine(_dir, "run.log");
+            main.txtInclude1_Text = _dir;
+            main.SetDatabaseType("No Database Login");
+            main.radRunDebug.Checked = true;
+            return main;
+        }
+
+        private static frmDebug StartSession(frmMain main)
+        {
+            bool started = false;
+            List<string> shown = MessageBoxes.Answer(() => started = main.Run());
+            Assert.True(started, string.Join("\n", shown));
+            frmDebug dbg = Application.OpenForms.OfType<frmDebug>().Single();
+            MessageBoxes.Answer(() => Assert.True(WaitFor(() => Status(dbg) == "SQR paused", 20000)));
+            return dbg;
+        }
+
+        private static string Status(frmDebug dbg)
+        {
+            return ((Label)Field(dbg, "lblStatus")).Text;
+        }
+
+        private static void EndSession(frmDebug dbg)
+        {
+            MessageBoxes.Answer(() => { dbg.Close(); Pump(200); });
+        }
+
+        private TargetProgram Build(frmMain main, string program)
+        {
+            main.txtProgram_Text = program;
+            ParameterCollection parms = new ParameterCollection();
+            parms.Load(main.txtParms_Text, _dir);
+            SQRRuntimeEnvironment runtime = new SQRRuntimeEnvironment(main, null, parms);
+            SourceStatistics stats = new SourceStatistics();
+            stats.Init(main.txtProgram_Text, main.txtIncludes_Text, main.txtFlags_Text, main.txtParms_Text, parms);
+            TargetProgram target = new TargetProgram(runtime, stats, main.cboDatabaseType_SelectedItem.ToString());
+            Assert.True(target.Build());
+            return target;
+        }
+
+        // Job 1: Find (Ctrl+F) selects each hit in the code box, starts again at the top after the
+        // last one, says so when the text is not there, and its history outlives the session.
+        [Fact]
+        public void FindSelectsEachHitInTurnAndKeepsItsHistory()
+        {
+            using (frmMain main = NewPanel(WriteFile("prog.sqr", PROGRAM)))
+            {
+                frmDebug dbg = StartSession(main);
+                Click(dbg, "findToolStripMenuItem_Click");
+                frmSearch search = Application.OpenForms.OfType<frmSearch>().Single();
+                Assert.True(search.Visible);
+                ComboBox text = (ComboBox)Field(search, "cboSearch");
+                RichTextBox code = (RichTextBox)Field(dbg.ctlCode, "rtbCode");
+
+                string[] lines = PROGRAM.Replace("\r\n", "\n").Split('\n');
+                List<int> hits = Enumerable.Range(0, lines.Length).Where(i => lines[i].Contains("display")).ToList();
+                Assert.Equal(2, hits.Count);
+                text.Text = "DISPLAY";
+                foreach (int line in new[] { hits[0], hits[1], hits[0] })
+                {
+                    Click(search, "btnFindNext_Click");
+                    Assert.Equal(line, code.GetLineFromCharIndex(code.SelectionStart));
+                    Assert.Equal("display", code.SelectedText);
+                }
+
+                text.Text = "no such text";
+                List<string> shown = MessageBoxes.Answer(() => Click(search, "btnFindNext_Click"));
+                Assert.Contains(shown, t => t.Contains("\"no such text\" was not found"));
+                Assert.Equal(hits[0], code.GetLineFromCharIndex(code.SelectionStart));
+
+                search.Close();
+                Assert.False(search.Visible);
+                Assert.False(search.IsDisposed);
+                EndSession(dbg);
+
+                using (frmSearch next = new frmSearch(null))
+                {
+                    ComboBox.ObjectCollection history = ((ComboBox)Field(next, "cboSearch")).Items;
+                    Assert.Equal(new object[] { "no such text", "DISPLAY" }, history.Cast<object>().Take(2));
+                }
+            }
+        }
+
+        // Job 2: an array clicked in the variables list shows the values SQR sends back for each
+        // field and occurrence; an array without values stays empty.
+        [Fact]
+        public void TheArrayViewerShowsTheValuesSQRSendsBack()
+        {
+            using (frmMain main = NewPanel(WriteFile("prog.sqr", PROGRAM)))
+            {
+                frmDebug dbg = StartSession(main);
+                RichTextBox next = (RichTextBox)Field(dbg, "rtbNext");
+                for (int i = 0; i < 10 && !next.Text.StartsWith("DO"); i++)
+                {
+                    Click(dbg, "btnStep_Click");
+                    WaitFor(() => Status(dbg) == "SQR paused", 5000);
+                    WaitFor(() => next.Text.Length > 0, 2000);
+                }
+                Assert.StartsWith("DO", next.Text);
+
+                ListView variables = (ListView)Field(dbg, "lvwVariables");
+                ListViewItem emp = variables.Items.Cast<ListViewItem>().Single(item => item.Text == "emp");
+                emp.Selected = true;
+                Click(dbg, "lvwVariables_Click");
+                frmArray viewer = Application.OpenForms.OfType<frmArray>().Single();
+                DataGridView grid = (DataGridView)Field(viewer, "dgvArray");
+                Assert.True(viewer.Visible);
+                Assert.Equal(new[] { "Element", "ENAME(0)", "ENAME(1)", "SAL(0)", "SAL(1)" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                Assert.True(WaitFor(() => grid.Rows.Count == 3 && grid.Rows[2].Cells[4].Value != null, 5000));
+                Assert.Equal("Ann", grid.Rows[0].Cells[1].Value);
+                Assert.Equal("Cid", grid.Rows[2].Cells[2].Value);
+                Assert.Equal("250.000000", grid.Rows[2].Cells[4].Value);
+                Assert.Null(grid.Rows[1].Cells[1].Value);
+
+                variables.SelectedItems.Cast<ListViewItem>().ToList().ForEach(item => item.Selected = false);
+                variables.Items.Cast<ListViewItem>().Single(item => item.Text == "unused").Selected = true;
+                Click(dbg, "lvwVariables_Click");
+                // SQR answers the dump before the step, so its cells are in once the step is.
+                Click(dbg, "btnStep_Click");
+                Assert.True(WaitFor(() => Status(dbg) == "SQR paused" && !next.Text.StartsWith("DO"), 5000));
+                Assert.Equal(new[] { "Element", "CODE" }, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                Assert.Equal(0, grid.Rows.Count);
+
+                viewer.Close();
+                Assert.False(viewer.Visible);
+                Assert.False(viewer.IsDisposed);
+                EndSession(dbg);
+            }
+        }
+
+        // Job 3: the code alerts of the parsed program; the toolbar button is enabled because
+        // there are some, and the window hides on close.
+        [Fact]
+        public void CodeAlertsListWhatTheParserFound()
+        {
+            using (frmMain main = NewPanel(WriteFile("prog.sqr", PROGRAM)))
+            {
+                frmDebug dbg = StartSession(main);
+                Assert.True(((ToolStripButton)Field(dbg, "btnCodeAlerts")).Enabled);
+                Click(dbg, "btnCodeAlerts_Click");
+                frmCodeAlerts alerts = Application.OpenForms.OfType<frmCodeAlerts>().Single();
+                Assert.True(alerts.Visible);
+                string text = ((RichTextBox)Field(alerts, "rtbAlerts")).Text;
+                Assert.Contains("#once  (procedure sub)", text);
+                Assert.Contains("$p  (procedure sub)", text);
+                int defineLine = PROGRAM.Replace("\r\n", "\n").Split('\n').ToList().FindIndex(l => l.StartsWith("#define"));
+                Assert.Contains("{LIMIT}  (line " + (defineLine + 1) + ", sub)", text);
+                Assert.Contains("'Y' and 'y'", text);
+                Assert.DoesNotContain("$name  (", text);
+
+                alerts.Close();
+                Assert.False(alerts.Visible);
+                Click(dbg, "btnCodeAlerts_Click");
+                Assert.True(alerts.Visible);
+                EndSession(dbg);
+            }
+        }
+
+        // Job 4: the structure chart from BEGIN-PROGRAM; dragging a box moves it and colours its
+        // caller and callee (a heading is called by a procedure that prints).
+        [Fact]
+        public void TheStructureChartColoursTheCallersAndCalleesOfADraggedBox()
+        {
+            using (frmMain main = NewPanel(WriteFile("prog.sqr", PROGRAM)))
+            {
+                frmDebug dbg = StartSession(main);
+                Click(dbg, "btnChart_Click");
+                frmStructureChart chart = Application.OpenForms.OfType<frmStructureChart>().Single();
+                Pump(200);
+                Dictionary<string, ChartNode> nodes = chart.Controls.OfType<ChartNode>().ToDictionary(n => n.Text.ToUpper());
+                Assert.Equal(new[] { "BEGIN-HEADING", "BEGIN-PROGRAM", "SUB" }, nodes.Keys.OrderBy(k => k));
+                Assert.Equal(0, nodes["BEGIN-PROGRAM"].Level);
+                Assert.Equal(1, nodes["SUB"].Level);
+                Assert.Equal(2, nodes["BEGIN-HEADING"].Level);
+                Assert.True(nodes["SUB"].Top > nodes["BEGIN-PROGRAM"].Bottom);
+
+                ChartNode sub = nodes["SUB"];
+                int left = sub.Left;
+                MethodInfo mouse = typeof(Control).GetMethod("OnMouseDown", ANY);
+                mouse.Invoke(sub, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                typeof(Control).GetMethod("OnMouseMove", ANY).Invoke(sub, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 45, 5, 0) });
+                Assert.True(WaitFor(() => nodes.Values.All(n => n.BackColor == System.Drawing.Color.Yellow), 2000));
+                Assert.Equal(left + 40, sub.Left);
+                typeof(Control).GetMethod("OnMouseUp", ANY).Invoke(sub, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 45, 5, 0) });
+                Assert.True(WaitFor(() => nodes.Values.All(n => n.BackColor == System.Drawing.Color.LightYellow), 2000));
+                EndSession(dbg);
+            }
+        }
+
+        // Job 5: a pane's detach icon moves it into its own window; closing that window, or
+        // unchecking the pane in the View menu, puts it back.
+        [Fact]
+        public void ADetachedPaneGoesBackWhenItsWindowCloses()
+        {
+            using (frmMain main = NewPanel(WriteFile("prog.sqr", PROGRAM)))
+            {
+                frmDebug dbg = StartSession(main);
+                GroupBox log = (GroupBox)Field(dbg, "groupLog");
+                Control detach = (Control)Field(dbg, "picDetachLog");
+                Control home = log.Parent;
+
+                Click(dbg, "picDetachLog_Click");
+                frmDetachedPane window = Application.OpenForms.OfType<frmDetachedPane>().Single();
+                Assert.Same(window, log.Parent);
+                Assert.Equal("SQR Log", window.Text);
+                Assert.False(detach.Visible);
+
+                window.Close();
+                Pump(100);
+                Assert.Same(home, log.Parent);
+                Assert.Equal("SQR Log", log.Text);
+                Assert.True(detach.Visible);
+                Assert.Empty(Application.OpenForms.OfType<frmDetachedPane>());
+
+                Click(dbg, "picDetachLog_Click");
+                ((ToolStripMenuItem)Field(dbg, "sQRLogToolStripMenuItem")).Checked = false;
+                Pump(100);
+                Assert.Same(home, log.Parent);
+                Assert.Empty(Application.OpenForms.OfType<frmDetachedPane>());
+                ((ToolStripMenuItem)Field(dbg, "sQRLogToolStripMenuItem")).Checked = true;
+                EndSession(dbg);
+            }
+        }
+
+        // Job 6: the ExtendedButtons of frmVariable (its Cancel button, also the Esc key) and
+        // frmErrors (Close hides the window).
+        [Fact]
+        public void ExtendedButtonsCloseFrmVariableAndHideFrmErrors()
+        {
+            using (frmMain main = NewPanel(WriteFile("prog.sqr", PROGRAM)))
+            {
+                frmDebug dbg = StartSession(main);
+                TargetProgram target = (TargetProgram)Field(dbg, "_targetProgram");
+                frmVariable variable = new frmVariable();
+                variable.Start(dbg, (SQRRuntimeEnvironment)Field(dbg, "_runtime"), target.GetVariable("$name", ""), null, 0, 0, false, "World", false);
+                Assert.IsType<ExtendedButton>(variable.CancelButton);
+                typeof(Form).GetMethod("ProcessDialogKey", ANY).Invoke(variable, new object[] { Keys.Escape });
+                Pump(100);
+                Assert.False(variable.Visible);
+
+                frmErrors errors = (frmErrors)Field(dbg, "_frmErrors");
+                errors.Show();
+                ((ExtendedButton)Field(errors, "btnClose")).PerformClick();
+                Assert.False(errors.Visible);
+                Assert.False(errors.IsDisposed);
+                EndSession(dbg);
+            }
+        }
+
+        // Job 7: the wizard's "Run Tutorial" sets the panel up to debug tutorial.sqr, which runs
+        // through to its end.
+        [Fact]
+        public void TheTutorialFromTheWizardDebugsTutorialSqr()
+        {
+            using (frmMain main = NewPanel(""))
+            {
+                main.radRunNoDebug.Checked = true;
+                frmWizard wizard = new frmWizard(main);
+                wizard.Show();
+                Click(wizard, "btnTutorial_Click");
+                frmTutorial tutorial = Application.OpenForms.OfType<frmTutorial>().Single();
+                Assert.True(tutorial.Visible);
+                Assert.Equal(Global.AppPath + "\\tutorial.sqr", main.txtProgram_Text);
+                Assert.True(main.radRunDebug.Checked);
+                tutorial.Close();
+
+                frmDebug dbg = StartSession(main);
+                RichTextBox log = (RichTextBox)Field(dbg, "rtbLog");
+                MessageBoxes.Answer(() =>
+                {
+                    Click(dbg, "btnRun_Click");
+                    Assert.True(WaitFor(() => Status(dbg) == "SQR has ended" && log.Text.Contains("The tutorial program has ended."), 10000));
+                });
+                Assert.Contains("Counter is 5", log.Text);
+                EndSession(dbg);
+            }
+        }
+
+        // Code alerts follow the Options: variables and #DEFINEs count for the main program or for
+        // the #INCLUDE file they are in; with neither option there is no alert.
+        [Fact]
+        public void CodeAlertsHonourTheMainAndIncludeOptions()
+        {
+            WriteFile("inc.sqc", @"begin-procedure incproc
+  let $inconce = 'b'
+  if #count = 1
+#define INCDEF 1
+  end-if
+end-procedure
+");
+            string program = WriteFile("main.sqr", @"begin-program
+  let $mainonce = 'a'
+  let #count = 1
+  do incproc
+end-program
+#include 'inc.sqc'
+");
+            using (frmMain main = NewPanel(program))
+            using (frmCodeAlerts alerts = new frmCodeAlerts())
+            {
+                TargetProgram target = Build(main, program);
+                Func<string, string, string> build = (mainOption, includeOption) =>
+                {
+                    RegistrySettings.CodeAlertsMain = mainOption;
+                    RegistrySettings.CodeAlertsIncl = includeOption;
+                    bool any = alerts.BuildCodeAlerts(target.Variables, target.Procedures, target.OneCharConstantsFound, target.SubVars, "Courier New");
+                    string text = ((RichTextBox)Field(alerts, "rtbAlerts")).Text;
+                    Assert.Equal(text.Length > 0, any);
+                    return text;
+                };
+
+                string mainOnly = build("Y", "N");
+                Assert.Contains("$mainonce", mainOnly);
+                Assert.DoesNotContain("$inconce", mainOnly);
+                Assert.DoesNotContain("INCDEF", mainOnly);
+
+                string includeOnly = build("N", "Y");
+                Assert.DoesNotContain("$mainonce", includeOnly);
+                Assert.Contains("$inconce", includeOnly);
+                Assert.Contains("{INCDEF}", includeOnly);
+
+                Assert.Equal("", build("N", "N"));
+            }
+        }
+
+        // A program without BEGIN-PROGRAM or BEGIN-REPORT gets the chart's message instead of boxes.
+        [Fact]
+        public void AChartWithoutBeginProgramShowsTheCodesMessage()
+        {
+            string program = WriteFile("noprog.sqr", @"begin-procedure lonely
+  display 'x'
+end-procedure
+");
+            using (frmMain main = NewPanel(program))
+            {
+                TargetProgram target = Build(main, program);
+                using (frmStructureChart chart = new frmStructureChart(program, target.Procedures, target.ProcedureCalls))
+                {
+                    chart.Show();
+                    ChartNode node = chart.Controls.OfType<ChartNode>().Single();
+                    Assert.StartsWith("Did not find BEGIN-PROGRAM or BEGIN-REPORT", node.Text);
+                    Assert.True(node.Width > 0 && node.Height > 0);
+                }
+            }
+        }
+    }
+}
