@@ -53,9 +53,9 @@ public class SQRRuntimeEnvironment
 		}
 		_SQRFullPath = this._mainForm.txtProgram_Text.Trim();
 		_SQRProgramFolder = Path.GetDirectoryName(_SQRFullPath);
-		// The folder always ends in a backslash so base name and extension can be appended
-		// directly.
-		if (!_SQRProgramFolder.EndsWith("\\")) _SQRProgramFolder += '\\';
+		// The folder always ends in the platform's separator so base name and extension can be
+		// appended directly (under Mono a backslash in the unquoted program argument is eaten).
+		if (!_SQRProgramFolder.EndsWith(Path.DirectorySeparatorChar.ToString())) _SQRProgramFolder += Path.DirectorySeparatorChar;
 		_SQRProgramBaseName = Path.GetFileNameWithoutExtension(_SQRFullPath);
 		_SQRProgramExt = Path.GetExtension(_SQRFullPath);
 		

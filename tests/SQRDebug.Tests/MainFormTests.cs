@@ -213,19 +213,25 @@ namespace SQRDebug.Tests
             }
         }
 
-        // Job 5: a run without debugging starts the SQR executable in the current directory that
-        // Options gives; a missing folder opens Options on "Environment".
-        // The SQR stand-in (issue 4) is not on this branch yet: a script named SQRW.EXE records
-        // what it was started with.
+        /// <summary>
+        /// The folder into which the build puts the SQR runtime stand-in (stubs/sqr/bin).
+        /// </summary>
+        private static string StandInFolder()
+        {
+            for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
+            {
+                string folder = Path.Combine(d.FullName, "stubs", "sqr", "bin");
+                if (File.Exists(Path.Combine(folder, "SQRW.EXE")))
+                    return folder;
+            }
+            throw new InvalidOperationException("The SQR stand-in has not been built (stubs/sqr/bin).");
+        }
+
+        // Job 5: a run without debugging starts SQR (the stand-in) in the current directory that
+        // Options gives; a folder that is not there opens Options on "Environment".
         [Fact]
         public void ARunWithoutDebuggingStartsSQRInTheCurrentDirectory()
         {
-            string sqrFolder = Path.Combine(_dir, "bin");
-            Directory.CreateDirectory(sqrFolder);
-            string record = Path.Combine(_dir, "started.txt");
-            string exe = Path.Combine(sqrFolder, "SQRW.EXE");
-            File.WriteAllText(exe, "#!/bin/sh\npwd > '" + record + "'\necho \"$@\" >> '" + record + "'\n");
-            Process.Start("chmod", "+x \"" + exe + "\"").WaitForExit();
             string work = Path.Combine(_dir, "work");
             Directory.CreateDirectory(work);
             string oldCwd = Directory.GetCurrentDirectory();
@@ -235,7 +241,11 @@ namespace SQRDebug.Tests
                 using (frmMain f = new frmMain())
                 {
                     Find<TextBox>(f, "txtProgram").Text = WriteProgram();
-                    f.txtSQRFolder_Text = sqrFolder;
+                    f.txtSQRFolder_Text = StandInFolder();
+                    f.txtZIF_Text = Path.Combine(StandInFolder(), "sqr.ini");
+                    f.txtLisFolder_Text = work;
+                    // A relative log file lands in the current directory.
+                    f.txtLogFile_Text = "report.log";
                     f.SetDatabaseType("No Database Login");
                     f.radRunNoDebug.Checked = true;
 
@@ -255,11 +265,9 @@ namespace SQRDebug.Tests
 
                     RegistrySettings.CDValue = work;
                     Assert.True(f.Run());
-                    Assert.True(f.NoDebugProcess.WaitForExit(10000));
-                    string[] lines = File.ReadAllLines(record);
-                    Assert.Equal(work, lines[0]);
-                    Assert.Contains("report.sqr", lines[1]);
-                    Assert.Contains("-XL", lines[1]);
+                    Assert.True(f.NoDebugProcess.WaitForExit(60000));
+                    Assert.Equal(0, f.NoDebugProcess.ExitCode);
+                    Assert.Contains("hello", File.ReadAllText(Path.Combine(work, "report.log")));
                 }
             }
             finally
