@@ -1,57 +1,609 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace SQRDebug.Tests
 {
     /// <summary>
-    /// Debug sessions: the program is parsed and instrumented by TargetProgram, and frmDebug runs
-    /// it through the SQR stand-in.
+    /// Debug sessions as a user runs them: the Configuration Panel starts the debug run, the
+    /// debugger window drives the SQR stand-in (stubs/sqr/bin) through its buttons and menus.
     /// </summary>
     public class DebugSessionTests : IDisposable
     {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        // The view line of each statement the tests use; inc.sqc adds lines 21 and 22.
+        private const string Program =
+            "! A small program for the debugger\n" +               // 0
+            "#define MAXN 3\n" +                                    // 1
+            "begin-setup\n" +                                       // 2
+            "  create-array name=emp size=5 field=ename:char field=sal:number\n" +
+            "end-setup\n" +                                         // 4
+            "begin-program\n" +                                     // 5
+            "  let $name = 'World'\n" +                             // 6
+            "  let #total = 0\n" +                                  // 7
+            "  display 'Hello ' noline\n" +                         // 8
+            "  display $name\n" +                                   // 9
+            "  let #i = 1\n" +                                      // 10
+            "  while #i <= {MAXN}\n" +                              // 11
+            "    put 'E' #i into emp(#i)\n" +                       // 12
+            "    do add-up(#i, #total)\n" +                         // 13
+            "    add 1 to #i\n" +                                   // 14
+            "  end-while\n" +                                       // 15
+            "  display #total\n" +                                  // 16
+            "  !DEBUG-BREAK\n" +                                    // 17
+            "  display 'after break'\n" +                           // 18
+            "  do show-it\n" +                                      // 19
+            "#include 'inc.sqc'\n" +                                // 20
+            "  let #return-status = 3\n" +                          // 23
+            "end-program\n" +                                       // 24
+            "begin-procedure add-up(#n, :#sum)\n" +                 // 25
+            "  let #sum = #sum + #n * 10\n" +                       // 26
+            "end-procedure\n" +                                     // 27
+            "begin-procedure show-it\n" +                           // 28
+            "  do add-up(1, #total)\n" +                            // 29
+            "end-procedure\n";                                      // 30
+
+        private static readonly string[] Settings = {
+            "ConfigFile", "CheckVersion", "WizardStatus", "CDOption", "CDValue", "WarningGo", "WarningRun",
+            "WarningCommit", "StartupCode", "SQLErrorTrap", "FontName", "FontSize", "AutoStepSpeed" };
+
         private readonly string _dir;
-        private readonly string _oldConfigFile;
+        private readonly string _oldCwd;
+        private readonly Dictionary<string, object> _saved = new Dictionary<string, object>();
+        private frmMain _main;
+        private frmDebug _dbg;
+        private readonly List<string> _dialogs = new List<string>();
 
         public DebugSessionTests()
         {
             _dir = Path.Combine(Path.GetTempPath(), "sqrdebug-dbg-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_dir);
-            _oldConfigFile = RegistrySettings.ConfigFile;
+            _oldCwd = Directory.GetCurrentDirectory();
+            foreach (string name in Settings)
+                _saved[name] = typeof(RegistrySettings).GetProperty(name).GetValue(null);
             RegistrySettings.ConfigFile = "";
+            RegistrySettings.CheckVersion = "N";
+            RegistrySettings.WizardStatus = 1 << 29;
+            RegistrySettings.CDOption = "P";
+            RegistrySettings.WarningGo = "N";
+            RegistrySettings.WarningRun = "N";
+            RegistrySettings.WarningCommit = "Y";
             RegistrySettings.StartupCode = "";
+            RegistrySettings.SQLErrorTrap = "Y";
+            RegistrySettings.FontName = "Courier New";
+            RegistrySettings.FontSize = 9;
+            RegistrySettings.AutoStepSpeed = 5;
+            Directory.CreateDirectory(Path.Combine(_dir, "inc"));
+            File.WriteAllText(Path.Combine(_dir, "inc", "inc.sqc"), "  ! from the include file\n  let $done = 'yes'\n");
         }
 
         public void Dispose()
         {
-            RegistrySettings.ConfigFile = _oldConfigFile;
+            MessageBoxes.Answer(() =>
+            {
+                foreach (frmDebug f in Application.OpenForms.OfType<frmDebug>().ToList())
+                {
+                    Process sqr = (Process)Field(f, "_SQRProcess");
+                    f.Close();
+                    try { sqr.WaitForExit(5000); } catch (InvalidOperationException) { }
+                }
+                Pump(100);
+            });
+            if (_main != null)
+                _main.Dispose();
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                f.Dispose();
+            Pump(100);
+            foreach (string name in Settings)
+                typeof(RegistrySettings).GetProperty(name).SetValue(null, _saved[name]);
+            Directory.SetCurrentDirectory(_oldCwd);
             try { Directory.Delete(_dir, true); } catch { }
+        }
+
+        // ---------- helpers ----------
+
+        internal static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        internal static Control Control(object form, string name)
+        {
+            return (Control)Field(form, name);
+        }
+
+        private static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, Any).Invoke(o, args);
+        }
+
+        private static void Click(object form, string item)
+        {
+            ((ToolStripItem)Field(form, item)).PerformClick();
+        }
+
+        private static void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private static bool WaitFor(Func<bool> condition, int milliseconds = 15000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (condition())
+                    return true;
+                Thread.Sleep(10);
+            }
+            return condition();
+        }
+
+        private string Status { get { return Control(_dbg, "lblStatus").Text; } }
+        private int Next { get { return (int)Field(_dbg, "_nextStatementLineNo"); } }
+        private SQRRuntimeEnvironment Runtime { get { return (SQRRuntimeEnvironment)Field(_dbg, "_runtime"); } }
+        private RichTextBox Code { get { return (RichTextBox)Control(_dbg.ctlCode, "rtbCode"); } }
+        private int CaretLine { get { return Code.GetLineFromCharIndex(Code.SelectionStart); } }
+
+        /// <summary>
+        /// Runs a session, closing every message box and dialog as it appears with the answer;
+        /// returns their texts.
+        /// </summary>
+        private List<string> Session(Action action, DialogResult answer = DialogResult.OK)
+        {
+            return MessageBoxes.Answer(action, answer, f =>
+            {
+                _dialogs.Add(f.Text + ": " + MessageBoxes.AllText(f));
+                return false;
+            });
+        }
+
+        /// <summary>Waits until SQR has paused at the line.</summary>
+        private void PausedAt(int line)
+        {
+            Assert.True(WaitFor(() => Status == "SQR paused" && Next == line), "expected a pause at " + line + ", have " + Status + " at " + Next);
         }
 
         private string WriteProgram(string name, string text)
         {
             string path = Path.Combine(_dir, name);
-            File.WriteAllText(path, text.Replace("\r\n", "\n"));
+            File.WriteAllText(path, text);
             return path;
         }
 
-        /// <summary>A control of a form, by its field name.</summary>
-        internal static System.Windows.Forms.Control Control(object form, string name)
+        private static string StandInFolder()
         {
-            return (System.Windows.Forms.Control)form.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(form);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "SQRDebug.csproj")))
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            return Path.Combine(dir, "stubs", "sqr", "bin");
         }
 
-        private TargetProgram Build(frmMain main, string program)
+        /// <summary>
+        /// Fills the Configuration Panel for a debug run of the program through the stand-in and
+        /// runs it; the session is open once SQR has paused at its first statement.
+        /// </summary>
+        private void StartSession(string program, int firstLine)
         {
-            Control(main, "txtProgram").Text = program;
-            main.SetDatabaseType("No Database Login");
+            _main = new frmMain();
+            _main.Show();
+            Control(_main, "txtProgram").Text = program;
+            _main.txtInclude1_Text = Path.Combine(_dir, "inc");
+            _main.txtSQRFolder_Text = StandInFolder();
+            _main.txtZIF_Text = Path.Combine(StandInFolder(), "sqr.ini");
+            _main.txtLisFolder_Text = _dir;
+            _main.txtLogFile_Text = Path.Combine(_dir, "run.log");
+            _main.SetDatabaseType("No Database Login");
+            _main.radRunDebug.Checked = true;
+            Assert.True(_main.Run(), "the run did not start: " + string.Join(" | ", _dialogs));
+            _dbg = Application.OpenForms.OfType<frmDebug>().Single();
+            PausedAt(firstLine);
+        }
+
+        /// <summary>Clicks the code at a line and column, as a user clicks a word.</summary>
+        private void ClickCode(int line, int column)
+        {
+            _dbg.ctlCode.SelectText(line, column, 0);
+            System.Drawing.Point p = Code.GetPositionFromCharIndex(Code.SelectionStart);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, p.X + 2, p.Y + 3, 0);
+            Call(_dbg.ctlCode, "rtbCode_MouseDown", Code, e);
+            Call(_dbg.ctlCode, "rtbCode_MouseUp", Code, e);
+        }
+
+        private bool PopupShows(string name, string value)
+        {
+            return WaitFor(() => Control(_dbg, "pnlVarLblName").Text == name + " =" && Control(_dbg, "pnlVarTxtValue").Text == value, 5000);
+        }
+
+        private string LastCommand()
+        {
+            using (FileStream fs = new FileStream(Runtime.CommFileD2S, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (StreamReader r = new StreamReader(fs))
+                return r.ReadToEnd().TrimEnd().Split('\n').Last().TrimEnd('\r');
+        }
+
+        // ---------- the jobs ----------
+
+        // Job 1: the session opens with the map, the variables and the coloured code, and SQR
+        // pauses at the first statement after the handshake.
+        [Fact]
+        public void ADebugRunOpensTheSessionAndSQRPausesAfterTheHandshake()
+        {
+            MessageBoxes.Answer(() =>
+            {
+                string program = WriteProgram("prog.sqr", Program);
+                StartSession(program, 5);
+
+                Assert.False(_main.Visible);
+                Assert.Equal(5, CaretLine);
+                TreeView map = (TreeView)Control(_dbg, "tvwMap");
+                Assert.Equal(program, map.Nodes[0].Text);
+                Assert.Contains("add-up", string.Join(" ", map.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
+                ListView variables = (ListView)Control(_dbg, "lvwVariables");
+                Assert.Contains(variables.Items.Cast<ListViewItem>(), i => i.Text == "$name" && i.SubItems[1].Text == "[global]");
+                Assert.Contains(variables.Items.Cast<ListViewItem>(), i => i.Text == "emp" && i.SubItems[1].Text == "[array]");
+
+                Assert.Equal("  let $name = 'World'", Code.Lines[6]);
+                Assert.Equal("  let $done = 'yes'", Code.Lines[22]);
+                Code.Select(Code.GetFirstCharIndexFromLine(5), 3);
+                Assert.Equal(RegistrySettings.ColorKeyword.ToArgb(), Code.SelectionColor.ToArgb());
+                Code.Select(Code.GetFirstCharIndexFromLine(6) + 6, 3);
+                Assert.Equal(RegistrySettings.ColorVariable.ToArgb(), Code.SelectionColor.ToArgb());
+            });
+        }
+
+        // Job 2: Step, Step Over a DO, Go to a breakpoint, Auto-step until the breakpoint, and
+        // Run to the end with the program's return code.
+        [Fact]
+        public void RunControlStepsGoesAutoStepsAndRunsToTheEnd()
+        {
+            List<string> shown = Session(() =>
+            {
+                StartSession(WriteProgram("prog.sqr", Program), 5);
+                Click(_dbg, "btnStep");
+                PausedAt(6);
+
+                _dbg.ctlCode.SelectText(13, 4, 0);
+                Click(_dbg, "toggleBreakpointToolStripMenuItem");
+                Click(_dbg, "btnGo");
+                PausedAt(13);
+
+                Click(_dbg, "btnStepOver");
+                Assert.Equal("BT5/24", LastCommand());
+                PausedAt(14);
+
+                Click(_dbg, "btnAutoStepSpeedVeryFast");
+                Assert.Equal(5, RegistrySettings.AutoStepSpeed);
+                ((ToolStripSplitButton)Field(_dbg, "btnAutoStep")).PerformButtonClick();
+                PausedAt(13);
+                Assert.False(_dbg.AutoStepping);
+                Assert.True(WaitFor(() => Control(_dbg, "rtbHistory").Text.Contains("add 1 to #i")));
+
+                Click(_dbg, "btnRun");
+                Assert.True(WaitFor(() => Status == "SQR has ended"), Status);
+                Pump(300);
+            });
+            Assert.Contains(shown, t => t.StartsWith("End:") && t.Contains("SQR program has ended with return code 3"));
+        }
+
+        // Job 2: Pause stops a program that Go let run, and End closes the session and brings the
+        // Configuration Panel back.
+        [Fact]
+        public void PauseStopsARunningProgramAndEndClosesTheSession()
+        {
+            Session(() =>
+            {
+                StartSession(WriteProgram("loop.sqr", "begin-program\n  let #k = 0\n  while 1\n    add 1 to #k\n  end-while\nend-program\n"), 0);
+                Click(_dbg, "btnGo");
+                Assert.Equal("R", LastCommand());
+                Pump(300);
+                Assert.Equal("SQR running...", Status);
+                Click(_dbg, "btnPause");
+                Assert.True(WaitFor(() => Status == "SQR paused"));
+                Assert.InRange(Next, 2, 4);
+
+                int sqr = ((Process)Field(_dbg, "_SQRProcess")).Id;
+                Click(_dbg, "btnEnd");
+                Assert.True(WaitFor(() => !Process.GetProcesses().Any(p => p.Id == sqr)));
+                Assert.True(WaitFor(() => _main.Visible));
+                Assert.Empty(Application.OpenForms.OfType<frmDebug>());
+            });
+        }
+
+        // Job 2: Rerun starts the program again from the panel and keeps the breakpoints when the
+        // user says so.
+        [Fact]
+        public void RerunStartsAgainAndKeepsTheBreakpointsWhenAsked()
+        {
+            List<string> shown = Session(() =>
+            {
+                StartSession(WriteProgram("prog.sqr", Program), 5);
+                _dbg.ctlCode.SelectText(14, 4, 0);
+                _dbg.ctlCode.ToggleBreakpointOnCurrentLine();
+                frmDebug first = _dbg;
+                Click(_dbg, "btnRerun");
+                Assert.True(WaitFor(() => Application.OpenForms.OfType<frmDebug>().Any(f => f != first)), "no new session; panel visible " + _main.Visible);
+                _dbg = Application.OpenForms.OfType<frmDebug>().Single(f => f != first);
+                PausedAt(5);
+                Assert.True(Runtime.Breakpoints.IsSet(14));
+                Assert.True(Runtime.Breakpoints.IsSet(18));
+                Click(_dbg, "btnGo");
+                PausedAt(14);
+            }, DialogResult.Yes);
+            Assert.Contains(shown, t => t.Contains("Keep the breakpoints from the previous run?"));
+        }
+
+        // Job 3: F9 sets and clears a breakpoint on the caret's line and is refused on a comment;
+        // !DEBUG-BREAK sets one by itself; Clear All Breakpoints removes them all.
+        [Fact]
+        public void BreakpointsToggleOnTheCaretLineAndClearAll()
+        {
+            Session(() =>
+            {
+                StartSession(WriteProgram("prog.sqr", Program), 5);
+                Assert.Equal("BL/18/", LastCommand());
+
+                _dbg.ctlCode.SelectText(0, 3, 0);
+                Click(_dbg, "toggleBreakpointToolStripMenuItem");
+                Assert.False(Runtime.Breakpoints.IsSet(0));
+                _dbg.ctlCode.SelectText(16, 3, 0);
+                Click(_dbg, "toggleBreakpointToolStripMenuItem");
+                Assert.True(Runtime.Breakpoints.IsSet(16));
+                Assert.Contains(LastCommand(), new[] { "BL/16/18/", "BL/18/16/" });
+
+                Click(_dbg, "btnGo");
+                PausedAt(16);
+                Click(_dbg, "toggleBreakpointToolStripMenuItem");
+                Assert.False(Runtime.Breakpoints.IsSet(16));
+                Assert.Equal("BL/18/", LastCommand());
+                Click(_dbg, "btnGo");
+                PausedAt(18);
+
+                Click(_dbg, "clearAllBreakpointsToolStripMenuItem");
+                Assert.False(Runtime.Breakpoints.AnySet());
+                Assert.Equal("BL", LastCommand());
+            });
+        }
+
+        // Job 4: the value popup from the code and from the variables list, a value set in the
+        // popup, a watch set in frmVariable that stops Go, and Clear All Variable Watches.
+        [Fact]
+        public void VariablesShowTheirValuesCanBeSetAndWatched()
+        {
+            RegistrySettings.WarningGo = "Y";
+            List<string> shown = Session(() =>
+            {
+                StartSession(WriteProgram("prog.sqr", Program), 5);
+                Click(_dbg, "btnStep");
+                Click(_dbg, "btnStep");
+                PausedAt(7);
+
+                ClickCode(9, 11);
+                Assert.True(PopupShows("$name", "World"));
+                Control(_dbg, "pnlVarTxtValue").Text = "Earth";
+                Call(_dbg, "pnlVarTxtValue_KeyPress", null, new KeyPressEventArgs('\r'));
+
+                ListView variables = (ListView)Control(_dbg, "lvwVariables");
+                variables.Items.Cast<ListViewItem>().Single(i => i.Text == "$name").Selected = true;
+                Call(_dbg, "lvwVariables_Click", variables, EventArgs.Empty);
+                Assert.True(PopupShows("$name", "Earth"));
+
+                ClickCode(11, 18);
+                Assert.True(PopupShows("{MAXN}", "3"));
+
+                ClickCode(16, 11);
+                Assert.True(PopupShows("#total", "0"));
+                Call(_dbg, "pnlVarLblMore_Click", null, EventArgs.Empty);
+                frmVariable watchForm = Application.OpenForms.OfType<frmVariable>().Single();
+                ((CheckBox)Control(watchForm, "chkSetWatch")).Checked = true;
+                ((RadioButton)Control(watchForm, "radioWhenChange")).Checked = true;
+                ((Button)Control(watchForm, "btnOK")).PerformClick();
+                Assert.True(Runtime.Watches.AnySet());
+
+                // F9 takes the automatic breakpoint away: only the watch can stop Go.
+                _dbg.ctlCode.SelectText(18, 3, 0);
+                Click(_dbg, "toggleBreakpointToolStripMenuItem");
+                Assert.False(Runtime.Breakpoints.AnySet());
+                Click(_dbg, "btnGo");
+                Assert.True(WaitFor(() => Application.OpenForms.OfType<frmVariable>().Any(f => f.Visible && f.Text == "#total")));
+                Assert.True(WaitFor(() => Status == "SQR paused"));
+                Assert.InRange(Next, 13, 15);
+                foreach (frmVariable f in Application.OpenForms.OfType<frmVariable>().ToList())
+                    f.Close();
+
+                Click(_dbg, "clearAllVariableWatchesToolStripMenuItem");
+                Assert.Equal("WC", LastCommand());
+                Assert.False(Runtime.Watches.AnySet());
+                Click(_dbg, "btnGo");
+                Pump(300);
+            }, DialogResult.Cancel);
+            Assert.Contains(shown, t => t.Contains("You have not set any breakpoints or variable watches."));
+        }
+
+        // Job 5: the log, history, previous and next statement panes and the profiler fill as
+        // the program runs; their entries and the map lead to the code; the View menu hides and
+        // shows a pane; the font choice applies to the code.
+        [Fact]
+        public void PanesFollowTheRunAndLeadToTheCode()
+        {
+            bool oldViewLog = Global.ViewMenuSQRLog;
+            try
+            {
+                Session(() =>
+                {
+                    // The CALL SYSTEM takes long enough to lead the profile.
+                    StartSession(WriteProgram("panes.sqr",
+                        "begin-program\n" +                                  // 0
+                        "  let $name = 'World'\n" +                          // 1
+                        "  display 'Hello ' noline\n" +                      // 2
+                        "  display $name\n" +                                // 3
+                        "  call system using 'sleep 0.2' #status wait\n" +   // 4
+                        "  do show-it\n" +                                   // 5
+                        "end-program\n" +                                    // 6
+                        "begin-procedure show-it\n" +                        // 7
+                        "  display 'shown'\n" +                              // 8
+                        "end-procedure\n"), 0);                             // 9
+                    ((Button)Control(_dbg, "btnStartStop")).PerformClick();
+                    Assert.Equal("Profiler [ON]", Control(_dbg, "groupProfiler").Text);
+                    for (int line = 1; line <= 4; line++)
+                    {
+                        Click(_dbg, "btnStep");
+                        PausedAt(line);
+                    }
+                    Assert.True(WaitFor(() => Control(_dbg, "rtbPrev").Text.Contains("$name = World")), "prev: " + Control(_dbg, "rtbPrev").Text);
+                    Assert.StartsWith("CALL", Control(_dbg, "rtbNext").Text);
+                    Assert.True(WaitFor(() => Control(_dbg, "rtbLog").Text.Contains("Hello World")), "log: " + Control(_dbg, "rtbLog").Text);
+                    Assert.Contains("display 'Hello ' noline", Control(_dbg, "rtbHistory").Text);
+                    Click(_dbg, "btnStep");
+                    PausedAt(5);
+                    ListView profiler = (ListView)Control(_dbg, "lvwProfiler");
+                    Assert.True(WaitFor(() => profiler.Items.Count > 0), "no profile");
+                    Assert.Equal("4", profiler.Items[0].Tag);
+
+                    RichTextBox history = (RichTextBox)Control(_dbg, "rtbHistory");
+                    history.SelectionStart = history.GetFirstCharIndexFromLine(1);
+                    Call(_dbg, "rtbHistory_Click", history, EventArgs.Empty);
+                    Assert.Equal(1, CaretLine);
+                    Call(_dbg, "rtbPrev_Click", null, EventArgs.Empty);
+                    Assert.Equal(4, CaretLine);
+                    Call(_dbg, "rtbNext_Click", null, EventArgs.Empty);
+                    Assert.Equal(5, CaretLine);
+                    profiler.Items[0].Selected = true;
+                    Call(_dbg, "lvwProfiler_Click", profiler, EventArgs.Empty);
+                    Assert.Equal(4, CaretLine);
+                    TreeView map = (TreeView)Control(_dbg, "tvwMap");
+                    map.SelectedNode = map.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "show-it");
+                    Assert.Equal(7, CaretLine);
+                    Assert.Equal("begin-procedure show-it", Code.SelectedText);
+
+                    ((Button)Control(_dbg, "btnStartStop")).PerformClick();
+                    Assert.Equal("Profiler [OFF]", Control(_dbg, "groupProfiler").Text);
+                    Assert.Equal("P0", LastCommand());
+
+                    ToolStripMenuItem viewLog = (ToolStripMenuItem)Field(_dbg, "sQRLogToolStripMenuItem");
+                    viewLog.PerformClick();
+                    Assert.False(Control(_dbg, "groupLog").Visible);
+                    viewLog.PerformClick();
+                    Assert.True(Control(_dbg, "groupLog").Visible);
+
+                    ((ToolStripComboBox)Field(_dbg, "cboFontSize")).Text = "12";
+                    Assert.Equal(12, RegistrySettings.FontSize);
+                    Assert.Equal("  display $name", Code.Lines[3]);
+                    Code.Select(Code.GetFirstCharIndexFromLine(3) + 2, 3);
+                    Assert.Equal(12f, Code.SelectionFont.Size);
+                });
+            }
+            finally
+            {
+                Global.ViewMenuSQRLog = oldViewLog;
+            }
+        }
+
+        // Job 6: Copy and Save Code As take the expanded source; Commit has nothing to do without
+        // a database.
+        [Fact]
+        public void CopyAndSaveCodeAsTakeTheExpandedSource()
+        {
+            Session(() =>
+            {
+                StartSession(WriteProgram("prog.sqr", Program), 5);
+                Assert.False(((ToolStripItem)Field(_dbg, "btnCommit")).Enabled);
+
+                _dbg.ctlCode.SelectText(6, 2, 19);
+                Click(_dbg, "copyToolStripMenuItem");
+                Assert.Equal("let $name = 'World'", Clipboard.GetText());
+
+                string saved = Path.Combine(_dir, "expanded.sqr");
+                _dbg.ctlCode.SaveCodeAsFile(saved);
+                string[] lines = File.ReadAllLines(saved);
+                Assert.Equal(31, lines.Length);
+                Assert.Equal("  let $done = 'yes'", lines[22]);
+                Assert.Equal("  while #i <= {MAXN}", lines[11]);
+            });
+        }
+
+        // Job 6: the stand-in refuses SQL; without ON-ERROR the debugger's trap pauses the
+        // program and says so.
+        [Fact]
+        public void AnUnhandledSQLErrorIsTrapped()
+        {
+            List<string> shown = Session(() =>
+            {
+                StartSession(WriteProgram("sql.sqr",
+                    "begin-program\n" +
+                    "  display 'before'\n" +
+                    "  do read-it\n" +
+                    "  display 'after'\n" +
+                    "end-program\n" +
+                    "begin-procedure read-it\n" +
+                    "begin-select\n" +
+                    "name\n" +
+                    "from people\n" +
+                    "end-select\n" +
+                    "end-procedure\n"), 0);
+                Click(_dbg, "btnRun");
+                Assert.True(WaitFor(() => Status == "SQR paused"));
+                Assert.True(WaitFor(() => Control(_dbg, "rtbLog").Text.Contains("UNHANDLED SQL ERROR")));
+            });
+            Assert.Contains(shown, t => t.StartsWith("Unhandled SQL Error:"));
+        }
+
+        // Job 6: an error SQR reports opens the SQR Errors window; its "Approximate location"
+        // link leads to the line.
+        [Fact]
+        public void SQRErrorsShowAndTheirLocationLeadsToTheLine()
+        {
+            Session(() =>
+            {
+                StartSession(WriteProgram("err.sqr",
+                    "begin-program\n" +
+                    "  display 'one'\n" +
+                    "  let #x = 1\n" +
+                    "  let #y = #x / 0\n" +
+                    "  display 'two'\n" +
+                    "end-program\n"), 0);
+                Click(_dbg, "btnRun");
+                frmErrors errors = null;
+                Assert.True(WaitFor(() => (errors = Application.OpenForms.OfType<frmErrors>().FirstOrDefault(f => f.Visible)) != null));
+                RichTextBox text = (RichTextBox)Control(errors, "rtbErrors");
+                Assert.True(WaitFor(() => text.Text.Contains("Approximate location of error")));
+                text.SelectionStart = text.Text.IndexOf("Approximate location of error") + 3;
+                Call(errors, "rtbErrors_Click", text, EventArgs.Empty);
+                Assert.Equal(3, CaretLine);
+            });
+        }
+
+        // ---------- the rules the jobs rest on ----------
+
+        /// <summary>
+        /// Builds the program as the debug run does, without a session.
+        /// </summary>
+        private TargetProgram Build(string program)
+        {
+            _main = new frmMain();
+            Control(_main, "txtProgram").Text = program;
+            _main.txtInclude1_Text = Path.Combine(_dir, "inc");
+            _main.SetDatabaseType("No Database Login");
+            _main.radRunDebug.Checked = true;
             ParameterCollection parms = new ParameterCollection();
-            parms.Load(main.txtParms_Text, _dir);
-            SQRRuntimeEnvironment runtime = new SQRRuntimeEnvironment(main, null, parms);
+            parms.Load("", _dir);
+            SQRRuntimeEnvironment runtime = new SQRRuntimeEnvironment(_main, null, parms);
             SourceStatistics stats = new SourceStatistics();
-            stats.Init(main.txtProgram_Text, main.txtIncludes_Text, main.txtFlags_Text, main.txtParms_Text, parms);
-            TargetProgram target = new TargetProgram(runtime, stats, main.cboDatabaseType_SelectedItem.ToString());
+            stats.Init(_main.txtProgram_Text, _main.txtIncludes_Text, _main.txtFlags_Text, _main.txtParms_Text, parms);
+            TargetProgram target = new TargetProgram(runtime, stats, _main.cboDatabaseType_SelectedItem.ToString());
             Assert.True(target.Build());
             return target;
         }
@@ -59,65 +611,120 @@ namespace SQRDebug.Tests
         [Fact]
         public void EveryVariableAndArrayFieldGetsItsOwnRowAndColumn()
         {
-            string program = WriteProgram("pos.sqr", @"begin-setup
-  create-array name=emp size=5 field=ename:char field=sal:number field=dept:char
-end-setup
-begin-program
-  let $name = 'World'
-  let #i = 1
-  do sub($name, #i)
-end-program
-begin-procedure sub($p, :#q)
-  let $local = $p
-  let #q = #q + 1
-  let $_name = 'x'
-end-procedure
-");
-            using (frmMain main = new frmMain())
-            {
-                TargetProgram target = Build(main, program);
-                Dictionary<string, Variable> seen = new Dictionary<string, Variable>();
-                for (int row = 1; row < 100; row++)
-                {
-                    for (int col = 1; col < 100; col++)
-                    {
-                        Variable v = target.GetVariableByPosition(row, col);
-                        if (v == null)
-                            continue;
-                        Assert.Equal(row, v.ArrayRow);
-                        Assert.Equal(col, v.ArrayCol);
-                        Assert.False(seen.ContainsKey(v.InternalName), v.InternalName + " twice");
-                        seen[v.InternalName] = v;
-                    }
-                }
-                Variable name = target.GetVariable("$name", "");
-                Variable local = target.GetVariable("$local", "sub");
-                Variable num = target.GetVariable("#i", "");
-                Assert.Same(name, seen["$_NAME"]);
-                Assert.Same(local, seen[local.InternalName]);
-                Assert.Same(num, seen["#_I"]);
-                Assert.True(seen.ContainsKey("$_SQR-PROGRAM"));
+            // More character variables than one row holds, so they spread over rows.
+            string lets = "";
+            for (int i = 0; i < 60; i++)
+                lets += "  let $v" + i + " = 'x'\n";
+            TargetProgram target = Build(WriteProgram("pos.sqr",
+                "begin-setup\n  create-array name=emp size=5 field=ename:char field=sal:number field=dept:char\nend-setup\n" +
+                "begin-program\n" + lets + "  let #i = 1\n  do sub($v1, #i)\nend-program\n" +
+                "begin-procedure sub($p, :#q)\n  let $local = $p\n  let #q = #q + 1\nend-procedure\n"));
 
-                // Character variables come before the numeric ones, and array fields after all
-                // variables, each with the position its SQRArrayField records.
-                Assert.True(name.ArrayCol < num.ArrayCol || name.ArrayRow != num.ArrayRow);
-                SQRArray emp = (SQRArray)target.SQRArrays["EMP"];
-                int maxVariableRow = 0;
-                foreach (Variable v in seen.Values)
-                    if (v.Type == VariableType.Variable)
-                        maxVariableRow = Math.Max(maxVariableRow, v.ArrayRow);
-                foreach (SQRArrayField field in emp.Fields)
+            int charCols = (int)Field(target, "_charCols");
+            int numCols = (int)Field(target, "_numCols");
+            string[] rows = (string[])Field(target, "_variableRows");
+            Assert.True(charCols + numCols <= 99);
+            Dictionary<string, Variable> seen = new Dictionary<string, Variable>();
+            for (int row = 1; row < rows.Length; row++)
+            {
+                string[] names = rows[row].Split(' ');
+                for (int col = 1; col <= charCols + numCols; col++)
                 {
-                    Variable fv = target.GetVariableByPosition(field.ArrayRow, field.ArrayCol);
-                    Assert.Equal(VariableType.ArrayField, fv.Type);
-                    Assert.Equal("EMP." + field.Name.ToUpper(), fv.InternalName);
-                    Assert.True(field.ArrayRow > maxVariableRow);
+                    Variable v = target.GetVariableByPosition(row, col);
+                    if (v == null)
+                        continue;
+                    Assert.Equal(row, v.ArrayRow);
+                    Assert.Equal(col, v.ArrayCol);
+                    Assert.False(seen.ContainsKey(v.InternalName), v.InternalName + " twice");
+                    seen[v.InternalName] = v;
+                    // Character variables and fields are in the character columns, numeric ones
+                    // after them; a variable row names each at its column.
+                    Assert.Equal(col <= charCols, !v.Name.StartsWith("#") && !v.Name.EndsWith("SAL"));
+                    if (v.Type == VariableType.Variable)
+                        Assert.Equal(v.InternalName, names[col - 1]);
                 }
-                SQRArrayField sal = (SQRArrayField)emp.Fields[1];
-                SQRArrayField dept = (SQRArrayField)emp.Fields[2];
-                Assert.Equal(dept.ArrayRow, sal.ArrayRow);
-                Assert.True(dept.ArrayCol < sal.ArrayCol);
             }
+            Assert.True(seen.ContainsKey("$_V59") && seen["$_V59"].ArrayRow > 1);
+            Assert.True(seen.ContainsKey("$_SQR-PROGRAM"));
+            Variable local = target.GetVariable("$local", "sub");
+            Assert.Same(local, seen[local.InternalName]);
+
+            // Array fields come in rows of their own after all variables, as their
+            // SQRArrayField says.
+            int lastVariableRow = seen.Values.Where(v => v.Type == VariableType.Variable).Max(v => v.ArrayRow);
+            SQRArray emp = (SQRArray)target.SQRArrays["EMP"];
+            foreach (SQRArrayField field in emp.Fields)
+            {
+                Variable fv = target.GetVariableByPosition(field.ArrayRow, field.ArrayCol);
+                Assert.Equal(VariableType.ArrayField, fv.Type);
+                Assert.Equal("EMP." + field.Name.ToUpper(), fv.InternalName);
+                Assert.True(field.ArrayRow > lastVariableRow);
+            }
+            Assert.Equal("emp.ENAME emp.DEPT * emp.SAL", rows[((SQRArrayField)emp.Fields[0]).ArrayRow]);
+        }
+
+        [Fact]
+        public void StepOverADoRunsUntilTheProcedureThatHoldsItGoesOn()
+        {
+            Session(() =>
+            {
+                StartSession(WriteProgram("nested.sqr",
+                    "begin-program\n" +                  // 0
+                    "  do outer\n" +                     // 1
+                    "end-program\n" +                    // 2
+                    "begin-procedure outer\n" +          // 3
+                    "  do inner\n" +                     // 4
+                    "  display 'back'\n" +               // 5
+                    "end-procedure\n" +                  // 6
+                    "begin-procedure inner\n" +          // 7
+                    "  display 'in'\n" +                 // 8
+                    "end-procedure\n"), 0);             // 9
+                Click(_dbg, "btnStep");
+                PausedAt(1);
+                Click(_dbg, "btnStep");
+                PausedAt(3);
+                Click(_dbg, "btnStep");
+                PausedAt(4);
+                Click(_dbg, "btnStepOver");
+                Assert.Equal("BT3/6", LastCommand());
+                PausedAt(5);
+                Assert.True(WaitFor(() => Control(_dbg, "rtbLog").Text.Contains("in")));
+
+                // Any other statement is a plain step.
+                Click(_dbg, "btnStepOver");
+                Assert.Equal("S", LastCommand());
+            });
+        }
+
+        [Fact]
+        public void ABreakpointIsRefusedWhereNoStatementCanBeTrapped()
+        {
+            Session(() =>
+            {
+                StartSession(WriteProgram("off.sqr",
+                    "begin-program\n" +
+                    "  display 'a'\n" +
+                    "  let $s = 'b' ||\n" +
+                    "     'c'\n" +
+                    "  !DEBUG-OFF\n" +
+                    "  display 'd'\n" +
+                    "  !DEBUG-ON\n" +
+                    "  display 'e'\n" +
+                    "end-program\n"), 0);
+                BreakpointCollection breakpoints = Runtime.Breakpoints;
+                foreach (int line in new[] { 3, 4, 5 })
+                {
+                    _dbg.ctlCode.SelectText(line, 2, 0);
+                    _dbg.ctlCode.ToggleBreakpointOnCurrentLine();
+                    Assert.False(breakpoints.IsSet(line), "line " + line);
+                }
+                _dbg.ctlCode.SelectText(7, 2, 0);
+                _dbg.ctlCode.ToggleBreakpointOnCurrentLine();
+                Assert.Equal("BL/7/", LastCommand());
+                _dbg.ctlCode.ToggleBreakpointOnCurrentLine();
+                Assert.False(breakpoints.AnySet());
+                Assert.Equal("BL", LastCommand());
+            });
         }
     }
 }
