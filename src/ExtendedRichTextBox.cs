@@ -94,7 +94,9 @@ namespace SQRDebug
     /// </summary>
     protected override void WndProc(ref Message m)
     {
-      if (m.Msg == WM_MOUSEWHEEL)
+      // Only Windows' rich edit control knows EM_LINESCROLL; elsewhere (Mono) the wheel keeps
+      // the text box's own scrolling.
+      if (m.Msg == WM_MOUSEWHEEL && Environment.OSVersion.Platform == PlatformID.Win32NT)
       {
         // The high word of wParam is the signed wheel delta; one notch is 120, so -240 gives -2.
         int intWparam = (short)((int)((long)m.WParam) >> 16) / 120;

@@ -198,6 +198,14 @@ namespace SQRDebug.Tests
         /// </summary>
         private void StartSession(string program, int firstLine)
         {
+            FillPanel(program);
+            Assert.True(_main.Run(), "the run did not start: " + string.Join(" | ", _dialogs));
+            _dbg = Application.OpenForms.OfType<frmDebug>().Single();
+            PausedAt(firstLine);
+        }
+
+        private void FillPanel(string program)
+        {
             _main = new frmMain();
             _main.Show();
             Control(_main, "txtProgram").Text = program;
@@ -208,9 +216,6 @@ namespace SQRDebug.Tests
             _main.txtLogFile_Text = Path.Combine(_dir, "run.log");
             _main.SetDatabaseType("No Database Login");
             _main.radRunDebug.Checked = true;
-            Assert.True(_main.Run(), "the run did not start: " + string.Join(" | ", _dialogs));
-            _dbg = Application.OpenForms.OfType<frmDebug>().Single();
-            PausedAt(firstLine);
         }
 
         /// <summary>Clicks the code at a line and column, as a user clicks a word.</summary>
@@ -408,10 +413,13 @@ namespace SQRDebug.Tests
                 Assert.True(PopupShows("#total", "0"));
                 Call(_dbg, "pnlVarLblMore_Click", null, EventArgs.Empty);
                 frmVariable watchForm = Application.OpenForms.OfType<frmVariable>().Single();
+                watchForm.txtValue.Text = "5";
                 ((CheckBox)Control(watchForm, "chkSetWatch")).Checked = true;
                 ((RadioButton)Control(watchForm, "radioWhenChange")).Checked = true;
                 ((Button)Control(watchForm, "btnOK")).PerformClick();
                 Assert.True(Runtime.Watches.AnySet());
+                ClickCode(16, 11);
+                Assert.True(PopupShows("#total", "5"));
 
                 // F9 takes the automatic breakpoint away: only the watch can stop Go.
                 _dbg.ctlCode.SelectText(18, 3, 0);
@@ -419,8 +427,8 @@ namespace SQRDebug.Tests
                 Assert.False(Runtime.Breakpoints.AnySet());
                 Click(_dbg, "btnGo");
                 Assert.True(WaitFor(() => Application.OpenForms.OfType<frmVariable>().Any(f => f.Visible && f.Text == "#total")));
-                Assert.True(WaitFor(() => Status == "SQR paused"));
-                Assert.InRange(Next, 13, 15);
+                // "let #total = 0" changed it from 5.
+                PausedAt(8);
                 foreach (frmVariable f in Application.OpenForms.OfType<frmVariable>().ToList())
                     f.Close();
 
@@ -584,6 +592,52 @@ namespace SQRDebug.Tests
                 Call(errors, "rtbErrors_Click", text, EventArgs.Empty);
                 Assert.Equal(3, CaretLine);
             });
+        }
+
+        // An ASK that no input parameter answers opens frmAsk; Cancel ends the build with
+        // "Cancelled." and no session; a value typed there is the substitution variable's.
+        [Fact]
+        public void AnAskWithoutAParameterAsksAndCancelEndsTheBuild()
+        {
+            int asked = 0;
+            List<string> shown = MessageBoxes.Answer(() =>
+            {
+                string program = WriteProgram("ask.sqr",
+                    "begin-setup\n" +
+                    "  ask who 'Your name'\n" +
+                    "end-setup\n" +
+                    "begin-program\n" +
+                    "  display 'Hello {who}'\n" +
+                    "end-program\n");
+                FillPanel(program);
+                Assert.False(_main.Run());
+                Assert.Empty(Application.OpenForms.OfType<frmDebug>());
+                Assert.True(_main.Visible);
+
+                Assert.True(_main.Run());
+                _dbg = Application.OpenForms.OfType<frmDebug>().Single();
+                PausedAt(3);
+                ClickCode(4, 18);
+                Assert.True(PopupShows("{who}", "Bob"));
+            }, DialogResult.OK, f =>
+            {
+                frmAsk ask = f as frmAsk;
+                if (ask == null)
+                    return false;
+                Assert.Equal("Enter value for {WHO}", ask.lblPrompt1.Text);
+                if (asked++ == 0)
+                {
+                    ask.DialogResult = DialogResult.Cancel;
+                }
+                else
+                {
+                    ask.txtValue.Text = "Bob";
+                    ask.DialogResult = DialogResult.OK;
+                }
+                return true;
+            });
+            Assert.Equal(2, asked);
+            Assert.Contains(shown, t => t.Contains("Cancelled."));
         }
 
         // ---------- the rules the jobs rest on ----------
