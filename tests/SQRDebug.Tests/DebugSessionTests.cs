@@ -441,6 +441,38 @@ namespace SQRDebug.Tests
             Assert.Contains(shown, t => t.Contains("You have not set any breakpoints or variable watches."));
         }
 
+        // Job 4: a watch on a condition, set from the variables list, stops Go when the value
+        // meets it.
+        [Fact]
+        public void AWatchOnAConditionStopsGoWhenItHolds()
+        {
+            Session(() =>
+            {
+                StartSession(WriteProgram("prog.sqr", Program), 5);
+                ListView variables = (ListView)Control(_dbg, "lvwVariables");
+                variables.Items.Cast<ListViewItem>().Single(i => i.Text == "#i").Selected = true;
+                Call(_dbg, "lvwVariables_Click", variables, EventArgs.Empty);
+                Assert.True(PopupShows("#i", "0"));
+                Call(_dbg, "pnlVarLblMore_Click", null, EventArgs.Empty);
+                frmVariable watchForm = Application.OpenForms.OfType<frmVariable>().Single();
+                ((CheckBox)Control(watchForm, "chkSetWatch")).Checked = true;
+                ((RadioButton)Control(watchForm, "radioWhenCondition")).Checked = true;
+                Assert.Equal("=", Control(watchForm, "cboCondition").Text);
+                Control(watchForm, "txtWatchValue").Text = "3";
+                ((Button)Control(watchForm, "btnOK")).PerformClick();
+                Assert.EndsWith("= 3", LastCommand());
+                Assert.Equal(0, variables.Items.Cast<ListViewItem>().Single(i => i.Text == "#i").ImageIndex);
+
+                // Without the automatic breakpoint only the watch can stop Go: #i is 3 after the
+                // second "add 1 to #i", before the third "put".
+                Click(_dbg, "clearAllBreakpointsToolStripMenuItem");
+                Click(_dbg, "btnGo");
+                PausedAt(12);
+                Assert.True(WaitFor(() => Application.OpenForms.OfType<frmVariable>().Any(f => f.Visible && f.Text == "#i" && f.txtValue.Text.StartsWith("3"))));
+                Assert.Equal(2, Control(_dbg, "rtbHistory").Text.Split('\n').Count(l => l.Trim() == "add 1 to #i"));
+            });
+        }
+
         // Job 5: the log, history, previous and next statement panes and the profiler fill as
         // the program runs; their entries and the map lead to the code; the View menu hides and
         // shows a pane; the font choice applies to the code.
