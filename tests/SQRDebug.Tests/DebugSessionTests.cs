@@ -552,15 +552,19 @@ namespace SQRDebug.Tests
             }
         }
 
-        // Job 6: Copy and Save Code As take the expanded source; Commit has nothing to do without
-        // a database.
+        // Job 6: Copy and Save Code As take the expanded source; Commit (its button is off, its
+        // menu item asks first) has nothing to do without a database.
         [Fact]
-        public void CopyAndSaveCodeAsTakeTheExpandedSource()
+        public void CopyAndSaveCodeAsTakeTheExpandedSourceAndCommitDoesNothing()
         {
-            Session(() =>
+            List<string> shown = Session(() =>
             {
                 StartSession(WriteProgram("prog.sqr", Program), 5);
                 Assert.False(((ToolStripItem)Field(_dbg, "btnCommit")).Enabled);
+                Click(_dbg, "commitToolStripMenuItem");
+                Assert.Equal("C", LastCommand());
+                Click(_dbg, "btnStep");
+                PausedAt(6);
 
                 _dbg.ctlCode.SelectText(6, 2, 19);
                 Click(_dbg, "copyToolStripMenuItem");
@@ -573,6 +577,7 @@ namespace SQRDebug.Tests
                 Assert.Equal("  let $done = 'yes'", lines[22]);
                 Assert.Equal("  while #i <= {MAXN}", lines[11]);
             });
+            Assert.Contains(shown, t => t.StartsWith("COMMIT:"));
         }
 
         // Job 6: the stand-in refuses SQL; without ON-ERROR the debugger's trap pauses the
