@@ -42,15 +42,18 @@ namespace SQRDebug
     }
     
     /// <summary>
-    /// Loads the newer rich edit library when it is there; otherwise the default RichTextBox class
-    /// is kept.
+    /// Loads the newer rich edit library when it is there; otherwise, or where there is no
+    /// kernel32, the default RichTextBox class is kept.
     /// </summary>
     protected override System.Windows.Forms.CreateParams CreateParams
     {
       get
       {
         CreateParams cp = base.CreateParams;
-        IntPtr ret = LoadLibrary("msftedit.dll");
+        IntPtr ret = IntPtr.Zero;
+        try { ret = LoadLibrary("msftedit.dll"); }
+        catch (EntryPointNotFoundException) { } // no kernel32 (Mono): the default class stays
+        catch (DllNotFoundException) { }
         if (ret != IntPtr.Zero)
         {
           cp.ClassName = "RICHEDIT50W";
@@ -91,7 +94,9 @@ namespace SQRDebug
     /// </summary>
     protected override void WndProc(ref Message m)
     {
-      if (m.Msg == WM_MOUSEWHEEL)
+      // Only Windows' rich edit control knows EM_LINESCROLL; elsewhere (Mono) the wheel keeps
+      // the text box's own scrolling.
+      if (m.Msg == WM_MOUSEWHEEL && Environment.OSVersion.Platform == PlatformID.Win32NT)
       {
         // The high word of wParam is the signed wheel delta; one notch is 120, so -240 gives -2.
         int intWparam = (short)((int)((long)m.WParam) >> 16) / 120;
