@@ -216,7 +216,7 @@ namespace SQRDebug.Tests
         /// <summary>
         /// The folder into which the build puts the SQR runtime stand-in (stubs/sqr/bin).
         /// </summary>
-        private static string StandInFolder()
+        internal static string StandInFolder()
         {
             for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
             {
