@@ -260,6 +260,14 @@ namespace SQRDebug.Tests
                 ListView variables = (ListView)Control(_dbg, "lvwVariables");
                 Assert.Contains(variables.Items.Cast<ListViewItem>(), i => i.Text == "$name" && i.SubItems[1].Text == "[global]");
                 Assert.Contains(variables.Items.Cast<ListViewItem>(), i => i.Text == "emp" && i.SubItems[1].Text == "[array]");
+                // A click on a column sorts by it, a second click on it reverses the order.
+                Call(_dbg, "lvwVariables_ColumnClick", variables, new ColumnClickEventArgs(1));
+                List<string> types = variables.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToList();
+                Assert.Equal(types.OrderBy(t => t, StringComparer.CurrentCulture), types);
+                Call(_dbg, "lvwVariables_ColumnClick", variables, new ColumnClickEventArgs(1));
+                types = variables.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToList();
+                Assert.Equal(types.OrderByDescending(t => t, StringComparer.CurrentCulture), types);
+                Assert.NotEqual(types.First(), types.Last());
 
                 Assert.Equal("  let $name = 'World'", Code.Lines[6]);
                 Assert.Equal("  let $done = 'yes'", Code.Lines[22]);
