@@ -417,6 +417,10 @@ namespace SQRDebug.Tests
                 ClickCode(11, 18);
                 Assert.True(PopupShows("{MAXN}", "3"));
 
+                // An array name opens the array viewer.
+                ClickCode(12, 21);
+                Assert.True(WaitFor(() => Application.OpenForms.OfType<frmArray>().Any(f => f.Visible && f.Text == "emp")));
+
                 ClickCode(16, 11);
                 Assert.True(PopupShows("#total", "0"));
                 Call(_dbg, "pnlVarLblMore_Click", null, EventArgs.Empty);
