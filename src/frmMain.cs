@@ -701,7 +701,7 @@ namespace SQRDebug
 
         /// <summary>
         /// Opens the wizard beside the panel. Each step writes straight into the panel's
-        /// settings; when the wizard ends they are saved and the panel comes to the front.
+        /// settings; when the wizard ends the panel comes to the front.
         /// </summary>
         private void openWizard(frmWizard wizard, bool fromMenu)
         {
@@ -721,27 +721,11 @@ namespace SQRDebug
             if (IsDisposed)
                 return;
 
-            if (finished && _dirty)
+            // The wizard's settings go to the current configuration file; without one they stay
+            // marked as unsaved, and Save asks for a name.
+            if (finished && _dirty && ConfigurationFile.ConfigFileName.Length > 0)
             {
-                // A new install has no configuration file yet: the settings go to one in the
-                // user's application data folder, which is loaded at the next start.
-                if (ConfigurationFile.ConfigFileName.Length == 0)
-                {
-                    string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SQRDebug");
-                    try
-                    {
-                        Directory.CreateDirectory(folder);
-                        saveTo(Path.Combine(folder, "SQRDebug.sqd"));
-                    }
-                    catch (Exception)
-                    {
-                        // Left unsaved; the title keeps its "*" and Save asks for a name.
-                    }
-                }
-                else
-                {
-                    saveTo(ConfigurationFile.ConfigFileName);
-                }
+                saveTo(ConfigurationFile.ConfigFileName);
             }
             ReShow();
         }
