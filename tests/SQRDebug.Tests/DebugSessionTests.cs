@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static SQRDebug.Tests.Forms;
 
 namespace SQRDebug.Tests
 {
@@ -16,7 +17,6 @@ namespace SQRDebug.Tests
     /// </summary>
     public class DebugSessionTests : IDisposable
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         // The view line of each statement the tests use; inc.sqc adds lines 21 and 22.
         private const string Program =
@@ -109,11 +109,6 @@ namespace SQRDebug.Tests
 
         // ---------- helpers ----------
 
-        internal static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, Any).GetValue(o);
-        }
-
         internal static Control Control(object form, string name)
         {
             return (Control)Field(form, name);
@@ -127,29 +122,6 @@ namespace SQRDebug.Tests
         private static void Click(object form, string item)
         {
             ((ToolStripItem)Field(form, item)).PerformClick();
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        private static bool WaitFor(Func<bool> condition, int milliseconds = 15000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                if (condition())
-                    return true;
-                Thread.Sleep(10);
-            }
-            return condition();
         }
 
         private string Status { get { return Control(_dbg, "lblStatus").Text; } }
@@ -182,14 +154,6 @@ namespace SQRDebug.Tests
             string path = Path.Combine(_dir, name);
             File.WriteAllText(path, text);
             return path;
-        }
-
-        private static string StandInFolder()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "SQRDebug.csproj")))
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            return Path.Combine(dir, "stubs", "sqr", "bin");
         }
 
         /// <summary>
@@ -701,14 +665,7 @@ namespace SQRDebug.Tests
             _main.txtInclude1_Text = Path.Combine(_dir, "inc");
             _main.SetDatabaseType("No Database Login");
             _main.radRunDebug.Checked = true;
-            ParameterCollection parms = new ParameterCollection();
-            parms.Load("", _dir);
-            SQRRuntimeEnvironment runtime = new SQRRuntimeEnvironment(_main, null, parms);
-            SourceStatistics stats = new SourceStatistics();
-            stats.Init(_main.txtProgram_Text, _main.txtIncludes_Text, _main.txtFlags_Text, _main.txtParms_Text, parms);
-            TargetProgram target = new TargetProgram(runtime, stats, _main.cboDatabaseType_SelectedItem.ToString());
-            Assert.True(target.Build());
-            return target;
+            return Forms.Build(_main, _dir);
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static SQRDebug.Tests.Forms;
 
 namespace SQRDebug.Tests
 {
@@ -62,16 +63,6 @@ namespace SQRDebug.Tests
         {
             return Find<MenuStrip>(f, "mnuMain").Items.Cast<ToolStripMenuItem>()
                 .Single(m => m.Name == menu).DropDownItems[item];
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
         }
 
         private string WriteProgram()
@@ -211,20 +202,6 @@ namespace SQRDebug.Tests
                 Assert.Contains("db/me/******", text);
                 Assert.DoesNotContain("secret", text);
             }
-        }
-
-        /// <summary>
-        /// The folder into which the build puts the SQR runtime stand-in (stubs/sqr/bin).
-        /// </summary>
-        internal static string StandInFolder()
-        {
-            for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
-            {
-                string folder = Path.Combine(d.FullName, "stubs", "sqr", "bin");
-                if (File.Exists(Path.Combine(folder, "SQRW.EXE")))
-                    return folder;
-            }
-            throw new InvalidOperationException("The SQR stand-in has not been built (stubs/sqr/bin).");
         }
 
         // Job 5: a run without debugging starts SQR (the stand-in) in the current directory that

@@ -41,8 +41,8 @@ namespace SQRDebug.Tests
         private frmMain Panel()
         {
             frmMain f = new frmMain();
-            f.txtSQRFolder_Text = MainFormTests.StandInFolder();
-            f.txtZIF_Text = Path.Combine(MainFormTests.StandInFolder(), "sqr.ini");
+            f.txtSQRFolder_Text = Forms.StandInFolder();
+            f.txtZIF_Text = Path.Combine(Forms.StandInFolder(), "sqr.ini");
             return f;
         }
 

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static SQRDebug.Tests.Forms;
 
 namespace SQRDebug.Tests
 {
@@ -44,7 +45,6 @@ begin-heading 2
 end-heading
 ";
 
-        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
         private readonly string _dir;
         private readonly Dictionary<string, string> _saved = new Dictionary<string, string>();
         private readonly int _oldWizardStatus;
@@ -81,32 +81,9 @@ end-heading
             try { Directory.Delete(_dir, true); } catch { }
         }
 
-        private static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, ANY).GetValue(o);
-        }
-
         private static void Click(object o, string handler)
         {
-            o.GetType().GetMethod(handler, ANY).Invoke(o, new object[] { null, EventArgs.Empty });
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            WaitFor(() => false, milliseconds);
-        }
-
-        private static bool WaitFor(Func<bool> condition, int milliseconds)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                if (condition())
-                    return true;
-                Thread.Sleep(10);
-            }
-            return condition();
+            o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
         }
 
         private string WriteFile(string name, string text)
@@ -119,8 +96,7 @@ end-heading
         /// <summary>The Configuration Panel, set to debug the program through the stand-in.</summary>
         private frmMain NewPanel(string program)
         {
-            string stub = Path.GetFullPath(Path.Combine(Global.AppPath,
-                "..", "..", "..", "..", "..", "stubs", "sqr", "bin"));
+            string stub = StandInFolder();
             frmMain main = new frmMain();
             main.Show();
             main.txtProgram_Text = program;
@@ -156,14 +132,7 @@ end-heading
         private TargetProgram Build(frmMain main, string program)
         {
             main.txtProgram_Text = program;
-            ParameterCollection parms = new ParameterCollection();
-            parms.Load(main.txtParms_Text, _dir);
-            SQRRuntimeEnvironment runtime = new SQRRuntimeEnvironment(main, null, parms);
-            SourceStatistics stats = new SourceStatistics();
-            stats.Init(main.txtProgram_Text, main.txtIncludes_Text, main.txtFlags_Text, main.txtParms_Text, parms);
-            TargetProgram target = new TargetProgram(runtime, stats, main.cboDatabaseType_SelectedItem.ToString());
-            Assert.True(target.Build());
-            return target;
+            return Forms.Build(main, _dir);
         }
 
         // Job 1: Find (Ctrl+F) selects each hit in the code box, starts again at the top after the
@@ -304,12 +273,12 @@ end-heading
 
                 ChartNode sub = nodes["SUB"];
                 int left = sub.Left;
-                MethodInfo mouse = typeof(Control).GetMethod("OnMouseDown", ANY);
+                MethodInfo mouse = typeof(Control).GetMethod("OnMouseDown", Any);
                 mouse.Invoke(sub, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
-                typeof(Control).GetMethod("OnMouseMove", ANY).Invoke(sub, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 45, 5, 0) });
+                typeof(Control).GetMethod("OnMouseMove", Any).Invoke(sub, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 45, 5, 0) });
                 Assert.True(WaitFor(() => nodes.Values.All(n => n.BackColor == System.Drawing.Color.Yellow), 2000));
                 Assert.Equal(left + 40, sub.Left);
-                typeof(Control).GetMethod("OnMouseUp", ANY).Invoke(sub, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 45, 5, 0) });
+                typeof(Control).GetMethod("OnMouseUp", Any).Invoke(sub, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 45, 5, 0) });
                 Assert.True(WaitFor(() => nodes.Values.All(n => n.BackColor == System.Drawing.Color.LightYellow), 2000));
                 EndSession(dbg);
             }
@@ -362,7 +331,7 @@ end-heading
                 frmVariable variable = new frmVariable();
                 variable.Start(dbg, (SQRRuntimeEnvironment)Field(dbg, "_runtime"), target.GetVariable("$name", ""), null, 0, 0, false, "World", false);
                 Assert.IsType<ExtendedButton>(variable.CancelButton);
-                typeof(Form).GetMethod("ProcessDialogKey", ANY).Invoke(variable, new object[] { Keys.Escape });
+                typeof(Form).GetMethod("ProcessDialogKey", Any).Invoke(variable, new object[] { Keys.Escape });
                 Pump(100);
                 Assert.False(variable.Visible);
 

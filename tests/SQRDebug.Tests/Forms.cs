@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SQRDebug.Tests
+{
+    /// <summary>
+    /// What the tests share to drive the windows: private fields, the message loop, the SQR
+    /// runtime stand-in and a build of a program as the debug run does it.
+    /// </summary>
+    static class Forms
+    {
+        public const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        public static void Pump(int milliseconds)
+        {
+            WaitFor(() => false, milliseconds);
+        }
+
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 15000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (condition())
+                    return true;
+                Thread.Sleep(10);
+            }
+            return condition();
+        }
+
+        /// <summary>
+        /// The folder into which the build puts the SQR runtime stand-in (stubs/sqr/bin).
+        /// </summary>
+        public static string StandInFolder()
+        {
+            for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
+            {
+                string folder = Path.Combine(d.FullName, "stubs", "sqr", "bin");
+                if (File.Exists(Path.Combine(folder, "SQRW.EXE")))
+                    return folder;
+            }
+            throw new InvalidOperationException("The SQR stand-in has not been built (stubs/sqr/bin).");
+        }
+
+        /// <summary>
+        /// Builds the panel's program as the debug run does, without a session.
+        /// </summary>
+        public static TargetProgram Build(frmMain main, string dir)
+        {
+            ParameterCollection parms = new ParameterCollection();
+            parms.Load(main.txtParms_Text, dir);
+            SQRRuntimeEnvironment runtime = new SQRRuntimeEnvironment(main, null, parms);
+            SourceStatistics stats = new SourceStatistics();
+            stats.Init(main.txtProgram_Text, main.txtIncludes_Text, main.txtFlags_Text, main.txtParms_Text, parms);
+            TargetProgram target = new TargetProgram(runtime, stats, main.cboDatabaseType_SelectedItem.ToString());
+            Assert.True(target.Build());
+            return target;
+        }
+    }
+}
