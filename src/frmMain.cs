@@ -220,14 +220,6 @@ namespace SQRDebug
         }
 
         /// <summary>
-        /// True while there are changes not saved to the configuration file.
-        /// </summary>
-        internal bool Dirty
-        {
-            get { return _dirty; }
-        }
-
-        /// <summary>
         /// Selects the database type whose text matches, ignoring case and surrounding blanks.
         /// With no match the selection stays as it is.
         /// </summary>
@@ -987,14 +979,6 @@ namespace SQRDebug
             {
                 // The panel is gone.
             }
-        }
-
-        /// <summary>
-        /// The process of the last run without debugging.
-        /// </summary>
-        internal Process NoDebugProcess
-        {
-            get { return _noDebugProcess; }
         }
 
         /// <summary>

@@ -105,15 +105,15 @@ namespace SQRDebug.Tests
                 f.txtPassword_Text = "secret";
                 f.radRunNoDebug.Checked = true;
                 Assert.Equal("N", f.RunType);
-                Assert.True(f.Dirty);
+                Assert.True((bool)Forms.Field(f, "_dirty"));
 
                 Assert.True(f.SaveConfigurationAs(config));
-                Assert.False(f.Dirty);
+                Assert.False((bool)Forms.Field(f, "_dirty"));
                 Assert.Equal(config, RegistrySettings.ConfigFile);
                 Assert.DoesNotContain("secret", File.ReadAllText(config));
 
                 f.txtFlags_Text = "-XC -S";
-                Assert.True(f.Dirty);
+                Assert.True((bool)Forms.Field(f, "_dirty"));
                 List<string> asked = MessageBoxes.Answer(() => Assert.False(f.ConfirmLoseChanges()), DialogResult.Cancel);
                 Assert.Contains(asked, t => t.Contains("Save the changes"));
                 MessageBoxes.Answer(() => Assert.True(f.ConfirmLoseChanges()), DialogResult.No);
@@ -127,7 +127,7 @@ namespace SQRDebug.Tests
                 Assert.Equal("/a;/c;/d", f.txtIncludes_Text);
                 Assert.True(f.radRunNoDebug.Checked);
                 Assert.Equal("", f.txtPassword_Text);
-                Assert.False(f.Dirty);
+                Assert.False((bool)Forms.Field(f, "_dirty"));
                 Assert.Contains("test.sqd", f.Text);
             }
         }
@@ -242,8 +242,8 @@ namespace SQRDebug.Tests
 
                     RegistrySettings.CDValue = work;
                     Assert.True(f.Run());
-                    Assert.True(f.NoDebugProcess.WaitForExit(60000));
-                    Assert.Equal(0, f.NoDebugProcess.ExitCode);
+                    Assert.True(((System.Diagnostics.Process)Forms.Field(f, "_noDebugProcess")).WaitForExit(60000));
+                    Assert.Equal(0, ((System.Diagnostics.Process)Forms.Field(f, "_noDebugProcess")).ExitCode);
                     Assert.Contains("hello", File.ReadAllText(Path.Combine(work, "report.log")));
                 }
             }

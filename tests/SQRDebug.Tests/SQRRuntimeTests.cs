@@ -100,16 +100,16 @@ namespace SQRDebug.Tests
                 f.radRunNoDebug.Checked = true;
 
                 Assert.True(f.Run());
-                Assert.True(f.NoDebugProcess.WaitForExit(60000));
-                Assert.Equal(0, f.NoDebugProcess.ExitCode);
+                Assert.True(((System.Diagnostics.Process)Forms.Field(f, "_noDebugProcess")).WaitForExit(60000));
+                Assert.Equal(0, ((System.Diagnostics.Process)Forms.Field(f, "_noDebugProcess")).ExitCode);
                 string text = File.ReadAllText(log);
                 Assert.Contains("sum= 14", text);
                 Assert.Contains("total  14", text);
 
                 File.WriteAllText(program, "begin-program\n  display 'before'\n  let #x = 1 / 0\nend-program\n");
                 Assert.True(f.Run());
-                Assert.True(f.NoDebugProcess.WaitForExit(60000));
-                Assert.NotEqual(0, f.NoDebugProcess.ExitCode);
+                Assert.True(((System.Diagnostics.Process)Forms.Field(f, "_noDebugProcess")).WaitForExit(60000));
+                Assert.NotEqual(0, ((System.Diagnostics.Process)Forms.Field(f, "_noDebugProcess")).ExitCode);
                 text = File.ReadAllText(log);
                 Assert.Contains("before", text);
                 Assert.Contains("Error on line 3:", text);
