@@ -43,7 +43,7 @@ namespace SQRDebug.Tests
         /// </summary>
         public static string StandInFolder()
         {
-            for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
+            for (DirectoryInfo d = new DirectoryInfo(Path.GetDirectoryName(typeof(Forms).Assembly.Location)); d != null; d = d.Parent)
             {
                 string folder = Path.Combine(d.FullName, "stubs", "sqr", "bin");
                 if (File.Exists(Path.Combine(folder, "SQRW.EXE")))
