@@ -2221,12 +2221,12 @@ namespace SQRDebug
                 // A link is usable for any step at or below the highest completed step, and for
                 // the current one. For example, with steps up to 10 done and step 13 showing,
                 // links 0 to 13 are active and 16 onward are not.
-                link.ForeColor = Color.FromArgb(0, 0, 100, 200);
+                link.ForeColor = Color.FromArgb(255, 0, 100, 200);
                 link.Enabled = true;
             }
             else
             {
-                link.ForeColor = Color.FromArgb(0, 230, 230, 230);
+                link.ForeColor = Color.FromArgb(255, 230, 230, 230);
                 link.Enabled = false;
             }
         }
@@ -2273,7 +2273,7 @@ namespace SQRDebug
             Label l = sender as Label;
             if (l.Enabled == true)
             {
-                l.ForeColor = Color.FromArgb(0, 255, 0, 0);
+                l.ForeColor = Color.FromArgb(255, 255, 0, 0);
             }
         }
 
@@ -2282,7 +2282,7 @@ namespace SQRDebug
             Label l = sender as Label;
             if (l.Enabled == true)
             {
-                l.ForeColor = Color.FromArgb(0, 0, 100, 200);
+                l.ForeColor = Color.FromArgb(255, 0, 100, 200);
             }
         }
 
