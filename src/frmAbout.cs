@@ -53,6 +53,9 @@ namespace SQRDebug
             this.CancelButton = this.btnOK;
             this.BackColor = RegistrySettings.BackgroundColor;
             this.ClientSize = new Size(320, 163);
+            // The form widens to show the longest text whole.
+            this.AutoSize = true;
+            this.Padding = new Padding(0, 0, 12, 0);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -51,6 +51,7 @@ namespace SQRDebug
             this.btnCancel.Size = new Size(75, 23);
             this.btnCancel.TabIndex = 2;
             this.btnCancel.Text = "Cancel";
+            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
 
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
@@ -77,6 +78,12 @@ namespace SQRDebug
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            // Register... from the menus shows this form modeless, where DialogResult closes nothing.
+            this.Close();
         }
     }
 }
