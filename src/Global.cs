@@ -61,7 +61,7 @@ namespace SQRDebug {
         public static string TempWorkDir
         {
             // An empty registry setting falls back to the system temp path. Either way the result
-            // ends in a backslash, so callers can append a file name directly.
+            // ends in the platform's separator, so callers can append a file name directly.
             get
             {
                 string folder = RegistrySettings.TempFolder;
@@ -69,8 +69,8 @@ namespace SQRDebug {
                     return Path.GetTempPath();
                 else
                 {
-                    if (!folder.EndsWith("\\"))
-                        folder += "\\";
+                    if (!folder.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                        folder += Path.DirectorySeparatorChar;
                     return folder;
                 }
             }

@@ -29,6 +29,8 @@ namespace SQRDebug.Tests
             _saved["CheckVersion"] = RegistrySettings.CheckVersion;
             _saved["CDOption"] = RegistrySettings.CDOption;
             _saved["CDValue"] = RegistrySettings.CDValue;
+            _saved["TempFolder"] = RegistrySettings.TempFolder;
+            _saved["StartupCode"] = RegistrySettings.StartupCode;
             _oldBackground = RegistrySettings.BackgroundColor;
             _oldWizardStatus = RegistrySettings.WizardStatus;
             RegistrySettings.ConfigFile = "";
@@ -45,6 +47,8 @@ namespace SQRDebug.Tests
             RegistrySettings.CheckVersion = _saved["CheckVersion"];
             RegistrySettings.CDOption = _saved["CDOption"];
             RegistrySettings.CDValue = _saved["CDValue"];
+            RegistrySettings.TempFolder = _saved["TempFolder"];
+            RegistrySettings.StartupCode = _saved["StartupCode"];
             RegistrySettings.BackgroundColor = _oldBackground;
             RegistrySettings.WizardStatus = _oldWizardStatus;
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
@@ -241,7 +245,10 @@ namespace SQRDebug.Tests
                     Assert.Contains(shown, t => t.Contains("missing") && t.Contains("does not exist"));
 
                     RegistrySettings.CDValue = work;
-                    Assert.True(f.Run());
+                    // The startup code is wrapped in a file in the chosen temporary folder.
+                    RegistrySettings.TempFolder = work;
+                    RegistrySettings.StartupCode = "  create-array name=seen size=1 field=f:number";
+                    MessageBoxes.Answer(() => Assert.True(f.Run()));
                     Assert.True(((System.Diagnostics.Process)Forms.Field(f, "_noDebugProcess")).WaitForExit(60000));
                     Assert.Equal(0, ((System.Diagnostics.Process)Forms.Field(f, "_noDebugProcess")).ExitCode);
                     Assert.Contains("hello", File.ReadAllText(Path.Combine(work, "report.log")));
@@ -307,7 +314,7 @@ namespace SQRDebug.Tests
             Assert.False(File.Exists(temp));
         }
 
-        // The debug run (issue 5): a program that the parser rejects shows the parser's message,
+        // The debug run: a program that the parser rejects shows the parser's message,
         // and no debug session opens.
         [Fact]
         public void ADebugRunOfAProgramWithAnErrorShowsTheParsersMessage()
