@@ -40,7 +40,6 @@ namespace SQRDebug
 
         private frmWizard _wizard;
         private Process _noDebugProcess;
-        private string _newVersion;
 
         public frmMain()
         {
@@ -615,8 +614,6 @@ namespace SQRDebug
         {
             TempFileCleaner.DeleteFiles();
         }
-            // ---------- START ----------
-
         private void frmMain_Shown(object sender, EventArgs e)
         {
             if (RegistrySettings.CheckVersion == "Y")
@@ -658,7 +655,6 @@ namespace SQRDebug
 
         internal void ShowNewVersion(string version)
         {
-            _newVersion = version;
             lnkNewVersion.Text = "Version " + version + " is now available." + (License.Licensed ? " Click here to download it." : "");
             lnkNewVersion.LinkArea = License.Licensed ? new LinkArea(lnkNewVersion.Text.Length - 26, 26) : new LinkArea(0, 0);
             lnkNewVersion.Visible = true;

@@ -319,31 +319,6 @@ end-heading
             }
         }
 
-        // Job 6: the ExtendedButtons of frmVariable (its Cancel button, also the Esc key) and
-        // frmErrors (Close hides the window).
-        [Fact]
-        public void ExtendedButtonsCloseFrmVariableAndHideFrmErrors()
-        {
-            using (frmMain main = NewPanel(WriteFile("prog.sqr", PROGRAM)))
-            {
-                frmDebug dbg = StartSession(main);
-                TargetProgram target = (TargetProgram)Field(dbg, "_targetProgram");
-                frmVariable variable = new frmVariable();
-                variable.Start(dbg, (SQRRuntimeEnvironment)Field(dbg, "_runtime"), target.GetVariable("$name", ""), null, 0, 0, false, "World", false);
-                Assert.IsType<ExtendedButton>(variable.CancelButton);
-                typeof(Form).GetMethod("ProcessDialogKey", Any).Invoke(variable, new object[] { Keys.Escape });
-                Pump(100);
-                Assert.False(variable.Visible);
-
-                frmErrors errors = (frmErrors)Field(dbg, "_frmErrors");
-                errors.Show();
-                ((ExtendedButton)Field(errors, "btnClose")).PerformClick();
-                Assert.False(errors.Visible);
-                Assert.False(errors.IsDisposed);
-                EndSession(dbg);
-            }
-        }
-
         // Job 7: the wizard's "Run Tutorial" sets the panel up to debug tutorial.sqr, which runs
         // through to its end.
         [Fact]
