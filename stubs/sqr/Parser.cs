@@ -333,7 +333,7 @@ namespace SqrStandIn
 			return subject => CompareOp(op, Conv.Compare(subject, e()));
 		}
 
-		private static bool CompareOp(string op, int c)
+		internal static bool CompareOp(string op, int c)
 		{
 			switch (op)
 			{
