@@ -634,7 +634,6 @@ namespace SQRDebug
             //
             this.txtPassword.Location = new System.Drawing.Point(200, 378);
             this.txtPassword.Name = "txtPassword";
-            this.txtPassword.PasswordChar = '*';
             this.txtPassword.Size = new System.Drawing.Size(160, 20);
             this.txtPassword.TabIndex = 47;
             this.txtPassword.UseSystemPasswordChar = true;
@@ -818,7 +817,7 @@ namespace SQRDebug
         private System.Windows.Forms.CheckBox chkNTAuthentication;
         private System.Windows.Forms.CheckBox chkLaunchViewer;
         private System.Windows.Forms.GroupBox grpRunMode;
-        // frmWizard reads and checks the run-mode radios directly.
+        // frmWizard and frmTutorial read and set the run-mode radios directly.
         public System.Windows.Forms.RadioButton radRunDebug;
         public System.Windows.Forms.RadioButton radRunNoDebug;
         private System.Windows.Forms.Button btnRun;

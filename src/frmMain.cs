@@ -25,9 +25,6 @@ namespace SQRDebug
         private static string[] _fixedPitchFonts;
 
         private bool _dirty;
-        // While the controls are filled from a configuration file their change events must not
-        // mark the settings as changed.
-        private bool _loading;
         private string _exeName = "";
 
         // Kept across runs: the statistics tell whether the program must be parsed again, the
@@ -39,16 +36,13 @@ namespace SQRDebug
         private bool _targetBuilt;
 
         private frmWizard _wizard;
-        private Process _noDebugProcess;
 
         public frmMain()
         {
             InitializeComponent();
 
             // The combo always has a selection, because the runtime calls ToString on it.
-            _loading = true;
             cboDatabaseType.SelectedIndex = 0;
-            _loading = false;
             enableLoginBoxes();
 
             // The debugger's font list is built once here and reused by every debug window.
@@ -61,7 +55,7 @@ namespace SQRDebug
             // empty.
             if (lastFile.Trim().Length > 0 && File.Exists(lastFile))
             {
-                LoadConfiguration(lastFile, true);
+                LoadConfiguration(lastFile);
             }
             SetDirty(false);
         }
@@ -244,8 +238,6 @@ namespace SQRDebug
         {
             Color bgColor = RegistrySettings.BackgroundColor;
             this.BackColor = bgColor;
-            pnlSettings.BackColor = bgColor;
-            grpRunMode.BackColor = bgColor;
         }
 
         // ---------- HELPERS ----------
@@ -314,9 +306,9 @@ namespace SQRDebug
         /// Reads a configuration file into the controls. Returns false, and shows why, when the
         /// file can't be read.
         /// </summary>
-        internal bool LoadConfiguration(string path, bool rememberLastConfigFile)
+        private bool LoadConfiguration(string path)
         {
-            if (!ConfigurationFile.Load(path, rememberLastConfigFile))
+            if (!ConfigurationFile.Load(path, true))
             {
                 SetDirty(_dirty);
                 TopMostMessageBox.Show("The configuration file \"" + path + "\" could not be read.",
@@ -324,50 +316,42 @@ namespace SQRDebug
                 return false;
             }
 
-            _loading = true;
-            try
+            txtProgram.Text = ConfigurationFile.Program;
+            txtInclude1.Text = ConfigurationFile.Include1;
+            txtInclude2.Text = ConfigurationFile.Include2;
+            txtInclude3.Text = ConfigurationFile.Include3;
+            txtInclude4.Text = ConfigurationFile.Include4;
+            txtLogFile.Text = ConfigurationFile.LogFile;
+            txtLisFolder.Text = ConfigurationFile.ReportFolder;
+            txtZIF.Text = ConfigurationFile.InitializationFile;
+            txtSQRFolder.Text = ConfigurationFile.BinFolder;
+            txtFlags.Text = ConfigurationFile.Flags;
+            txtParms.Text = ConfigurationFile.InputParms;
+            SetDatabaseType(ConfigurationFile.DatabaseType);
+            txtDatabaseName.Text = ConfigurationFile.DatabaseName;
+            txtUserID.Text = ConfigurationFile.UserID;
+            chkNTAuthentication.Checked = ConfigurationFile.NTAuthentication;
+            chkLaunchViewer.Checked = ConfigurationFile.LaunchViewer;
+            switch (ConfigurationFile.RunMode.Trim().ToUpper())
             {
-                txtProgram.Text = ConfigurationFile.Program;
-                txtInclude1.Text = ConfigurationFile.Include1;
-                txtInclude2.Text = ConfigurationFile.Include2;
-                txtInclude3.Text = ConfigurationFile.Include3;
-                txtInclude4.Text = ConfigurationFile.Include4;
-                txtLogFile.Text = ConfigurationFile.LogFile;
-                txtLisFolder.Text = ConfigurationFile.ReportFolder;
-                txtZIF.Text = ConfigurationFile.InitializationFile;
-                txtSQRFolder.Text = ConfigurationFile.BinFolder;
-                txtFlags.Text = ConfigurationFile.Flags;
-                txtParms.Text = ConfigurationFile.InputParms;
-                SetDatabaseType(ConfigurationFile.DatabaseType);
-                txtDatabaseName.Text = ConfigurationFile.DatabaseName;
-                txtUserID.Text = ConfigurationFile.UserID;
-                chkNTAuthentication.Checked = ConfigurationFile.NTAuthentication;
-                chkLaunchViewer.Checked = ConfigurationFile.LaunchViewer;
-                switch (ConfigurationFile.RunMode.Trim().ToUpper())
-                {
-                    case "D":
-                        radRunDebug.Checked = true;
-                        break;
-                    case "N":
-                        radRunNoDebug.Checked = true;
-                        break;
-                    default:
-                        radRunDebug.Checked = false;
-                        radRunNoDebug.Checked = false;
-                        break;
-                }
-                // The password belongs to the session, not to the file.
-                if (!ConfigurationFile.KeepPassword)
-                    txtPassword.Text = "";
-                foreach (Control c in pnlSettings.Controls)
-                {
-                    if (c is TextBox)
-                        c.BackColor = SystemColors.Window;
-                }
+                case "D":
+                    radRunDebug.Checked = true;
+                    break;
+                case "N":
+                    radRunNoDebug.Checked = true;
+                    break;
+                default:
+                    radRunDebug.Checked = false;
+                    radRunNoDebug.Checked = false;
+                    break;
             }
-            finally
+            // The password belongs to the session, not to the file.
+            if (!ConfigurationFile.KeepPassword)
+                txtPassword.Text = "";
+            foreach (Control c in pnlSettings.Controls)
             {
-                _loading = false;
+                if (c is TextBox)
+                    c.BackColor = SystemColors.Window;
             }
             enableLoginBoxes();
             SetDirty(false);
@@ -402,7 +386,7 @@ namespace SQRDebug
         /// Saves to the current configuration file, or asks for a name when there is none yet.
         /// Returns false when nothing was saved.
         /// </summary>
-        internal bool SaveConfiguration()
+        private bool SaveConfiguration()
         {
             if (ConfigurationFile.ConfigFileName.Length == 0)
                 return SaveConfigurationAs(null);
@@ -454,10 +438,7 @@ namespace SQRDebug
                 return false;
             }
             copySettingsToConfiguration();
-            if (path == ConfigurationFile.ConfigFileName)
-                ConfigurationFile.Save();
-            else
-                ConfigurationFile.Save(path);
+            ConfigurationFile.Save(path);
             SetDirty(false);
             return true;
         }
@@ -484,8 +465,7 @@ namespace SQRDebug
 
         private void setting_Changed(object sender, EventArgs e)
         {
-            if (!_loading)
-                SetDirty(true);
+            SetDirty(true);
         }
 
         private void cboDatabaseType_SelectedIndexChanged(object sender, EventArgs e)
@@ -585,7 +565,7 @@ namespace SQRDebug
                     try { dlg.InitialDirectory = Path.GetDirectoryName(current); } catch (ArgumentException) { }
                 }
                 if (dlg.ShowDialog(this) == DialogResult.OK)
-                    LoadConfiguration(dlg.FileName, true);
+                    LoadConfiguration(dlg.FileName);
             }
         }
 
@@ -619,7 +599,7 @@ namespace SQRDebug
             if (RegistrySettings.CheckVersion == "Y")
                 StartVersionCheck();
 
-            // On the first start the wizard opens by itself, resuming at its first unfinished
+            // On the first start the wizard opens by itself, resuming after its highest completed
             // step.
             frmWizard wizard = new frmWizard(this);
             if (!wizard.WizardFinished())
@@ -715,7 +695,7 @@ namespace SQRDebug
             {
                 saveTo(ConfigurationFile.ConfigFileName);
             }
-            ReShow();
+            ReShowPanel();
         }
 
         // ---------- OPTIONS ----------
@@ -730,14 +710,12 @@ namespace SQRDebug
         /// background colour (frmOptions calls SetBackgroundColor); parse-related changes make the
         /// next debug run parse the program again.
         /// </summary>
-        private DialogResult openOptions(string panelName, string errorText, string errorCaption)
+        private void openOptions(string panelName, string errorText, string errorCaption)
         {
             using (frmOptions options = new frmOptions(this, null, panelName, errorText, errorCaption))
             {
-                DialogResult result = options.ShowDialog(this);
-                if (result == DialogResult.OK && options.ParseRelatedChangesMade)
+                if (options.ShowDialog(this) == DialogResult.OK && options.ParseRelatedChangesMade)
                     _sourceStatistics.ForceReInit();
-                return result;
             }
         }
 
@@ -800,7 +778,7 @@ namespace SQRDebug
         /// <summary>
         /// The command line a run would use, with the password masked.
         /// </summary>
-        internal string GetDisplayCommandLine()
+        private string GetDisplayCommandLine()
         {
             SQRRuntimeEnvironment runtime = new SQRRuntimeEnvironment(this, null, new ParameterCollection());
             string exe = GetExeName() ? ExeName : Path.Combine(CleanPath(txtSQRFolder.Text), SQR_EXE_NAMES[0]);
@@ -811,7 +789,7 @@ namespace SQRDebug
         /// The folder a run starts in, as Options "Current directory" says. Returns null and the
         /// reason when it can't be resolved.
         /// </summary>
-        internal string ResolveCurrentDirectory(out string error)
+        private string ResolveCurrentDirectory(out string error)
         {
             error = null;
             string dir;
@@ -820,22 +798,11 @@ namespace SQRDebug
             switch (option)
             {
                 case "X":
-                    if (!GetExeName())
-                    {
-                        error = "The current directory is set to the location of SQRW.EXE or SQR.EXE, but neither was found in the folder \"" + txtSQRFolder.Text + "\".";
-                        return null;
-                    }
+                    // Run has found the executable already.
                     dir = Path.GetDirectoryName(ExeName);
                     break;
                 case "P":
-                    try
-                    {
-                        dir = Path.GetDirectoryName(txtProgram.Text.Trim());
-                    }
-                    catch (ArgumentException)
-                    {
-                        dir = null;
-                    }
+                    dir = Path.GetDirectoryName(txtProgram.Text.Trim());
                     if (string.IsNullOrEmpty(dir))
                     {
                         error = "The current directory is set to the folder of the main SQR program, but the program file \"" + txtProgram.Text.Trim() + "\" has no folder.";
@@ -954,7 +921,6 @@ namespace SQRDebug
                     "Run", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
-            _noDebugProcess = process;
             lblStatus.Text = "SQR is running " + Path.GetFileName(txtProgram.Text.Trim()) + "; its log goes to " + runtime.LogFile + ".";
             return true;
         }
@@ -982,7 +948,7 @@ namespace SQRDebug
         /// opens the debugger on it. A rerun uses the same runtime with fresh communication file
         /// names.
         /// </summary>
-        internal bool StartDebugSession(bool rerun)
+        private bool StartDebugSession(bool rerun)
         {
             if (rerun)
                 _runtime.RandomizeTempFilePathPrefix();

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static SQRDebug.Tests.Forms;
@@ -76,7 +74,7 @@ namespace SQRDebug.Tests
             return program;
         }
 
-        // Job 1: the settings, a configuration file saved, loaded again at start, and unsaved
+        // The settings, a configuration file saved, loaded again at start, and unsaved
         // changes asked about.
         [Fact]
         public void SettingsAreWrittenToTheControlsAndAConfigurationFileRoundTrips()
@@ -109,15 +107,15 @@ namespace SQRDebug.Tests
                 f.txtPassword_Text = "secret";
                 f.radRunNoDebug.Checked = true;
                 Assert.Equal("N", f.RunType);
-                Assert.True((bool)Forms.Field(f, "_dirty"));
+                Assert.True((bool)Field(f, "_dirty"));
 
                 Assert.True(f.SaveConfigurationAs(config));
-                Assert.False((bool)Forms.Field(f, "_dirty"));
+                Assert.False((bool)Field(f, "_dirty"));
                 Assert.Equal(config, RegistrySettings.ConfigFile);
                 Assert.DoesNotContain("secret", File.ReadAllText(config));
 
                 f.txtFlags_Text = "-XC -S";
-                Assert.True((bool)Forms.Field(f, "_dirty"));
+                Assert.True((bool)Field(f, "_dirty"));
                 List<string> asked = MessageBoxes.Answer(() => Assert.False(f.ConfirmLoseChanges()), DialogResult.Cancel);
                 Assert.Contains(asked, t => t.Contains("Save the changes"));
                 MessageBoxes.Answer(() => Assert.True(f.ConfirmLoseChanges()), DialogResult.No);
@@ -131,12 +129,12 @@ namespace SQRDebug.Tests
                 Assert.Equal("/a;/c;/d", f.txtIncludes_Text);
                 Assert.True(f.radRunNoDebug.Checked);
                 Assert.Equal("", f.txtPassword_Text);
-                Assert.False((bool)Forms.Field(f, "_dirty"));
+                Assert.False((bool)Field(f, "_dirty"));
                 Assert.Contains("test.sqd", f.Text);
             }
         }
 
-        // Job 2: Tools > Options; OK applies the background colour to the panel.
+        // Tools > Options; OK applies the background colour to the panel.
         [Fact]
         public void OptionsOkAppliesTheBackgroundColour()
         {
@@ -164,7 +162,7 @@ namespace SQRDebug.Tests
             }
         }
 
-        // Job 3: on the first start the wizard opens by itself and its steps write into the panel.
+        // On the first start the wizard opens by itself and its steps write into the panel.
         [Fact]
         public void TheWizardOpensOnTheFirstStartAndWritesIntoThePanel()
         {
@@ -189,7 +187,7 @@ namespace SQRDebug.Tests
             }
         }
 
-        // Job 4: the command line is shown with the password masked.
+        // The command line is shown with the password masked.
         [Fact]
         public void TheCommandLineShowsAMaskedPassword()
         {
@@ -208,7 +206,7 @@ namespace SQRDebug.Tests
             }
         }
 
-        // Job 5: a run without debugging starts SQR (the stand-in) in the current directory that
+        // A run without debugging starts SQR (the stand-in) in the current directory that
         // Options gives; a folder that is not there opens Options on "Environment".
         [Fact]
         public void ARunWithoutDebuggingStartsSQRInTheCurrentDirectory()
@@ -249,8 +247,9 @@ namespace SQRDebug.Tests
                     RegistrySettings.TempFolder = work;
                     RegistrySettings.StartupCode = "  create-array name=seen size=1 field=f:number";
                     MessageBoxes.Answer(() => Assert.True(f.Run()));
-                    Assert.True(((System.Diagnostics.Process)Forms.Field(f, "_noDebugProcess")).WaitForExit(60000));
-                    Assert.Equal(0, ((System.Diagnostics.Process)Forms.Field(f, "_noDebugProcess")).ExitCode);
+                    Label status = Find<Label>(f, "lblStatus");
+                    Assert.True(WaitFor(() => status.Text.StartsWith("SQR ended"), 60000));
+                    Assert.Equal("SQR ended with return code 0.", status.Text);
                     Assert.Contains("hello", File.ReadAllText(Path.Combine(work, "report.log")));
                 }
             }
@@ -274,7 +273,7 @@ namespace SQRDebug.Tests
             }
         }
 
-        // Job 6: the version check fails quietly without a network; a newer version is announced;
+        // The version check fails quietly without a network; a newer version is announced;
         // About opens from the menu.
         [Fact]
         public void TheVersionCheckIsQuietWithoutANetworkAndAboutOpens()
@@ -288,20 +287,20 @@ namespace SQRDebug.Tests
                 Assert.False(notice.Visible);
 
                 f.ShowNewVersion("9.9.9");
-                Assert.True(notice.Visible, "notice");
+                Assert.True(notice.Visible);
                 Assert.Contains("9.9.9", notice.Text);
 
                 MenuItem(f, "mnuHelp", "mnuHelpAbout").PerformClick();
                 Pump(100);
                 frmAbout about = Application.OpenForms.OfType<frmAbout>().Single();
-                Assert.True(about.Visible, "about " + about.IsDisposed + " " + about.IsHandleCreated + " " + about.WindowState + " " + string.Join(",", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Visible)));
+                Assert.True(about.Visible);
                 about.Close();
                 Pump(100);
                 Assert.Empty(Application.OpenForms.OfType<frmAbout>());
             }
         }
 
-        // Job 7: leaving the panel deletes the temporary files.
+        // Leaving the panel deletes the temporary files.
         [Fact]
         public void ExitDeletesTheTemporaryFiles()
         {
