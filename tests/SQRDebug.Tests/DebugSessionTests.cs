@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static SQRDebug.Tests.Forms;
@@ -206,7 +204,7 @@ namespace SQRDebug.Tests
 
         // ---------- the jobs ----------
 
-        // Job 1: the session opens with the map, the variables and the coloured code, and SQR
+        // The session opens with the map, the variables and the coloured code, and SQR
         // pauses at the first statement after the handshake.
         [Fact]
         public void ADebugRunOpensTheSessionAndSQRPausesAfterTheHandshake()
@@ -242,7 +240,7 @@ namespace SQRDebug.Tests
             });
         }
 
-        // Job 2: Step, Step Over a DO, Go to a breakpoint, Auto-step until the breakpoint, and
+        // Step, Step Over a DO, Go to a breakpoint, Auto-step until the breakpoint, and
         // Run to the end with the program's return code.
         [Fact]
         public void RunControlStepsGoesAutoStepsAndRunsToTheEnd()
@@ -276,7 +274,7 @@ namespace SQRDebug.Tests
             Assert.Contains(shown, t => t.StartsWith("End:") && t.Contains("SQR program has ended with return code 3"));
         }
 
-        // Job 2: Pause stops a program that Go let run, and End closes the session and brings the
+        // Pause stops a program that Go let run, and End closes the session and brings the
         // Configuration Panel back.
         [Fact]
         public void PauseStopsARunningProgramAndEndClosesTheSession()
@@ -300,7 +298,7 @@ namespace SQRDebug.Tests
             });
         }
 
-        // Job 2: Rerun starts the program again from the panel and keeps the breakpoints when the
+        // Rerun starts the program again from the panel and keeps the breakpoints when the
         // user says so.
         [Fact]
         public void RerunStartsAgainAndKeepsTheBreakpointsWhenAsked()
@@ -323,7 +321,7 @@ namespace SQRDebug.Tests
             Assert.Contains(shown, t => t.Contains("Keep the breakpoints from the previous run?"));
         }
 
-        // Job 3: F9 sets and clears a breakpoint on the caret's line and is refused on a comment;
+        // F9 sets and clears a breakpoint on the caret's line and is refused on a comment;
         // !DEBUG-BREAK sets one by itself; Clear All Breakpoints removes them all.
         [Fact]
         public void BreakpointsToggleOnTheCaretLineAndClearAll()
@@ -355,7 +353,7 @@ namespace SQRDebug.Tests
             });
         }
 
-        // Job 4: the value popup from the code and from the variables list, a value set in the
+        // The value popup from the code and from the variables list, a value set in the
         // popup, a watch set in frmVariable that stops Go, and Clear All Variable Watches.
         [Fact]
         public void VariablesShowTheirValuesCanBeSetAndWatched()
@@ -417,7 +415,7 @@ namespace SQRDebug.Tests
             Assert.Contains(shown, t => t.Contains("You have not set any breakpoints or variable watches."));
         }
 
-        // Job 4: a watch on a condition, set from the variables list, stops Go when the value
+        // A watch on a condition, set from the variables list, stops Go when the value
         // meets it.
         [Fact]
         public void AWatchOnAConditionStopsGoWhenItHolds()
@@ -449,7 +447,7 @@ namespace SQRDebug.Tests
             });
         }
 
-        // Job 5: the log, history, previous and next statement panes and the profiler fill as
+        // The log, history, previous and next statement panes and the profiler fill as
         // the program runs; their entries and the map lead to the code; the View menu hides and
         // shows a pane; the font choice applies to the code.
         [Fact]
@@ -528,7 +526,7 @@ namespace SQRDebug.Tests
             }
         }
 
-        // Job 6: Copy and Save Code As take the expanded source; Commit (its button is off, its
+        // Copy and Save Code As take the expanded source; Commit (its button is off, its
         // menu item asks first) has nothing to do without a database.
         [Fact]
         public void CopyAndSaveCodeAsTakeTheExpandedSourceAndCommitDoesNothing()
@@ -556,7 +554,7 @@ namespace SQRDebug.Tests
             Assert.Contains(shown, t => t.StartsWith("COMMIT:"));
         }
 
-        // Job 6: the stand-in refuses SQL; without ON-ERROR the debugger's trap pauses the
+        // The stand-in refuses SQL; without ON-ERROR the debugger's trap pauses the
         // program and says so.
         [Fact]
         public void AnUnhandledSQLErrorIsTrapped()
@@ -582,7 +580,7 @@ namespace SQRDebug.Tests
             Assert.Contains(shown, t => t.StartsWith("Unhandled SQL Error:"));
         }
 
-        // Job 6: an error SQR reports opens the SQR Errors window; its "Approximate location"
+        // An error SQR reports opens the SQR Errors window; its "Approximate location"
         // link leads to the line.
         [Fact]
         public void SQRErrorsShowAndTheirLocationLeadsToTheLine()

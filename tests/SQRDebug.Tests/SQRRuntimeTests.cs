@@ -13,40 +13,29 @@ namespace SQRDebug.Tests
         private readonly string _dir;
         private readonly string _oldLVarFormat = RegistrySettings.LVarFormat;
         private readonly string _oldConfigFile = RegistrySettings.ConfigFile;
-        private readonly int _oldWizardStatus = RegistrySettings.WizardStatus;
-        private readonly string _oldCwd = Directory.GetCurrentDirectory();
 
         public SQRRuntimeTests()
         {
             _dir = Path.Combine(Path.GetTempPath(), "sqrdebug-run-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_dir);
             RegistrySettings.ConfigFile = "";
-            RegistrySettings.WizardStatus = 1 << 29;
         }
 
         public void Dispose()
         {
             RegistrySettings.LVarFormat = _oldLVarFormat;
             RegistrySettings.ConfigFile = _oldConfigFile;
-            RegistrySettings.WizardStatus = _oldWizardStatus;
-            Directory.SetCurrentDirectory(_oldCwd);
             try { Directory.Delete(_dir, true); } catch { }
-        }
-
-        private frmMain Panel()
-        {
-            frmMain f = new frmMain();
-            f.txtSQRFolder_Text = Forms.StandInFolder();
-            f.txtZIF_Text = Path.Combine(Forms.StandInFolder(), "sqr.ini");
-            return f;
         }
 
         [Fact]
         public void TheSQRExecutableTestSucceedsAndStoresTheLocalVariableFormat()
         {
             RegistrySettings.LVarFormat = "2";
-            using (frmMain f = Panel())
+            using (frmMain f = new frmMain())
             {
+                f.txtSQRFolder_Text = Forms.StandInFolder();
+                f.txtZIF_Text = Path.Combine(Forms.StandInFolder(), "sqr.ini");
                 SQRExecTest test = new SQRExecTest(f);
                 test.TestCommunicationFiles = true;
                 Label results = new Label(), errors = new Label();

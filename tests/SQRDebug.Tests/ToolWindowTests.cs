@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static SQRDebug.Tests.Forms;
@@ -135,7 +134,7 @@ end-heading
             return Forms.Build(main, _dir);
         }
 
-        // Job 1: Find (Ctrl+F) selects each hit in the code box, starts again at the top after the
+        // Find (Ctrl+F) selects each hit in the code box, starts again at the top after the
         // last one, says so when the text is not there, and its history outlives the session.
         [Fact]
         public void FindSelectsEachHitInTurnAndKeepsItsHistory()
@@ -178,7 +177,7 @@ end-heading
             }
         }
 
-        // Job 2: an array clicked in the variables list shows the values SQR sends back for each
+        // An array clicked in the variables list shows the values SQR sends back for each
         // field and occurrence; an array without values stays empty.
         [Fact]
         public void TheArrayViewerShowsTheValuesSQRSendsBack()
@@ -225,7 +224,7 @@ end-heading
             }
         }
 
-        // Job 3: the code alerts of the parsed program; the toolbar button is enabled because
+        // The code alerts of the parsed program; the toolbar button is enabled because
         // there are some, and the window hides on close.
         [Fact]
         public void CodeAlertsListWhatTheParserFound()
@@ -253,7 +252,7 @@ end-heading
             }
         }
 
-        // Job 4: the structure chart from BEGIN-PROGRAM; dragging a box moves it and colours its
+        // The structure chart from BEGIN-PROGRAM; dragging a box moves it and colours its
         // caller and callee (a heading is called by a procedure that prints).
         [Fact]
         public void TheStructureChartColoursTheCallersAndCalleesOfADraggedBox()
@@ -284,7 +283,7 @@ end-heading
             }
         }
 
-        // Job 5: a pane's detach icon moves it into its own window; closing that window, or
+        // A pane's detach icon moves it into its own window; closing that window, or
         // unchecking the pane in the View menu, puts it back.
         [Fact]
         public void ADetachedPaneGoesBackWhenItsWindowCloses()
@@ -319,7 +318,7 @@ end-heading
             }
         }
 
-        // Job 7: the wizard's "Run Tutorial" sets the panel up to debug tutorial.sqr, which runs
+        // The wizard's "Run Tutorial" sets the panel up to debug tutorial.sqr, which runs
         // through to its end.
         [Fact]
         public void TheTutorialFromTheWizardDebugsTutorialSqr()
