@@ -90,7 +90,7 @@ namespace SQRDebug
 
     private bool _canPaint = true;
     /// <summary>
-    /// Turns wheel messages into line scrolls and skips painting between BeginChange and EndChange.
+    /// Turns wheel messages into line scrolls on Windows and skips painting between BeginChange and EndChange.
     /// </summary>
     protected override void WndProc(ref Message m)
     {

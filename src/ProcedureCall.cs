@@ -1,8 +1,8 @@
 namespace SQRDebug
 {
     /// <summary>
-    /// One call from a procedure to another: a DO, or an event-driven call such as BEFORE= or a
-    /// heading run by PRINT. The Node and Procedure members are filled in by the structure chart.
+    /// One call from a procedure to another: a DO (also BEFORE=, AFTER=, PROCEDURE= and ON-ERROR=),
+    /// or the event-driven call of a heading or footing by a procedure that prints. The Node and Procedure members are filled in by the structure chart.
     /// </summary>
     public class ProcedureCall
     {

@@ -9,7 +9,7 @@ namespace SQRDebug
     static class Program
     {
         /// <summary>
-        /// Checks the licence while the splash fades in, asks for a key when the evaluation has
+        /// Checks the licence, fades the splash in, asks for a key when the evaluation has
         /// expired, and opens the Configuration Panel only when the licence is valid.
         /// </summary>
         [STAThread]

@@ -858,13 +858,6 @@ namespace SQRDebug
         // Search for start of comment at the end of the line
         private void findComment(TokenizerRule rule)
         {
-            // A line that goes on with a quoted string has no comment: "!" is text there.
-            if (rule == TokenizerRule.QuotedString)
-            {
-                _startComment = LARGE_NUMBER;
-                return;
-            }
-
             // A "!" in the first column makes the whole line a comment.
             if (_length >= 1 && _inputChars[0] == '!')
             {

@@ -41,7 +41,6 @@ namespace SQRDebug
                 this.Controls.Add(labels[i]);
             }
 
-            this.btnOK.DialogResult = DialogResult.OK;
             this.btnOK.Location = new Point(232, 128);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size(75, 23);

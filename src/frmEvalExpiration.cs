@@ -4,7 +4,7 @@ namespace SQRDebug
 {
     /// <summary>
     /// The Register form as shown at start when the evaluation has expired: it says so above the
-    /// key box. It closes with OK only when a key is accepted.
+    /// key box. It closes with OK only when a key is accepted or the box is left blank.
     /// </summary>
     public class frmEvalExpiration : frmRegister
     {

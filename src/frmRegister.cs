@@ -6,14 +6,14 @@ namespace SQRDebug
 {
     /// <summary>
     /// Takes a licence key and hands it to License.SetLicenseKey, which tells the user whether it
-    /// is valid. The form closes when the key is accepted.
+    /// is valid. The form closes when the key is accepted, which a blank key also is.
     /// </summary>
     public class frmRegister : System.Windows.Forms.Form
     {
         protected Label lblPrompt;
-        protected TextBox txtLicenseKey;
-        protected Button btnOK;
-        protected Button btnCancel;
+        private TextBox txtLicenseKey;
+        private Button btnOK;
+        private Button btnCancel;
 
         public frmRegister()
         {
@@ -45,7 +45,6 @@ namespace SQRDebug
             this.btnOK.Text = "OK";
             this.btnOK.Click += new EventHandler(this.btnOK_Click);
 
-            this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new Point(373, 64);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new Size(75, 23);
