@@ -48,13 +48,11 @@ namespace SQRDebug.Tests
             "  do add-up(1, #total)\n" +                            // 29
             "end-procedure\n";                                      // 30
 
-        private static readonly string[] Settings = {
-            "ConfigFile", "CheckVersion", "WizardStatus", "CDOption", "CDValue", "WarningGo", "WarningRun",
-            "WarningCommit", "StartupCode", "SQLErrorTrap", "FontName", "FontSize", "AutoStepSpeed" };
-
         private readonly string _dir;
         private readonly string _oldCwd;
-        private readonly Dictionary<string, object> _saved = new Dictionary<string, object>();
+        private readonly Dictionary<string, object> _saved = Keep("ConfigFile", "CheckVersion", "WizardStatus", "CDOption",
+            "CDValue", "WarningGo", "WarningRun", "WarningCommit", "StartupCode", "SQLErrorTrap", "FontName", "FontSize",
+            "AutoStepSpeed");
         private frmMain _main;
         private frmDebug _dbg;
         private readonly List<string> _dialogs = new List<string>();
@@ -64,8 +62,6 @@ namespace SQRDebug.Tests
             _dir = Path.Combine(Path.GetTempPath(), "sqrdebug-dbg-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_dir);
             _oldCwd = Directory.GetCurrentDirectory();
-            foreach (string name in Settings)
-                _saved[name] = typeof(RegistrySettings).GetProperty(name).GetValue(null);
             RegistrySettings.ConfigFile = "";
             RegistrySettings.CheckVersion = "N";
             RegistrySettings.WizardStatus = 1 << 29;
@@ -99,8 +95,7 @@ namespace SQRDebug.Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 f.Dispose();
             Pump(100);
-            foreach (string name in Settings)
-                typeof(RegistrySettings).GetProperty(name).SetValue(null, _saved[name]);
+            Restore(_saved);
             Directory.SetCurrentDirectory(_oldCwd);
             try { Directory.Delete(_dir, true); } catch { }
         }

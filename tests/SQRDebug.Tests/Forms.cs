@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -18,6 +19,21 @@ namespace SQRDebug.Tests
         public static object Field(object o, string name)
         {
             return o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        /// <summary>Keeps the named registry settings, for Restore to put them back.</summary>
+        public static Dictionary<string, object> Keep(params string[] names)
+        {
+            Dictionary<string, object> kept = new Dictionary<string, object>();
+            foreach (string name in names)
+                kept[name] = typeof(RegistrySettings).GetProperty(name).GetValue(null);
+            return kept;
+        }
+
+        public static void Restore(Dictionary<string, object> kept)
+        {
+            foreach (KeyValuePair<string, object> setting in kept)
+                typeof(RegistrySettings).GetProperty(setting.Key).SetValue(null, setting.Value);
         }
 
         public static void Pump(int milliseconds)

@@ -15,22 +15,13 @@ namespace SQRDebug.Tests
     public class MainFormTests : IDisposable
     {
         private readonly string _dir;
-        private readonly Dictionary<string, string> _saved = new Dictionary<string, string>();
-        private readonly System.Drawing.Color _oldBackground;
-        private readonly int _oldWizardStatus;
+        private readonly Dictionary<string, object> _saved = Keep("ConfigFile", "CheckVersion", "CDOption", "CDValue",
+            "TempFolder", "StartupCode", "BackgroundColor", "WizardStatus");
 
         public MainFormTests()
         {
             _dir = Path.Combine(Path.GetTempPath(), "sqrdebug-main-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_dir);
-            _saved["ConfigFile"] = RegistrySettings.ConfigFile;
-            _saved["CheckVersion"] = RegistrySettings.CheckVersion;
-            _saved["CDOption"] = RegistrySettings.CDOption;
-            _saved["CDValue"] = RegistrySettings.CDValue;
-            _saved["TempFolder"] = RegistrySettings.TempFolder;
-            _saved["StartupCode"] = RegistrySettings.StartupCode;
-            _oldBackground = RegistrySettings.BackgroundColor;
-            _oldWizardStatus = RegistrySettings.WizardStatus;
             RegistrySettings.ConfigFile = "";
             RegistrySettings.CheckVersion = "N";
             // Finished, so that the wizard does not open when a test shows the panel.
@@ -41,14 +32,7 @@ namespace SQRDebug.Tests
 
         public void Dispose()
         {
-            RegistrySettings.ConfigFile = _saved["ConfigFile"];
-            RegistrySettings.CheckVersion = _saved["CheckVersion"];
-            RegistrySettings.CDOption = _saved["CDOption"];
-            RegistrySettings.CDValue = _saved["CDValue"];
-            RegistrySettings.TempFolder = _saved["TempFolder"];
-            RegistrySettings.StartupCode = _saved["StartupCode"];
-            RegistrySettings.BackgroundColor = _oldBackground;
-            RegistrySettings.WizardStatus = _oldWizardStatus;
+            Restore(_saved);
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 f.Dispose();
             // Events left by closed windows must not reach the next test's dialogs.

@@ -11,8 +11,7 @@ namespace SQRDebug.Tests
     public class SQRRuntimeTests : IDisposable
     {
         private readonly string _dir;
-        private readonly string _oldLVarFormat = RegistrySettings.LVarFormat;
-        private readonly string _oldConfigFile = RegistrySettings.ConfigFile;
+        private readonly System.Collections.Generic.Dictionary<string, object> _saved = Forms.Keep("LVarFormat", "ConfigFile");
 
         public SQRRuntimeTests()
         {
@@ -23,8 +22,7 @@ namespace SQRDebug.Tests
 
         public void Dispose()
         {
-            RegistrySettings.LVarFormat = _oldLVarFormat;
-            RegistrySettings.ConfigFile = _oldConfigFile;
+            Forms.Restore(_saved);
             try { Directory.Delete(_dir, true); } catch { }
         }
 

@@ -45,8 +45,8 @@ end-heading
 ";
 
         private readonly string _dir;
-        private readonly Dictionary<string, string> _saved = new Dictionary<string, string>();
-        private readonly int _oldWizardStatus;
+        private readonly Dictionary<string, object> _saved = Keep("ConfigFile", "CheckVersion", "CDOption", "StartupCode",
+            "CodeAlertsMain", "CodeAlertsIncl", "WizardStatus");
         private readonly string _oldCwd;
 
         public ToolWindowTests()
@@ -54,9 +54,6 @@ end-heading
             _dir = Path.Combine(Path.GetTempPath(), "sqrdebug-tools-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_dir);
             _oldCwd = Directory.GetCurrentDirectory();
-            foreach (string name in new[] { "ConfigFile", "CheckVersion", "CDOption", "StartupCode", "CodeAlertsMain", "CodeAlertsIncl" })
-                _saved[name] = (string)typeof(RegistrySettings).GetProperty(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
-            _oldWizardStatus = RegistrySettings.WizardStatus;
             RegistrySettings.ConfigFile = "";
             RegistrySettings.CheckVersion = "N";
             RegistrySettings.CDOption = "P";
@@ -70,9 +67,7 @@ end-heading
 
         public void Dispose()
         {
-            foreach (KeyValuePair<string, string> setting in _saved)
-                typeof(RegistrySettings).GetProperty(setting.Key, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, setting.Value);
-            RegistrySettings.WizardStatus = _oldWizardStatus;
+            Restore(_saved);
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 f.Dispose();
             Pump(100);
