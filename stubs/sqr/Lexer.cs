@@ -13,12 +13,10 @@ namespace SqrStandIn
 		public TK Kind;
 		/// <summary>Var: name with sigil; Word: as written; Num: as written; Str: the value; Op: the symbol.</summary>
 		public string Text;
-		/// <summary>True when blanks (or the start of the line) come right before the token.</summary>
-		public bool SpaceBefore;
 		/// <summary>The line of the file the token is on (statements can go on over several lines).</summary>
 		public int Line;
 
-		public Token(TK kind, string text, bool spaceBefore) { Kind = kind; Text = text; SpaceBefore = spaceBefore; }
+		public Token(TK kind, string text) { Kind = kind; Text = text; }
 
 		public string Upper { get { return Text.ToUpperInvariant(); } }
 		public bool Is(string op) { return Kind == TK.Op && Text == op; }
@@ -73,11 +71,10 @@ namespace SqrStandIn
 		{
 			List<Token> list = new List<Token>();
 			int i = 0;
-			bool space = true;
 			while (i < line.Length)
 			{
 				char c = line[i];
-				if (char.IsWhiteSpace(c) || c == '\u001a') { i++; space = true; continue; }
+				if (char.IsWhiteSpace(c) || c == '\u001a') { i++; continue; }
 				int start = i;
 				if (c == '#' || c == '$' || c == '&')
 				{
@@ -85,7 +82,7 @@ namespace SqrStandIn
 					while (i < line.Length && (IsNameChar(line[i]) || (line[i] == '-' && i + 1 < line.Length && IsNameChar(line[i + 1]) && i > start + 1)))
 						i++;
 					if (i == start + 1) throw new SqrError(1101, "Bad variable name at '" + line.Substring(start) + "'.");
-					list.Add(new Token(TK.Var, line.Substring(start, i - start), space));
+					list.Add(new Token(TK.Var, line.Substring(start, i - start)));
 				}
 				else if (IsWordStart(c))
 				{
@@ -93,21 +90,18 @@ namespace SqrStandIn
 					while (i < line.Length && (IsNameChar(line[i]) ||
 						((line[i] == '-' || line[i] == '.') && i + 1 < line.Length && IsNameChar(line[i + 1]))))
 						i++;
-					list.Add(new Token(TK.Word, line.Substring(start, i - start), space));
+					list.Add(new Token(TK.Word, line.Substring(start, i - start)));
 				}
 				else if (char.IsDigit(c) || (c == '.' && i + 1 < line.Length && char.IsDigit(line[i + 1])))
 				{
 					while (i < line.Length && char.IsDigit(line[i])) i++;
 					if (i < line.Length && line[i] == '.') { i++; while (i < line.Length && char.IsDigit(line[i])) i++; }
-					// Edit masks such as 999,999.99 or 0000 are numbers to the lexer; a following
-					// ',' that is part of a mask is not a separator only inside quotes, so nothing
-					// more is done here.
 					if (i < line.Length && (line[i] == 'e' || line[i] == 'E') && i + 1 < line.Length && (char.IsDigit(line[i + 1]) || ((line[i + 1] == '+' || line[i + 1] == '-') && i + 2 < line.Length && char.IsDigit(line[i + 2]))))
 					{
 						i += 2;
 						while (i < line.Length && char.IsDigit(line[i])) i++;
 					}
-					list.Add(new Token(TK.Num, line.Substring(start, i - start), space));
+					list.Add(new Token(TK.Num, line.Substring(start, i - start)));
 				}
 				else if (c == '\'' || c == '"')
 				{
@@ -124,7 +118,7 @@ namespace SqrStandIn
 						}
 						sb.Append(line[i++]);
 					}
-					list.Add(new Token(TK.Str, sb.ToString(), space));
+					list.Add(new Token(TK.Str, sb.ToString()));
 				}
 				else
 				{
@@ -135,9 +129,8 @@ namespace SqrStandIn
 					}
 					if (op == null) throw new SqrError(1103, "Unexpected character '" + c + "'.");
 					i += op.Length;
-					list.Add(new Token(TK.Op, op, space));
+					list.Add(new Token(TK.Op, op));
 				}
-				space = false;
 			}
 			return list;
 		}

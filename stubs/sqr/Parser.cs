@@ -80,17 +80,6 @@ namespace SqrStandIn
 			"$SQR-ENCODING-CONSOLE", "$SQR-ENCODING-SOURCE", "$USERNAME",
 		};
 
-		/// <summary>Statements that are accepted and do nothing here (layout, printers, colours, ...).</summary>
-		private static readonly HashSet<string> NoOps = new HashSet<string>
-		{
-			"ALTER-COLOR-MAP", "ALTER-CONNECTION", "ALTER-LOCALE", "ALTER-PRINTER", "ALTER-REPORT", "COLUMNS",
-			"COMMIT", "ROLLBACK", "CONNECT", "CREATE-COLOR-PALETTE", "DATE-TIME", "END-DECLARE", "EXIT-SELECT",
-			"GET-COLOR", "GRAPHIC", "LAST-PAGE", "MBTOSBS", "NEW-REPORT", "NEXT-COLUMN", "NOP", "PAGE-NUMBER",
-			"PRINT-BAR-CODE", "PRINT-CHART", "PRINT-DIRECT", "PRINT-IMAGE", "PRINTER-DEINIT", "PRINTER-INIT",
-			"SBTOMBS", "SECURITY", "SET-COLOR", "SET-DELAY-PRINT", "SET-GENERATIONS", "SET-LEVELS", "SET-MEMBERS",
-			"TOC-ENTRY", "USE", "USE-COLUMN", "USE-PRINTER-TYPE", "USE-PROCEDURE", "USE-REPORT", "BEGIN-DOCUMENT",
-		};
-
 		private List<Stmt> _stmts;
 		private int _pos;
 		/// <summary>The procedure being parsed; null in the program, setup and outside sections.</summary>
@@ -185,8 +174,8 @@ namespace SqrStandIn
 				if (kw == "END-SETUP") { _pos++; return; }
 				if (IsSectionStart(kw)) throw new SqrError(1506, "Did not find END-SETUP.");
 				_pos++;
-				// In setup only arrays and SQL are acted on; the declarations are accepted as they are.
-				if (kw == "CREATE-ARRAY" || kw == "BEGIN-SQL") AddNode(SetupBody, s);
+				// In setup only arrays are acted on; the declarations are accepted as they are.
+				if (kw == "CREATE-ARRAY") AddNode(SetupBody, s);
 			}
 		}
 
@@ -333,7 +322,7 @@ namespace SqrStandIn
 			return subject => CompareOp(op, Conv.Compare(subject, e()));
 		}
 
-		internal static bool CompareOp(string op, int c)
+		private static bool CompareOp(string op, int c)
 		{
 			switch (op)
 			{

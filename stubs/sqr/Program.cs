@@ -3,7 +3,7 @@
 // without a database. This file: the command line, the log and error files, the report file, and
 // the run from start to exit code.
 //
-//   SQRW.EXE program [login] [-Olog] [-Eerrors] [-Ffolder\] [-Ifolder\;folder\] [-DEBUGxy]
+//   SQRW.EXE program [login] [-Olog] [-Eerrors] [-Ffolder\] [-Ifolder\;folder\]
 //            [-ZIF... -M... -XL -XCB -XMB -S -ZIV -PRINTER:.. -DB.. ...] [parameters...]
 //
 // Exit code: #return-status (0 by default); 5 when the program does not compile; 1 after a run-time
@@ -24,8 +24,6 @@ namespace SqrStandIn
 		public string ErrorPath;
 		public string ReportTarget;
 		public List<string> IncludeFolders = new List<string>();
-		/// <summary>Letters after -DEBUG; null when there was no -DEBUG.</summary>
-		public string DebugLetters;
 		public Queue<string> Parameters = new Queue<string>();
 
 		public string NextParameter() { return Parameters.Count > 0 ? Parameters.Dequeue() : null; }
@@ -53,8 +51,7 @@ namespace SqrStandIn
 					continue;
 				}
 				string upper = a.ToUpperInvariant();
-				if (upper.StartsWith("-DEBUG")) o.DebugLetters = a.Substring(6);
-				else if (upper.StartsWith("-DB") || upper.StartsWith("-PRINTER:") || upper.StartsWith("-ZIF") || upper.StartsWith("-ZIV") ||
+				if (upper.StartsWith("-DB") || upper.StartsWith("-PRINTER:") || upper.StartsWith("-ZIF") || upper.StartsWith("-ZIV") ||
 					upper.StartsWith("-XL") || upper.StartsWith("-XCB") || upper.StartsWith("-XMB") || upper.StartsWith("-XP") ||
 					upper.StartsWith("-XI") || upper.StartsWith("-XTB") || upper.StartsWith("-ZMF") || upper.StartsWith("-ZRF") ||
 					upper.StartsWith("-BURST") || upper.StartsWith("-KEEP") || upper.StartsWith("-NOLIS") || upper.StartsWith("-CB") ||
@@ -180,11 +177,11 @@ namespace SqrStandIn
 		}
 	}
 
-	/// <summary>What PRINT puts on pages; written to &lt;program base name&gt;.lis in the -F folder.</summary>
+	/// <summary>What PRINT puts on the page; written to &lt;program base name&gt;.lis in the -F folder.</summary>
 	internal sealed class Report
 	{
 		public readonly string FilePath;
-		private readonly List<List<StringBuilder>> _pages = new List<List<StringBuilder>> { new List<StringBuilder>() };
+		private readonly List<StringBuilder> _lines = new List<StringBuilder>();
 		private bool _used;
 		public int Row = 1, Col = 1;
 
@@ -197,49 +194,25 @@ namespace SqrStandIn
 			else FilePath = target;
 		}
 
-		public int PageCount { get { return _pages.Count; } }
-		private List<StringBuilder> Page { get { return _pages[_pages.Count - 1]; } }
-
-		public void Position(int[] pos) { Row = Math.Max(1, pos[0]); Col = Math.Max(1, pos[1]); }
-
-		public void Print(string text, int[] pos, bool center)
+		public void Print(string text, int[] pos)
 		{
 			_used = true;
-			Position(pos);
-			if (pos[2] > 0) text = text.Length > pos[2] ? text.Substring(0, pos[2]) : text.PadRight(pos[2]);
-			while (Page.Count < Row) Page.Add(new StringBuilder());
-			StringBuilder line = Page[Row - 1];
-			int col = center ? Math.Max(1, (80 - text.Length) / 2 + 1) : Col;
-			if (line.Length < col - 1) line.Append(' ', col - 1 - line.Length);
-			int overlap = Math.Min(text.Length, Math.Max(0, line.Length - (col - 1)));
-			line.Remove(col - 1, overlap);
-			line.Insert(col - 1, text);
-			Col = col + text.Length;
-		}
-
-		public void NewPage()
-		{
-			if (Page.Count == 0) return;
-			_pages.Add(new List<StringBuilder>());
-			Row = 1;
-			Col = 1;
-		}
-
-		public void NextListing()
-		{
-			Row = Page.Count + 1;
-			Col = 1;
+			Row = Math.Max(1, pos[0]);
+			Col = Math.Max(1, pos[1]);
+			while (_lines.Count < Row) _lines.Add(new StringBuilder());
+			StringBuilder line = _lines[Row - 1];
+			if (line.Length < Col - 1) line.Append(' ', Col - 1 - line.Length);
+			int overlap = Math.Min(text.Length, Math.Max(0, line.Length - (Col - 1)));
+			line.Remove(Col - 1, overlap);
+			line.Insert(Col - 1, text);
+			Col += text.Length;
 		}
 
 		public void Write()
 		{
 			if (!_used) return;
 			StringBuilder sb = new StringBuilder();
-			for (int p = 0; p < _pages.Count; p++)
-			{
-				if (p > 0) sb.Append('\f');
-				foreach (StringBuilder line in _pages[p]) sb.Append(line.ToString().TrimEnd()).Append('\n');
-			}
+			foreach (StringBuilder line in _lines) sb.Append(line.ToString().TrimEnd()).Append('\n');
 			File.WriteAllText(FilePath, sb.ToString(), new UTF8Encoding(false));
 		}
 	}
@@ -254,7 +227,7 @@ namespace SqrStandIn
 			catch (ArgumentException e)
 			{
 				Console.Error.WriteLine("Stand-in for the SQR runtime: " + e.Message);
-				Console.Error.WriteLine("usage: SQRW.EXE program [login] [-Olog] [-Eerrors] [-Ffolder] [-Ifolders] [-DEBUGx] [flags] [parameters]");
+				Console.Error.WriteLine("usage: SQRW.EXE program [login] [-Olog] [-Eerrors] [-Ffolder] [-Ifolders] [flags] [parameters]");
 				return 3;
 			}
 
@@ -280,11 +253,11 @@ namespace SqrStandIn
 				opt.ProgramPath = programFile;
 
 				// Compile: read and expand the text, cut it into statements, build the nodes.
-				Preprocessor pre = new Preprocessor(programFile, opt.IncludeFolders, opt.DebugLetters, opt.NextParameter);
+				Preprocessor pre = new Preprocessor(programFile, opt.IncludeFolders, opt.NextParameter);
 				List<Diag> errors = pre.Errors;
 				try { pre.Load(programFile, 0); }
 				catch (IOException e) { errors.Add(new Diag(programFile, 0, 6, "Could not read " + e.Message)); }
-				List<Stmt> stmts = Splitter.Split(pre.Lines, opt.DebugLetters, errors);
+				List<Stmt> stmts = Splitter.Split(pre.Lines, errors);
 				interp = new Interp(opt, output, report);
 				errors.AddRange(interp.Compile(stmts));
 				if (errors.Count > 0)

@@ -1,7 +1,6 @@
 // Stand-in for the SQR runtime, written for this debugger's tests and tries; it is not the real
-// product. This file: running the nodes; variables, arrays, procedures, files, INPUT, CALL SYSTEM.
+// product. This file: running the nodes; variables, arrays, procedures, files, CALL SYSTEM.
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -15,7 +14,6 @@ namespace SqrStandIn
 		public string Name;
 		public VKind Kind;
 		public int Occurs;
-		public Value Init;
 	}
 
 	internal sealed class SqrArray
@@ -37,15 +35,8 @@ namespace SqrStandIn
 				if (_index.ContainsKey(fields[i].Name)) throw new SqrError(2102, "Field " + fields[i].Name + " is defined twice in array " + name + ".");
 				_index[fields[i].Name] = i;
 				_data[i] = new Value[size * fields[i].Occurs];
-			}
-			Clear();
-		}
-
-		public void Clear()
-		{
-			for (int i = 0; i < Fields.Count; i++)
-			{
-				for (int j = 0; j < _data[i].Length; j++) _data[i][j] = Fields[i].Init;
+				Value init = fields[i].Kind == VKind.Num ? Value.Zero : Value.Empty;
+				for (int j = 0; j < _data[i].Length; j++) _data[i][j] = init;
 			}
 		}
 
@@ -69,13 +60,7 @@ namespace SqrStandIn
 		{
 			int f;
 			int slot = Slot(row, field, occ, out f);
-			switch (Fields[f].Kind)
-			{
-				case VKind.Num: v = v.For('#'); break;
-				case VKind.Date: v = v.Kind == VKind.Str && v.Str.Length == 0 ? v : Value.D(Conv.ToDate(v)); break;
-				default: v = v.For('$'); break;
-			}
-			_data[f][slot] = v;
+			_data[f][slot] = v.For(Fields[f].Kind == VKind.Num ? '#' : '$');
 		}
 	}
 
@@ -87,7 +72,6 @@ namespace SqrStandIn
 		private readonly Dictionary<int, SqrFile> _files = new Dictionary<int, SqrFile>();
 		private readonly Output _out;
 		private readonly Report _report;
-		private readonly Options _opt;
 		private int _depth;
 
 		/// <summary>The statement being run, for the line of a run-time error.</summary>
@@ -97,7 +81,6 @@ namespace SqrStandIn
 
 		public Interp(Options opt, Output output, Report report)
 		{
-			_opt = opt;
 			_out = output;
 			_report = report;
 			DateTime now = DateTime.Now;
@@ -256,11 +239,8 @@ namespace SqrStandIn
 			_files.Clear();
 		}
 
-		/// <summary>
-		/// Sets #end-file; at the end nothing is assigned. One variable takes the whole record; with
-		/// several, each takes its :length of it.
-		/// </summary>
-		private void ReadFile(int number, List<LVal> targets, List<int> lengths, LVal status)
+		/// <summary>Sets #end-file; at the end nothing is assigned. A :length cuts the record.</summary>
+		private void ReadFile(int number, LVal target, int length)
 		{
 			SqrFile f = FindFile(number);
 			if (f.Mode != FileMode.Read) throw new SqrError(2403, "File number " + number + " is not open for reading.");
@@ -268,111 +248,32 @@ namespace SqrStandIn
 			if (!f.ReadLine(out line))
 			{
 				SetVar("#END-FILE", Value.N(1));
-				if (status != null) status.Set(Value.Zero);
 				return;
 			}
 			SetVar("#END-FILE", Value.Zero);
-			if (targets.Count == 1)
-			{
-				if (lengths[0] > 0 && line.Length > lengths[0]) line = line.Substring(0, lengths[0]);
-				targets[0].Set(Value.S(line));
-			}
-			else
-			{
-				int pos = 0;
-				for (int i = 0; i < targets.Count; i++)
-				{
-					int len = lengths[i] > 0 ? lengths[i] : line.Length - pos;
-					string part = pos < line.Length ? line.Substring(pos, Math.Min(len, line.Length - pos)) : "";
-					pos += len;
-					targets[i].Set(Value.S(part));
-				}
-			}
-			if (status != null) status.Set(Value.Zero);
+			if (length > 0 && line.Length > length) line = line.Substring(0, length);
+			target.Set(Value.S(line));
 		}
 
-		private void WriteFile(int number, string record, LVal status)
+		private void WriteFile(int number, string record)
 		{
 			SqrFile f = FindFile(number);
 			if (f.Mode == FileMode.Read) throw new SqrError(2404, "File number " + number + " is not open for writing.");
-			try
-			{
-				f.WriteLine(record);
-				if (status != null) status.Set(Value.Zero);
-			}
-			catch (IOException e)
-			{
-				if (status == null) throw new SqrError(2405, "Could not write file number " + number + ": " + e.Message);
-				status.Set(Value.N(-1));
-			}
-		}
-
-		// ------------------------------------------------------------------ INPUT
-
-		private static BlockingCollection<string> _stdinLines;
-
-		/// <summary>The next command-line parameter, else a line of standard input, else ''.</summary>
-		private void Input(LVal target, string prompt, int maxLen, LVal status)
-		{
-			if (!string.IsNullOrEmpty(prompt)) _out.Log(prompt + ": ");
-			string value = _opt.NextParameter();
-			if (value == null) value = ReadStdin();
-			if (maxLen > 0 && value.Length > maxLen) value = value.Substring(0, maxLen);
-			if (!string.IsNullOrEmpty(prompt)) _out.Log(value + "\n");
-			target.Set(Value.S(value));
-			if (status != null) status.Set(Value.Zero);
-		}
-
-		/// <summary>
-		/// Waits for a line of standard input; meanwhile the run ends if the parent process is gone
-		/// or the debugger's command file brings its end command ('E').
-		/// </summary>
-		private string ReadStdin()
-		{
-			if (_stdinLines == null)
-			{
-				_stdinLines = new BlockingCollection<string>();
-				Thread reader = new Thread(() =>
-				{
-					try
-					{
-						string l;
-						while ((l = Console.In.ReadLine()) != null) _stdinLines.Add(l);
-					}
-					catch (Exception) { }
-					_stdinLines.CompleteAdding();
-				});
-				reader.IsBackground = true;
-				reader.Start();
-			}
-			while (true)
-			{
-				string line;
-				try
-				{
-					if (_stdinLines.TryTake(out line, 200)) return line;
-				}
-				catch (InvalidOperationException) { return ""; }
-				if (_stdinLines.IsCompleted) return "";
-				if (ParentWatch.ParentGone()) throw new ExitSignal(1, "The parent process is gone; ending.");
-				SqrFile commands;
-				if (_files.TryGetValue(61782, out commands) && commands.Mode == FileMode.Read && commands.PeekLines().Contains("E"))
-					throw new ExitSignal(ReturnStatus, null);
-			}
+			try { f.WriteLine(record); }
+			catch (IOException e) { throw new SqrError(2405, "Could not write file number " + number + ": " + e.Message); }
 		}
 
 		// ------------------------------------------------------------------ CALL SYSTEM
 
 		/// <summary>
 		/// Stands in for the Windows command processor: "cmd /c program args" starts the program
-		/// (a quoted Windows path has its '\' mapped to '/' and a "file:" prefix dropped; a .exe is
-		/// a managed exe, started through mono). WAIT gives its exit code; otherwise 0 once started.
+		/// (a quoted Windows path has its '\' mapped to '/'; a .exe is a managed exe, started
+		/// through mono). WAIT gives its exit code; otherwise 0 once started.
 		/// </summary>
 		private int CallSystem(string command, bool wait)
 		{
 			List<string> words = SplitCommandLine(command);
-			if (words.Count >= 2 && (words[0].Equals("cmd", StringComparison.OrdinalIgnoreCase) || words[0].Equals("cmd.exe", StringComparison.OrdinalIgnoreCase))
-				&& (words[1].Equals("/c", StringComparison.OrdinalIgnoreCase) || words[1].Equals("/k", StringComparison.OrdinalIgnoreCase)))
+			if (words.Count >= 2 && words[0].Equals("cmd", StringComparison.OrdinalIgnoreCase) && words[1].Equals("/c", StringComparison.OrdinalIgnoreCase))
 				words.RemoveRange(0, 2);
 			if (words.Count == 0) return 0;
 			string program = FileNames.Local(words[0]);
@@ -472,12 +373,9 @@ namespace SqrStandIn
 		{
 			Mode = mode;
 			FileShare share = FileShare.ReadWrite | FileShare.Delete;
-			switch (mode)
-			{
-				case FileMode.Read: _fs = new FileStream(path, System.IO.FileMode.Open, FileAccess.Read, share, 1); break;
-				case FileMode.Write: _fs = new FileStream(path, System.IO.FileMode.Create, FileAccess.Write, share, 1); break;
-				default: _fs = new FileStream(path, System.IO.FileMode.Append, FileAccess.Write, share, 1); break;
-			}
+			_fs = mode == FileMode.Read
+				? new FileStream(path, System.IO.FileMode.Open, FileAccess.Read, share, 1)
+				: new FileStream(path, System.IO.FileMode.Create, FileAccess.Write, share, 1);
 		}
 
 		private int Fill()
@@ -526,21 +424,6 @@ namespace SqrStandIn
 			}
 		}
 
-		/// <summary>The whole lines after the read position, without consuming them.</summary>
-		public List<string> PeekLines()
-		{
-			List<string> lines = new List<string>();
-			try { while (Fill() > 0) { } } catch (IOException) { }
-			int from = _start;
-			int lf;
-			while ((lf = FindLineFeed(from)) >= 0)
-			{
-				lines.Add(Decode(from, lf - from));
-				from = lf + 1;
-			}
-			return lines;
-		}
-
 		/// <summary>UTF-8 when the bytes are UTF-8, otherwise one byte per character.</summary>
 		private string Decode(int start, int count)
 		{
@@ -569,7 +452,7 @@ namespace SqrStandIn
 		}
 	}
 
-	/// <summary>Ends the run at once with an exit code (parent gone, debugger's end command).</summary>
+	/// <summary>Ends the run at once with an exit code (the parent process is gone).</summary>
 	internal class ExitSignal : Exception
 	{
 		public readonly int Code;

@@ -119,24 +119,9 @@ namespace SqrStandIn
 			return FormatDate(d, "DD-MON-YYYY HH24:MI:SS");
 		}
 
-		public static DateTime ToDate(Value v)
-		{
-			if (v.Kind == VKind.Date) return v.Date;
-			if (v.Kind == VKind.Num) return DateTime.FromOADate(v.Num);
-			DateTime d;
-			if (TryParseDate(v.Str, null, out d)) return d;
-			throw new SqrError(2301, "Cannot convert '" + v.Str + "' to a date.");
-		}
-
 		public static int Compare(Value a, Value b)
 		{
 			if (a.Kind == VKind.Num && b.Kind == VKind.Num) return a.Num.CompareTo(b.Num);
-			if (a.Kind == VKind.Date || b.Kind == VKind.Date)
-			{
-				DateTime da, db;
-				try { da = ToDate(a); db = ToDate(b); return da.CompareTo(db); }
-				catch (SqrError) { }
-			}
 			if (a.Kind == VKind.Num && LooksNumeric(b.Str)) return a.Num.CompareTo(ToNumber(b.Str));
 			if (b.Kind == VKind.Num && LooksNumeric(a.Str)) return ToNumber(a.Str).CompareTo(b.Num);
 			// Text compares as if blank-padded: trailing blanks do not count (so a watch operator
@@ -149,16 +134,8 @@ namespace SqrStandIn
 		/// <summary>EDIT: a number, date or text through a mask.</summary>
 		public static string Edit(Value v, string mask)
 		{
-			string upper = mask.ToUpperInvariant();
 			if (v.Kind == VKind.Date) return FormatDate(v.Date, mask);
-			if (upper == "NUMBER" || upper == "MONEY") return NumToShort(v.AsNumber());
-			if (upper == "DATE") return v.AsString();
-			if (IsNumericMask(upper)) return EditNumber(v.AsNumber(), mask);
-			if (v.Kind == VKind.Str && IsDateMask(upper) && upper.IndexOf('X') < 0)
-			{
-				DateTime d;
-				if (TryParseDate(v.Str, null, out d)) return FormatDate(d, mask);
-			}
+			if (IsNumericMask(mask)) return EditNumber(v.AsNumber(), mask);
 			return EditText(v.AsString(), mask);
 		}
 
@@ -170,15 +147,6 @@ namespace SqrStandIn
 				if (char.IsLetter(c)) return false;
 			}
 			return true;
-		}
-
-		private static bool IsDateMask(string m)
-		{
-			foreach (string t in new[] { "YY", "MM", "DD", "HH", "MI", "SS", "MON", "DAY", "NNN" })
-			{
-				if (m.Contains(t)) return true;
-			}
-			return false;
 		}
 
 		/// <summary>
@@ -322,73 +290,6 @@ namespace SqrStandIn
 				i += t.Length;
 			}
 			return sb.ToString();
-		}
-
-		/// <summary>Reads a date by a mask of the same tokens, or (no mask) by common forms.</summary>
-		public static bool TryParseDate(string s, string mask, out DateTime result)
-		{
-			result = default(DateTime);
-			if (s == null) return false;
-			s = s.Trim();
-			if (mask == null)
-			{
-				foreach (string m in new[] { "DD-MON-YYYY HH24:MI:SS", "DD-MON-YYYY HH24:MI", "DD-MON-YYYY", "YYYY-MM-DD HH24:MI:SS", "YYYY-MM-DD", "YYYYMMDD", "MM/DD/YYYY", "MM/DD/YYYY HH24:MI:SS" })
-				{
-					if (TryParseDate(s, m, out result)) return true;
-				}
-				return DateTime.TryParse(s, Inv, DateTimeStyles.None, out result);
-			}
-			int y = 1900, mo = 1, da = 1, h = 0, mi = 0, se = 0, ms = 0;
-			bool pm = false, ampm = false;
-			int i = 0, p = 0;
-			while (i < mask.Length)
-			{
-				string t = MatchToken(mask, i);
-				if (t == null)
-				{
-					if (p >= s.Length || char.ToUpperInvariant(s[p]) != char.ToUpperInvariant(mask[i])) return false;
-					p++; i++;
-					continue;
-				}
-				i += t.Length;
-				if (t == "MON" || t == "MONTH" || t == "DAY" || t == "DY" || t == "AM" || t == "PM")
-				{
-					int st = p;
-					while (p < s.Length && char.IsLetter(s[p])) p++;
-					string word = s.Substring(st, p - st).ToUpperInvariant();
-					if (t == "MON" || t == "MONTH")
-					{
-						int k = Array.FindIndex(MonthNames, n => n.Length > 0 && (n.ToUpperInvariant() == word || (word.Length == 3 && n.ToUpperInvariant().StartsWith(word))));
-						if (k < 0) return false;
-						mo = k + 1;
-					}
-					else if (t == "AM" || t == "PM") { ampm = true; pm = word == "PM"; }
-					continue;
-				}
-				int width = t == "YYYY" ? 4 : t == "SSSSS" ? 5 : t == "NNN" ? 3 : t == "YYY" ? 3 : t == "Y" ? 1 : 2;
-				int start = p;
-				while (p < s.Length && p - start < width && char.IsDigit(s[p])) p++;
-				if (p == start) return false;
-				int v = int.Parse(s.Substring(start, p - start), Inv);
-				switch (t)
-				{
-					case "YYYY": y = v; break;
-					case "YY": y = v < 50 ? 2000 + v : 1900 + v; break;
-					case "YYY": y = 2000 + v; break;
-					case "Y": y = 2020 + v; break;
-					case "MM": mo = v; break;
-					case "DD": da = v; break;
-					case "HH24": case "HH12": case "HH": h = v; break;
-					case "MI": mi = v; break;
-					case "SS": se = v; break;
-					case "SSSSS": h = v / 3600; mi = v / 60 % 60; se = v % 60; break;
-					case "NNN": ms = v; break;
-				}
-			}
-			if (p != s.Length) return false;
-			if (ampm) { if (pm && h < 12) h += 12; if (!pm && h == 12) h = 0; }
-			try { result = new DateTime(y, mo, da, h, mi, se, ms); return true; }
-			catch (ArgumentException) { return false; }
 		}
 	}
 
