@@ -19,7 +19,6 @@ namespace SqrStandIn
 	internal sealed class Options
 	{
 		public string ProgramPath;
-		public string Login;
 		public string LogPath;
 		public string ErrorPath;
 		public string ReportTarget;
@@ -41,7 +40,7 @@ namespace SqrStandIn
 			if (args.Count == 0) throw new ArgumentException("No program file was given.");
 			o.ProgramPath = args[0];
 			int k = 1;
-			if (k < args.Count && !args[k].StartsWith("-")) o.Login = args[k++];
+			if (k < args.Count && !args[k].StartsWith("-")) k++; // the login
 			for (; k < args.Count; k++)
 			{
 				string a = args[k];
@@ -51,15 +50,7 @@ namespace SqrStandIn
 					continue;
 				}
 				string upper = a.ToUpperInvariant();
-				if (upper.StartsWith("-DB") || upper.StartsWith("-PRINTER:") || upper.StartsWith("-ZIF") || upper.StartsWith("-ZIV") ||
-					upper.StartsWith("-XL") || upper.StartsWith("-XCB") || upper.StartsWith("-XMB") || upper.StartsWith("-XP") ||
-					upper.StartsWith("-XI") || upper.StartsWith("-XTB") || upper.StartsWith("-ZMF") || upper.StartsWith("-ZRF") ||
-					upper.StartsWith("-BURST") || upper.StartsWith("-KEEP") || upper.StartsWith("-NOLIS") || upper.StartsWith("-CB") ||
-					upper.StartsWith("-MB") || upper.StartsWith("-RS") || upper.StartsWith("-RT"))
-				{
-					// Accepted; nothing to do here.
-				}
-				else if (upper.StartsWith("-O")) o.LogPath = Path(a.Substring(2));
+				if (upper.StartsWith("-O")) o.LogPath = Path(a.Substring(2));
 				else if (upper.StartsWith("-E")) o.ErrorPath = Path(a.Substring(2));
 				else if (upper.StartsWith("-F")) o.ReportTarget = Path(a.Substring(2));
 				else if (upper.StartsWith("-I"))
@@ -70,7 +61,7 @@ namespace SqrStandIn
 						if (f.Length > 0) o.IncludeFolders.Add(f);
 					}
 				}
-				// -M (the limits file), -S, -C, -V, -T... are accepted and not needed.
+				// The other flags (-ZIF, -M, -XL, -DB..., -PRINTER:...) are accepted and not needed.
 			}
 			return o;
 		}
@@ -240,7 +231,7 @@ namespace SqrStandIn
 			}
 
 			Report report = new Report(opt);
-			Interp interp = null;
+			Interp interp;
 			int exitCode;
 			using (output)
 			{
@@ -278,7 +269,7 @@ namespace SqrStandIn
 				}
 				catch (ExitSignal e)
 				{
-					if (e.Message != null && e.Code != interp.ReturnStatus) Console.Error.WriteLine(e.Message);
+					if (e.Code != interp.ReturnStatus) Console.Error.WriteLine(e.Message);
 					exitCode = e.Code;
 				}
 				catch (SqrError e)
@@ -295,7 +286,7 @@ namespace SqrStandIn
 				}
 			}
 			// Lets the debugger read the last messages before it sees the process end.
-			if (interp != null && interp.ProtocolUsed) Thread.Sleep(200);
+			if (interp.ProtocolUsed) Thread.Sleep(200);
 			return exitCode;
 		}
 	}

@@ -183,9 +183,8 @@ namespace SqrStandIn
 		/// </summary>
 		private void CallProc(string name, Func<Value>[] args, LVal[] outs)
 		{
-			Proc p;
-			if (!_procs.TryGetValue(name, out p)) throw new SqrError(2201, "Procedure " + Printable(name) + " was not found.");
-			if (args.Length != p.Params.Count) throw new SqrError(2202, "Procedure " + Printable(name) + " takes " + p.Params.Count + " argument(s).");
+			// Compile found each procedure and checked its number of arguments.
+			Proc p = _procs[name];
 			Value[] vals = new Value[args.Length];
 			for (int i = 0; i < args.Length; i++) vals[i] = args[i]();
 			for (int i = 0; i < vals.Length; i++) SetVar(p.Params[i].Key, vals[i]);
@@ -202,7 +201,7 @@ namespace SqrStandIn
 
 		// ------------------------------------------------------------------ files
 
-		private void OpenFile(string name, int number, FileMode mode, int recLen, LVal status)
+		private void OpenFile(string name, int number, FileMode mode, LVal status)
 		{
 			if (number == 61781 || number == 61782) ProtocolUsed = true;
 			try
@@ -210,7 +209,7 @@ namespace SqrStandIn
 				if (_files.ContainsKey(number)) throw new IOException("File number " + number + " is already open.");
 				string path = FileNames.Local(name);
 				if (mode == FileMode.Read) path = FileNames.Find(path) ?? path;
-				_files[number] = new SqrFile(path, mode, recLen);
+				_files[number] = new SqrFile(path, mode);
 				if (status != null) status.Set(Value.Zero);
 			}
 			catch (Exception e)
@@ -369,7 +368,7 @@ namespace SqrStandIn
 		private byte[] _buf = new byte[8192];
 		private int _start, _end;
 
-		public SqrFile(string path, FileMode mode, int recLen)
+		public SqrFile(string path, FileMode mode)
 		{
 			Mode = mode;
 			FileShare share = FileShare.ReadWrite | FileShare.Delete;

@@ -86,9 +86,9 @@ namespace SqrStandIn
 					return null; // there is no database
 				case "STOP":
 				{
-					bool quiet = c.AcceptWord("quiet");
+					c.AcceptWord("quiet");
 					c.ExpectEnd();
-					return () => { throw new StopSignal(quiet); };
+					return () => { throw new StopSignal(); };
 				}
 				case "PRINT":
 					return ParsePrint(c);
@@ -245,7 +245,6 @@ namespace SqrStandIn
 			Func<Value> num = Operand(c);
 			FileMode mode = FileMode.None;
 			LVal status = null;
-			int recLen = 0;
 			while (!c.AtEnd)
 			{
 				Token t = c.Peek();
@@ -256,13 +255,13 @@ namespace SqrStandIn
 				else if (opt == "RECORD")
 				{
 					c.P += 2;
-					recLen = (int)ParseNum(c.Next().Text);
+					c.Next();
 					if (c.AcceptOp(":")) c.Next();
 				}
 				else throw new SqrError(1712, "Unexpected '" + t + "' in OPEN.");
 			}
 			if (mode == FileMode.None) throw new SqrError(1713, "OPEN needs FOR-READING or FOR-WRITING.");
-			return () => OpenFile(name().AsString(), Index(num()), mode, recLen, status);
+			return () => OpenFile(name().AsString(), Index(num()), mode, status);
 		}
 
 		private Action ParseRead(Cur c)
@@ -394,9 +393,5 @@ namespace SqrStandIn
 	internal enum FileMode { None, Read, Write }
 
 	/// <summary>STOP: ends the run with #return-status as the exit code.</summary>
-	internal class StopSignal : Exception
-	{
-		public readonly bool Quiet;
-		public StopSignal(bool quiet) { Quiet = quiet; }
-	}
+	internal class StopSignal : Exception { }
 }
