@@ -23,7 +23,7 @@ namespace SqrStandIn
 		}
 
 		private static string S(Value[] a, int i) { return a[i].AsString(); }
-		private static int I(Value[] a, int i) { return (int)Math.Floor(a[i].AsNumber() + 1e-9); }
+		private static int I(Value[] a, int i) { return Interp.Index(a[i]); }
 
 		public static Func<Value[], Value> Lookup(string name, int argCount)
 		{

@@ -66,6 +66,7 @@ namespace SqrStandIn
 			Token a = Peek(), b = Peek(1);
 			return a != null && a.Kind == TK.Word && b != null && b.Is("=") ? a.Upper : null;
 		}
+		public bool AcceptOption(string name) { if (PeekOption() == name) { P += 2; return true; } return false; }
 	}
 
 	internal partial class Interp
@@ -312,14 +313,20 @@ namespace SqrStandIn
 		private Func<Value, bool> ParseWhen(Stmt s)
 		{
 			Cur c = new Cur(s.Toks, 1);
-			string op = "=";
-			foreach (string o in new[] { "<=", ">=", "<>", "!=", "=", "<", ">" })
-			{
-				if (c.AcceptOp(o)) { op = o; break; }
-			}
+			string op = AcceptCompareOp(c) ?? "=";
 			Func<Value> e = Expr(c);
 			c.ExpectEnd();
 			return subject => CompareOp(op, Conv.Compare(subject, e()));
+		}
+
+		/// <summary>The comparison operator that comes next, taken; null when none does.</summary>
+		private static string AcceptCompareOp(Cur c)
+		{
+			foreach (string op in new[] { "<=", ">=", "<>", "!=", "=", "<", ">" })
+			{
+				if (c.AcceptOp(op)) return op;
+			}
+			return null;
 		}
 
 		private static bool CompareOp(string op, int c)
@@ -385,7 +392,7 @@ namespace SqrStandIn
 			};
 		}
 
-		private static int Index(Value v) { return (int)Math.Floor(v.AsNumber() + 1e-9); }
+		internal static int Index(Value v) { return (int)Math.Floor(v.AsNumber() + 1e-9); }
 
 		/// <summary>A variable or an array field to assign to.</summary>
 		private LVal Target(Cur c)
@@ -394,34 +401,6 @@ namespace SqrStandIn
 			if (t.Kind == TK.Var) return VarLVal(VarKey(t.Text));
 			if (t.Kind == TK.Word && t.Text.IndexOf('.') > 0 && c.PeekOp("(")) return ArrayFieldLVal(t.Text, c);
 			throw new SqrError(1601, "Expected a variable, found '" + t + "'.");
-		}
-
-		/// <summary>A literal, a variable or an array field (the operands of most commands).</summary>
-		private Func<Value> Operand(Cur c)
-		{
-			Token t = c.Next();
-			switch (t.Kind)
-			{
-				case TK.Str: { Value v = Value.S(t.Text); return () => v; }
-				case TK.Num: { Value v = Value.N(ParseNum(t.Text)); return () => v; }
-				case TK.Var: { string key = VarKey(t.Text); return () => GetVar(key); }
-				case TK.Op:
-					if ((t.Text == "-" || t.Text == "+") && c.Peek() != null && c.Peek().Kind == TK.Num)
-					{
-						Value v = Value.N((t.Text == "-" ? -1 : 1) * ParseNum(c.Next().Text));
-						return () => v;
-					}
-					if (t.Text == "(") { Func<Value> e = Expr(c); c.ExpectOp(")"); return e; }
-					break;
-				case TK.Word:
-					if (c.PeekOp("("))
-					{
-						c.P--;
-						return Primary(c);
-					}
-					break;
-			}
-			throw new SqrError(1602, "Unexpected '" + t + "'.");
 		}
 
 		private static double ParseNum(string s) { return double.Parse(s, NumberStyles.Float, CultureInfo.InvariantCulture); }
@@ -463,15 +442,10 @@ namespace SqrStandIn
 		private Func<Value> CmpExpr(Cur c)
 		{
 			Func<Value> left = CatExpr(c);
-			foreach (string op in new[] { "<=", ">=", "<>", "!=", "=", "<", ">" })
-			{
-				if (c.AcceptOp(op))
-				{
-					Func<Value> l = left, r = CatExpr(c);
-					return () => Value.B(CompareOp(op, Conv.Compare(l(), r())));
-				}
-			}
-			return left;
+			string op = AcceptCompareOp(c);
+			if (op == null) return left;
+			Func<Value> r = CatExpr(c);
+			return () => Value.B(CompareOp(op, Conv.Compare(left(), r())));
 		}
 
 		private Func<Value> CatExpr(Cur c)
@@ -499,39 +473,32 @@ namespace SqrStandIn
 
 		private Func<Value> MulExpr(Cur c)
 		{
-			Func<Value> left = Unary(c);
+			Func<Value> left = Operand(c);
 			while (true)
 			{
 				Func<Value> l = left;
-				if (c.AcceptOp("*")) { Func<Value> r = Unary(c); left = () => Value.N(l().AsNumber() * r().AsNumber()); }
-				else if (c.AcceptOp("/"))
-				{
-					Func<Value> r = Unary(c);
-					left = () =>
-					{
-						double d = r().AsNumber();
-						if (d == 0) throw new SqrError(2001, "Division by zero.");
-						return Value.N(l().AsNumber() / d);
-					};
-				}
-				else if (c.AcceptOp("%"))
-				{
-					Func<Value> r = Unary(c);
-					left = () =>
-					{
-						double d = r().AsNumber();
-						if (d == 0) throw new SqrError(2001, "Division by zero.");
-						return Value.N(l().AsNumber() % d);
-					};
-				}
+				if (c.AcceptOp("*")) { Func<Value> r = Operand(c); left = () => Value.N(l().AsNumber() * r().AsNumber()); }
+				else if (c.AcceptOp("/")) { Func<Value> r = Operand(c); left = () => { double d = Divisor(r); return Value.N(l().AsNumber() / d); }; }
+				else if (c.AcceptOp("%")) { Func<Value> r = Operand(c); left = () => { double d = Divisor(r); return Value.N(l().AsNumber() % d); }; }
 				else return left;
 			}
 		}
 
-		private Func<Value> Unary(Cur c)
+		private static double Divisor(Func<Value> r)
 		{
-			if (c.AcceptOp("-")) { Func<Value> e = Unary(c); return () => Value.N(-e().AsNumber()); }
-			if (c.AcceptOp("+")) return Unary(c);
+			double d = r().AsNumber();
+			if (d == 0) throw new SqrError(2001, "Division by zero.");
+			return d;
+		}
+
+		/// <summary>
+		/// A literal, a variable, an array field, a function call or an expression in parentheses,
+		/// with an optional sign: the operands of expressions and of most commands.
+		/// </summary>
+		private Func<Value> Operand(Cur c)
+		{
+			if (c.AcceptOp("-")) { Func<Value> e = Operand(c); return () => Value.N(-e().AsNumber()); }
+			if (c.AcceptOp("+")) return Operand(c);
 			return Primary(c);
 		}
 
@@ -561,13 +528,7 @@ namespace SqrStandIn
 
 		private Func<Value> FunctionCall(string name, Cur c)
 		{
-			c.ExpectOp("(");
-			List<Func<Value>> args = new List<Func<Value>>();
-			if (!c.AcceptOp(")"))
-			{
-				do args.Add(Expr(c)); while (c.AcceptOp(","));
-				c.ExpectOp(")");
-			}
+			List<Func<Value>> args = Arguments(c);
 			if (name == "COND")
 			{
 				if (args.Count != 3) throw new SqrError(1604, "COND takes 3 arguments.");
@@ -582,6 +543,19 @@ namespace SqrStandIn
 				for (int i = 0; i < fa.Length; i++) vals[i] = fa[i]();
 				return f(vals);
 			};
+		}
+
+		/// <summary>"(" [expression {"," expression}] ")".</summary>
+		private List<Func<Value>> Arguments(Cur c)
+		{
+			c.ExpectOp("(");
+			List<Func<Value>> args = new List<Func<Value>>();
+			if (!c.AcceptOp(")"))
+			{
+				do args.Add(Expr(c)); while (c.AcceptOp(","));
+				c.ExpectOp(")");
+			}
+			return args;
 		}
 	}
 }

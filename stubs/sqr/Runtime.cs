@@ -423,18 +423,11 @@ namespace SqrStandIn
 			}
 		}
 
-		/// <summary>UTF-8 when the bytes are UTF-8, otherwise one byte per character.</summary>
+		/// <summary>The line's text without its CR/LF.</summary>
 		private string Decode(int start, int count)
 		{
 			while (count > 0 && (_buf[start + count - 1] == (byte)'\r' || _buf[start + count - 1] == (byte)'\n')) count--;
-			bool ascii = true;
-			for (int i = start; i < start + count; i++) { if (_buf[i] >= 0x80) { ascii = false; break; } }
-			if (!ascii)
-			{
-				try { return new UTF8Encoding(false, true).GetString(_buf, start, count); }
-				catch (DecoderFallbackException) { return Encoding.GetEncoding(28591).GetString(_buf, start, count); }
-			}
-			return Encoding.ASCII.GetString(_buf, start, count);
+			return Conv.Decode(_buf, start, count);
 		}
 
 		/// <summary>One write of the whole record and its line feed, flushed at once.</summary>

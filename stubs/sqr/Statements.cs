@@ -250,11 +250,9 @@ namespace SqrStandIn
 				Token t = c.Peek();
 				if (t.IsWord("for-reading")) { c.Next(); mode = FileMode.Read; continue; }
 				if (t.IsWord("for-writing")) { c.Next(); mode = FileMode.Write; continue; }
-				string opt = c.PeekOption();
-				if (opt == "STATUS") { c.P += 2; status = Target(c); }
-				else if (opt == "RECORD")
+				if (c.AcceptOption("STATUS")) status = Target(c);
+				else if (c.AcceptOption("RECORD"))
 				{
-					c.P += 2;
 					c.Next();
 					if (c.AcceptOp(":")) c.Next();
 				}
@@ -347,18 +345,10 @@ namespace SqrStandIn
 			List<Func<Value>> args = new List<Func<Value>>();
 			while (!c.AtEnd)
 			{
-				if (c.PeekOption() == "ON-ERROR")
+				if (c.AcceptOption("ON-ERROR"))
 				{
-					c.P += 2;
 					handler = c.Next().Upper;
-					if (c.AcceptOp("("))
-					{
-						if (!c.AcceptOp(")"))
-						{
-							do args.Add(Expr(c)); while (c.AcceptOp(","));
-							c.ExpectOp(")");
-						}
-					}
+					if (c.PeekOp("(")) args = Arguments(c);
 				}
 				else c.Next();
 			}

@@ -108,6 +108,13 @@ namespace SqrStandIn
 			return double.TryParse(s.Substring(0, i), NumberStyles.Float, Inv, out d) ? d : 0;
 		}
 
+		/// <summary>UTF-8 when the bytes are UTF-8, otherwise one byte per character (Latin-1).</summary>
+		public static string Decode(byte[] bytes, int start, int count)
+		{
+			try { return new UTF8Encoding(false, true).GetString(bytes, start, count); }
+			catch (DecoderFallbackException) { return Encoding.GetEncoding(28591).GetString(bytes, start, count); }
+		}
+
 		public static bool LooksNumeric(string s)
 		{
 			double d;
