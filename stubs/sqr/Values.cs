@@ -129,8 +129,8 @@ namespace SqrStandIn
 		public static int Compare(Value a, Value b)
 		{
 			if (a.Kind == VKind.Num && b.Kind == VKind.Num) return a.Num.CompareTo(b.Num);
-			if (a.Kind == VKind.Num && LooksNumeric(b.Str)) return a.Num.CompareTo(ToNumber(b.Str));
-			if (b.Kind == VKind.Num && LooksNumeric(a.Str)) return ToNumber(a.Str).CompareTo(b.Num);
+			if (a.Kind == VKind.Num && LooksNumeric(b.AsString())) return a.Num.CompareTo(ToNumber(b.AsString()));
+			if (b.Kind == VKind.Num && LooksNumeric(a.AsString())) return ToNumber(a.AsString()).CompareTo(b.Num);
 			// Text compares as if blank-padded: trailing blanks do not count (so a watch operator
 			// "= " that lost its blank when the debugger trimmed the message still matches).
 			return string.CompareOrdinal(a.AsString().TrimEnd(' '), b.AsString().TrimEnd(' '));
