@@ -187,7 +187,10 @@ namespace SQRDebug.Tests
 
         private bool PopupShows(string name, string value)
         {
-            return WaitFor(() => Control(_dbg, "pnlVarLblName").Text == name + " =" && Control(_dbg, "pnlVarTxtValue").Text == value, 5000);
+            // The popup is in front once SQR's answer is in; Enter on a new value sends it back.
+            Control popup = Control(_dbg, "pnlVarPopup");
+            return WaitFor(() => popup.Parent.Controls.GetChildIndex(popup) == 0 &&
+                Control(_dbg, "pnlVarLblName").Text == name + " =" && Control(_dbg, "pnlVarTxtValue").Text == value, 5000);
         }
 
         private string LastCommand()
