@@ -329,7 +329,7 @@ namespace SqrStandIn
 			return null;
 		}
 
-		private static bool CompareOp(string op, int c)
+		internal static bool CompareOp(string op, int c)
 		{
 			switch (op)
 			{

@@ -3,7 +3,7 @@
 // without a database. This file: the command line, the log and error files, the report file, and
 // the run from start to exit code.
 //
-//   SQRW.EXE program [login] [-Olog] [-Eerrors] [-Ffolder\] [-Ifolder\;folder\]
+//   SQRW.EXE program [login] [-Olog] [-Eerrors] [-Ffolder\] [-Ifolder\;folder\] [-DEBUGxy]
 //            [-ZIF... -M... -XL -XCB -XMB -S -ZIV -PRINTER:.. -DB.. ...] [parameters...]
 //
 // Exit code: #return-status (0 by default); 5 when the program does not compile; 1 after a run-time
@@ -23,6 +23,8 @@ namespace SqrStandIn
 		public string ErrorPath;
 		public string ReportTarget;
 		public List<string> IncludeFolders = new List<string>();
+		/// <summary>Letters after -DEBUG; null when there was no -DEBUG.</summary>
+		public string DebugLetters;
 		public Queue<string> Parameters = new Queue<string>();
 
 		public string NextParameter() { return Parameters.Count > 0 ? Parameters.Dequeue() : null; }
@@ -50,7 +52,8 @@ namespace SqrStandIn
 					continue;
 				}
 				string upper = a.ToUpperInvariant();
-				if (upper.StartsWith("-O")) o.LogPath = Path(a.Substring(2));
+				if (upper.StartsWith("-DEBUG")) o.DebugLetters = a.Substring(6);
+				else if (upper.StartsWith("-O")) o.LogPath = Path(a.Substring(2));
 				else if (upper.StartsWith("-E")) o.ErrorPath = Path(a.Substring(2));
 				else if (upper.StartsWith("-F")) o.ReportTarget = Path(a.Substring(2));
 				else if (upper.StartsWith("-I"))
@@ -218,7 +221,7 @@ namespace SqrStandIn
 			catch (ArgumentException e)
 			{
 				Console.Error.WriteLine("Stand-in for the SQR runtime: " + e.Message);
-				Console.Error.WriteLine("usage: SQRW.EXE program [login] [-Olog] [-Eerrors] [-Ffolder] [-Ifolders] [flags] [parameters]");
+				Console.Error.WriteLine("usage: SQRW.EXE program [login] [-Olog] [-Eerrors] [-Ffolder] [-Ifolders] [-DEBUGx] [flags] [parameters]");
 				return 3;
 			}
 
@@ -244,11 +247,11 @@ namespace SqrStandIn
 				opt.ProgramPath = programFile;
 
 				// Compile: read and expand the text, cut it into statements, build the nodes.
-				Preprocessor pre = new Preprocessor(programFile, opt.IncludeFolders, opt.NextParameter);
+				Preprocessor pre = new Preprocessor(programFile, opt.IncludeFolders, opt.DebugLetters, opt.NextParameter);
 				List<Diag> errors = pre.Errors;
 				try { pre.Load(programFile, 0); }
 				catch (IOException e) { errors.Add(new Diag(programFile, 0, 6, "Could not read " + e.Message)); }
-				List<Stmt> stmts = Splitter.Split(pre.Lines, errors);
+				List<Stmt> stmts = Splitter.Split(pre.Lines, opt.DebugLetters, errors);
 				interp = new Interp(opt, output, report);
 				errors.AddRange(interp.Compile(stmts));
 				if (errors.Count > 0)
