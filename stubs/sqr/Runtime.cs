@@ -1,6 +1,7 @@
 // Stand-in for the SQR runtime, written for this debugger's tests and tries; it is not the real
-// product. This file: running the nodes; variables, arrays, procedures, files, CALL SYSTEM.
+// product. This file: running the nodes; variables, arrays, procedures, files, INPUT, CALL SYSTEM.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -72,6 +73,7 @@ namespace SqrStandIn
 		private readonly Dictionary<int, SqrFile> _files = new Dictionary<int, SqrFile>();
 		private readonly Output _out;
 		private readonly Report _report;
+		private readonly Options _opt;
 		private int _depth;
 
 		/// <summary>The statement being run, for the line of a run-time error.</summary>
@@ -81,6 +83,7 @@ namespace SqrStandIn
 
 		public Interp(Options opt, Output output, Report report)
 		{
+			_opt = opt;
 			_out = output;
 			_report = report;
 			DateTime now = DateTime.Now;
@@ -262,6 +265,60 @@ namespace SqrStandIn
 			catch (IOException e) { throw new SqrError(2405, "Could not write file number " + number + ": " + e.Message); }
 		}
 
+		// ------------------------------------------------------------------ INPUT
+
+		private static BlockingCollection<string> _stdinLines;
+
+		/// <summary>The next command-line parameter, else a line of standard input, else ''.</summary>
+		private void Input(LVal target, string prompt, int maxLen, LVal status)
+		{
+			if (!string.IsNullOrEmpty(prompt)) _out.Log(prompt + ": ");
+			string value = _opt.NextParameter();
+			if (value == null) value = ReadStdin();
+			if (maxLen > 0 && value.Length > maxLen) value = value.Substring(0, maxLen);
+			if (!string.IsNullOrEmpty(prompt)) _out.Log(value + "\n");
+			target.Set(Value.S(value));
+			if (status != null) status.Set(Value.Zero);
+		}
+
+		/// <summary>
+		/// Waits for a line of standard input; meanwhile the run ends if the parent process is gone
+		/// or the debugger's command file brings its end command ('E').
+		/// </summary>
+		private string ReadStdin()
+		{
+			if (_stdinLines == null)
+			{
+				_stdinLines = new BlockingCollection<string>();
+				Thread reader = new Thread(() =>
+				{
+					try
+					{
+						string l;
+						while ((l = Console.In.ReadLine()) != null) _stdinLines.Add(l);
+					}
+					catch (Exception) { }
+					_stdinLines.CompleteAdding();
+				});
+				reader.IsBackground = true;
+				reader.Start();
+			}
+			while (true)
+			{
+				string line;
+				try
+				{
+					if (_stdinLines.TryTake(out line, 200)) return line;
+				}
+				catch (InvalidOperationException) { return ""; }
+				if (_stdinLines.IsCompleted) return "";
+				if (ParentWatch.ParentGone()) throw new ExitSignal(1, "The parent process is gone; ending.");
+				SqrFile commands;
+				if (_files.TryGetValue(61782, out commands) && commands.Mode == FileMode.Read && commands.PeekLines().Contains("E"))
+					throw new ExitSignal(ReturnStatus, null);
+			}
+		}
+
 		// ------------------------------------------------------------------ CALL SYSTEM
 
 		/// <summary>
@@ -423,6 +480,21 @@ namespace SqrStandIn
 			}
 		}
 
+		/// <summary>The whole lines after the read position, without consuming them.</summary>
+		public List<string> PeekLines()
+		{
+			List<string> lines = new List<string>();
+			try { while (Fill() > 0) { } } catch (IOException) { }
+			int from = _start;
+			int lf;
+			while ((lf = FindLineFeed(from)) >= 0)
+			{
+				lines.Add(Decode(from, lf - from));
+				from = lf + 1;
+			}
+			return lines;
+		}
+
 		/// <summary>The line's text without its CR/LF.</summary>
 		private string Decode(int start, int count)
 		{
@@ -444,7 +516,7 @@ namespace SqrStandIn
 		}
 	}
 
-	/// <summary>Ends the run at once with an exit code (the parent process is gone).</summary>
+	/// <summary>Ends the run at once with an exit code (parent gone, debugger's end command).</summary>
 	internal class ExitSignal : Exception
 	{
 		public readonly int Code;

@@ -84,6 +84,11 @@ namespace SqrStandIn
 				}
 				case "COMMIT":
 					return null; // there is no database
+				case "DECLARE-VARIABLE":
+				case "END-DECLARE":
+					return null; // the types are not needed here
+				case "INPUT":
+					return ParseInput(c);
 				case "STOP":
 				{
 					c.AcceptWord("quiet");
@@ -100,6 +105,27 @@ namespace SqrStandIn
 				default:
 					throw new SqrError(1705, "Unknown command: " + (kw.Length > 0 ? kw : s.Toks[0].ToString()));
 			}
+		}
+
+		private Action ParseInput(Cur c)
+		{
+			LVal target = Target(c);
+			string prompt = null;
+			int maxLen = 0;
+			LVal status = null;
+			bool noPrompt = false;
+			while (!c.AtEnd)
+			{
+				Token t = c.Peek();
+				if (t.Kind == TK.Str) { c.Next(); prompt = t.Text; }
+				else if (c.AcceptWord("noprompt")) noPrompt = true;
+				else if (c.AcceptWord("batch-mode")) { }
+				else if (c.AcceptOption("STATUS")) status = Target(c);
+				else if (c.AcceptOption("MAXLEN")) maxLen = (int)ParseNum(c.Next().Text);
+				else if (c.PeekOption() != null) c.P += 3;
+				else throw new SqrError(1715, "Unexpected '" + t + "' in INPUT.");
+			}
+			return () => Input(target, noPrompt ? "" : prompt, maxLen, status);
 		}
 
 		private Action ParseShow(Cur c)
