@@ -649,6 +649,51 @@ namespace SQRDebug.Tests
             Assert.Contains(shown, t => t.Contains("Cancelled."));
         }
 
+        // SQR runs the #debug lines that Flags -DEBUGA turns on, a procedure steps from after its
+        // declare block, and an INPUT takes its value from the Input parameters.
+        [Fact]
+        public void DebugLinesADeclareBlockAndAnInputRunInADebugRun()
+        {
+            List<string> shown = Session(() =>
+            {
+                FillPanel(WriteProgram("flags.sqr",
+                    "begin-program\n" +                     // 0
+                    "#debug display 'plain'\n" +            // 1
+                    "#debugA display 'A line'\n" +          // 2
+                    "#debugB display 'B line'\n" +          // 3
+                    "  do count-it\n" +                     // 4
+                    "  input $name 'Your name'\n" +         // 5
+                    "  display $name\n" +                   // 6
+                    "end-program\n" +                       // 7
+                    "begin-procedure count-it\n" +          // 8
+                    "  declare-variable\n" +                // 9
+                    "    integer #n\n" +                    // 10
+                    "  end-declare\n" +                     // 11
+                    "  let #n = 2\n" +                      // 12
+                    "end-procedure\n"));                    // 13
+                _main.txtFlags_Text = "-DEBUGA";
+                _main.txtParms_Text = "Pat";
+                Assert.True(_main.Run(), string.Join(" | ", _dialogs));
+                _dbg = Application.OpenForms.OfType<frmDebug>().Single();
+                PausedAt(0);
+                Click(_dbg, "btnStep");
+                PausedAt(1);
+                Click(_dbg, "btnStep");
+                PausedAt(2);
+                Click(_dbg, "btnStep");
+                PausedAt(4);
+                Click(_dbg, "btnStep");
+                PausedAt(8);
+                Click(_dbg, "btnStep");
+                PausedAt(12);
+                Click(_dbg, "btnRun");
+                Assert.True(WaitFor(() => Status == "SQR has ended"), Status);
+                Pump(300);
+            });
+            Assert.Contains("End: End SQR program has ended  OK", shown);
+            Assert.Equal("plain\nA line\nYour name: Pat\nPat\n", File.ReadAllText(Path.Combine(_dir, "run.log")));
+        }
+
         // ---------- the rules the jobs rest on ----------
 
         /// <summary>
