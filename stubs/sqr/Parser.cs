@@ -319,10 +319,13 @@ namespace SqrStandIn
 			return subject => CompareOp(op, Conv.Compare(subject, e()));
 		}
 
+		/// <summary>The comparison operators, each two-character one before its first character.</summary>
+		internal static readonly string[] CompareOps = { "<=", ">=", "<>", "!=", "=", "<", ">" };
+
 		/// <summary>The comparison operator that comes next, taken; null when none does.</summary>
 		private static string AcceptCompareOp(Cur c)
 		{
-			foreach (string op in new[] { "<=", ">=", "<>", "!=", "=", "<", ">" })
+			foreach (string op in CompareOps)
 			{
 				if (c.AcceptOp(op)) return op;
 			}

@@ -7,7 +7,8 @@
 //            [-ZIF... -M... -XL -XCB -XMB -S -ZIV -PRINTER:.. -DB.. ...] [parameters...]
 //
 // Exit code: #return-status (0 by default); 5 when the program does not compile; 1 after a run-time
-// error; 6 when the program file can't be read; 9 when the log can't be written.
+// error; 3 when the command line is wrong; 6 when the program file can't be read; 9 when the log
+// can't be written.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,21 +30,14 @@ namespace SqrStandIn
 
 		public string NextParameter() { return Parameters.Count > 0 ? Parameters.Dequeue() : null; }
 
-		/// <summary>
-		/// Mono splits the debugger's argument text with POSIX-like rules: the folder of "-F&lt;dir&gt;\ "
-		/// and of "-I&lt;dirs&gt;\ " loses its backslash and the blank after it, so the next flag arrives
-		/// glued to it ("-F/out-ZIF/x/sqr.ini"). Such an argument is split again.
-		/// </summary>
-		public static Options Parse(string[] argv)
+		public static Options Parse(string[] args)
 		{
 			Options o = new Options();
-			List<string> args = new List<string>();
-			foreach (string a in argv) Unglue(a, args);
-			if (args.Count == 0) throw new ArgumentException("No program file was given.");
+			if (args.Length == 0) throw new ArgumentException("No program file was given.");
 			o.ProgramPath = args[0];
 			int k = 1;
-			if (k < args.Count && !args[k].StartsWith("-")) k++; // the login
-			for (; k < args.Count; k++)
+			if (k < args.Length && !args[k].StartsWith("-")) k++; // the login
+			for (; k < args.Length; k++)
 			{
 				string a = args[k];
 				if (!a.StartsWith("-") || (a.Length > 1 && (char.IsDigit(a[1]) || a[1] == '.')))
@@ -70,49 +64,6 @@ namespace SqrStandIn
 		}
 
 		private static string Path(string s) { return FileNames.Local(s.Trim().Trim('"')); }
-
-		private static readonly string[] GluedFlags = { "-ZIF", "-O", "-M", "-E", "-F", "-I", "-DEBUG", "-XCB", "-XMB", "-XL", "-S", "-DB", "-ZIV", "-PRINTER:" };
-
-		/// <summary>
-		/// For -F and -I: the first place where a known flag starts right after an existing folder
-		/// (or after a blank) ends the folder part; without such a place the flag the debugger
-		/// always puts next (-ZIF after -F, -O after -I) does.
-		/// </summary>
-		private static void Unglue(string a, List<string> args)
-		{
-			bool isF = a.StartsWith("-F", StringComparison.OrdinalIgnoreCase);
-			bool isI = a.StartsWith("-I", StringComparison.OrdinalIgnoreCase);
-			if (!isF && !isI) { args.Add(a); return; }
-			List<int> candidates = new List<int>();
-			for (int i = 3; i < a.Length; i++)
-			{
-				foreach (string f in GluedFlags)
-				{
-					if (string.Compare(a, i, f, 0, f.Length, StringComparison.OrdinalIgnoreCase) == 0) { candidates.Add(i); break; }
-				}
-			}
-			int cut = -1;
-			foreach (int i in candidates)
-			{
-				string folder = a.Substring(2, i - 2);
-				if (folder.EndsWith(" ")) { cut = i; break; }
-				string last = folder.Split(';')[folder.Split(';').Length - 1];
-				if (last.Length > 0 && Directory.Exists(FileNames.Local(last))) { cut = i; break; }
-			}
-			if (cut < 0)
-			{
-				string next = isF ? "-ZIF" : "-O";
-				foreach (int i in candidates)
-				{
-					if (string.Compare(a, i, next, 0, next.Length, StringComparison.OrdinalIgnoreCase) == 0) { cut = i; break; }
-				}
-			}
-			if (cut < 0) { args.Add(a); return; }
-			string head = a.Substring(0, cut).TrimEnd();
-			// What was cut off was a folder, so it keeps a separator at its end.
-			args.Add(head.EndsWith("/") || head.EndsWith("\\") ? head : head + "/");
-			Unglue(a.Substring(cut), args);
-		}
 	}
 
 	/// <summary>The -O log (display, show) and the -E error file; both exist from the start.</summary>

@@ -270,15 +270,12 @@ namespace SqrStandIn
 		private static BlockingCollection<string> _stdinLines;
 
 		/// <summary>The next command-line parameter, else a line of standard input, else ''.</summary>
-		private void Input(LVal target, string prompt, int maxLen, LVal status)
+		private void Input(LVal target, string prompt)
 		{
-			if (!string.IsNullOrEmpty(prompt)) _out.Log(prompt + ": ");
-			string value = _opt.NextParameter();
-			if (value == null) value = ReadStdin();
-			if (maxLen > 0 && value.Length > maxLen) value = value.Substring(0, maxLen);
-			if (!string.IsNullOrEmpty(prompt)) _out.Log(value + "\n");
+			if (prompt != null) _out.Log(prompt + ": ");
+			string value = _opt.NextParameter() ?? ReadStdin();
+			if (prompt != null) _out.Log(value + "\n");
 			target.Set(Value.S(value));
-			if (status != null) status.Set(Value.Zero);
 		}
 
 		/// <summary>
@@ -306,11 +303,7 @@ namespace SqrStandIn
 			while (true)
 			{
 				string line;
-				try
-				{
-					if (_stdinLines.TryTake(out line, 200)) return line;
-				}
-				catch (InvalidOperationException) { return ""; }
+				if (_stdinLines.TryTake(out line, 200)) return line;
 				if (_stdinLines.IsCompleted) return "";
 				if (ParentWatch.ParentGone()) throw new ExitSignal(1, "The parent process is gone; ending.");
 				SqrFile commands;

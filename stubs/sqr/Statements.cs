@@ -107,25 +107,13 @@ namespace SqrStandIn
 			}
 		}
 
+		/// <summary>INPUT variable ['prompt'].</summary>
 		private Action ParseInput(Cur c)
 		{
 			LVal target = Target(c);
-			string prompt = null;
-			int maxLen = 0;
-			LVal status = null;
-			bool noPrompt = false;
-			while (!c.AtEnd)
-			{
-				Token t = c.Peek();
-				if (t.Kind == TK.Str) { c.Next(); prompt = t.Text; }
-				else if (c.AcceptWord("noprompt")) noPrompt = true;
-				else if (c.AcceptWord("batch-mode")) { }
-				else if (c.AcceptOption("STATUS")) status = Target(c);
-				else if (c.AcceptOption("MAXLEN")) maxLen = (int)ParseNum(c.Next().Text);
-				else if (c.PeekOption() != null) c.P += 3;
-				else throw new SqrError(1715, "Unexpected '" + t + "' in INPUT.");
-			}
-			return () => Input(target, noPrompt ? "" : prompt, maxLen, status);
+			string prompt = !c.AtEnd && c.Peek().Kind == TK.Str ? c.Next().Text : null;
+			c.ExpectEnd();
+			return () => Input(target, prompt);
 		}
 
 		private Action ParseShow(Cur c)

@@ -159,7 +159,7 @@ namespace SqrStandIn
 		/// <summary>
 		/// 9 is a digit with a blank when not needed, 0 a digit with a zero, 8 a digit that is left
 		/// out when not needed (so '88888888' gives the plain integer); '.' splits off the decimals,
-		/// ',' groups, a '-' or 'MI' shows the sign, and other characters are copied.
+		/// ',' groups, a '-' shows the sign, and other characters are copied.
 		/// </summary>
 		public static string EditNumber(double n, string mask)
 		{
