@@ -1,4 +1,3 @@
-using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -14,7 +13,7 @@ namespace SQRDebug.Helper
 	/// than that many bytes, so SQR reads again without spinning. It also returns after a few
 	/// seconds at most, and SQR simply loops and calls it again.
 	///
-	/// Exit code 0 in both cases; 2 when the arguments can't be understood.
+	/// Exit code 0 in both cases.
 	/// </summary>
 	internal static class Program
 	{
@@ -23,47 +22,21 @@ namespace SQRDebug.Helper
 
 		private static int Main(string[] args)
 		{
-			if (args.Length < 2)
-			{
-				Console.Error.WriteLine("usage: sqrdbgp <offset> <command file>");
-				return 2;
-			}
-			long offset;
-			if (!long.TryParse(args[0].Trim(), out offset))
-			{
-				Console.Error.WriteLine("sqrdbgp: bad offset '" + args[0] + "'");
-				return 2;
-			}
-			// A path that arrived split at blanks is joined again; Windows separators are mapped.
+			long offset = long.Parse(args[0]);
+			// A path that arrived split at blanks is joined again.
 			string path = string.Join(" ", args, 1, args.Length - 1);
-			if (Path.DirectorySeparatorChar == '/')
-			{
-				path = path.Replace('\\', '/');
-			}
 
 			Stopwatch clock = Stopwatch.StartNew();
 			while (clock.ElapsedMilliseconds < CapMilliseconds)
 			{
-				if (LengthOf(path) > offset)
+				FileInfo info = new FileInfo(path);
+				if (info.Exists && info.Length > offset)
 				{
 					return 0;
 				}
 				Thread.Sleep(PollMilliseconds);
 			}
 			return 0;
-		}
-
-		private static long LengthOf(string path)
-		{
-			try
-			{
-				FileInfo info = new FileInfo(path);
-				return info.Exists ? info.Length : -1;
-			}
-			catch (Exception)
-			{
-				return -1;
-			}
 		}
 	}
 }

@@ -53,7 +53,6 @@ namespace SQRDebug
         IntPtr ret = IntPtr.Zero;
         try { ret = LoadLibrary("msftedit.dll"); }
         catch (EntryPointNotFoundException) { } // no kernel32 (Mono): the default class stays
-        catch (DllNotFoundException) { }
         if (ret != IntPtr.Zero)
         {
           cp.ClassName = "RICHEDIT50W";

@@ -141,7 +141,7 @@ namespace SQRDebug
 
             // Search for start of comment at the end of the line
 
-            findComment(rule);
+            findComment();
 
             // Look for DEBUG commands in the comment
             if (_startComment != LARGE_NUMBER)
@@ -235,7 +235,7 @@ namespace SQRDebug
                                     _inputChars = _inputLine.ToCharArray();
                                     // The comment start must be found again because the
                                     // substituted text changed the line's length.
-                                    findComment(rule);   // Search for comment
+                                    findComment();   // Search for comment
                                     currLine.SubVarsFound = true;
                                     // Scanning resumes after the substituted text, so a value is
                                     // never substituted a second time in this loop.
@@ -285,7 +285,7 @@ namespace SQRDebug
                     _inputChars = _inputLine.ToCharArray();
 
                     // Search for comment
-                    findComment(rule);
+                    findComment();
 
                     // Flag line as having at least one subvar
                     currLine.SubVarsFound = true;
@@ -856,7 +856,7 @@ namespace SQRDebug
 
 
         // Search for start of comment at the end of the line
-        private void findComment(TokenizerRule rule)
+        private void findComment()
         {
             // A "!" in the first column makes the whole line a comment.
             if (_length >= 1 && _inputChars[0] == '!')

@@ -102,7 +102,6 @@ namespace SQRDebug
 			}
 			// Without user32/gdi32 (Mono) the saved corner stays blank.
 			catch (EntryPointNotFoundException) { }
-			catch (DllNotFoundException) { }
 			_frmDebug.pnlVarPopup.BringToFront();
 			if (!_frmDebug.pnlVarTxtValue.ReadOnly)
 			{

@@ -28,8 +28,8 @@ namespace SQRDebug
         private frmArray _frmArray;
         private VariablePopupManager _variablePopupManager;
 
-        private string _fontName = "Courier New";
-        private int _fontSize = 9;
+        private string _fontName;
+        private int _fontSize;
         private int _lineCount;
         private int _arrowLineNo = -1;
         private int _highlightLineNo = -1;

@@ -127,7 +127,7 @@ namespace SQRDebug
         private void btnFindNext_Click(object sender, System.EventArgs e)
         {
             string text = this.cboSearch.Text;
-            if (text.Length == 0 || this._sourceLines == null)
+            if (text.Length == 0)
             {
                 return;
             }
