@@ -33,7 +33,6 @@ namespace SQRDebug
         private SQRRuntimeEnvironment _runtime;
         private ParameterCollection _parameterCollection;
         private TargetProgram _targetProgram;
-        private bool _targetBuilt;
 
         private frmWizard _wizard;
 
@@ -44,9 +43,6 @@ namespace SQRDebug
             // The combo always has a selection, because the runtime calls ToString on it.
             cboDatabaseType.SelectedIndex = 0;
             enableLoginBoxes();
-
-            // The debugger's font list is built once here and reused by every debug window.
-            BuildFixedPitchFontList();
 
             SetBackgroundColor();
 
@@ -163,15 +159,7 @@ namespace SQRDebug
                 return false;
             foreach (string name in SQR_EXE_NAMES)
             {
-                string path;
-                try
-                {
-                    path = (folder.EndsWith("\\") || folder.EndsWith("/")) ? folder + name : Path.Combine(folder, name);
-                }
-                catch (ArgumentException)
-                {
-                    return false;
-                }
+                string path = Path.Combine(folder, name);
                 if (File.Exists(path))
                 {
                     _exeName = path;
@@ -218,8 +206,6 @@ namespace SQRDebug
         /// </summary>
         public void SetDatabaseType(string databaseType)
         {
-            if (databaseType == null)
-                return;
             string wanted = databaseType.Trim().ToUpper();
             for (int i = 0; i < cboDatabaseType.Items.Count; i++)
             {
@@ -293,7 +279,7 @@ namespace SQRDebug
 
         private void enableLoginBoxes()
         {
-            bool login = cboDatabaseType.SelectedItem == null || cboDatabaseType.SelectedItem.ToString() != "No Database Login";
+            bool login = cboDatabaseType.SelectedItem.ToString() != "No Database Login";
             txtDatabaseName.Enabled = login;
             chkNTAuthentication.Enabled = login;
             txtUserID.Enabled = login && !chkNTAuthentication.Checked;
@@ -303,17 +289,16 @@ namespace SQRDebug
         // ---------- CONFIGURATION FILES ----------
 
         /// <summary>
-        /// Reads a configuration file into the controls. Returns false, and shows why, when the
-        /// file can't be read.
+        /// Reads a configuration file into the controls; shows why when the file can't be read.
         /// </summary>
-        private bool LoadConfiguration(string path)
+        private void LoadConfiguration(string path)
         {
             if (!ConfigurationFile.Load(path, true))
             {
                 SetDirty(_dirty);
                 TopMostMessageBox.Show("The configuration file \"" + path + "\" could not be read.",
                     "Open Configuration", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return false;
+                return;
             }
 
             txtProgram.Text = ConfigurationFile.Program;
@@ -355,7 +340,6 @@ namespace SQRDebug
             }
             enableLoginBoxes();
             SetDirty(false);
-            return true;
         }
 
         /// <summary>
@@ -374,7 +358,7 @@ namespace SQRDebug
             ConfigurationFile.BinFolder = txtSQRFolder.Text;
             ConfigurationFile.Flags = txtFlags.Text;
             ConfigurationFile.InputParms = txtParms.Text;
-            ConfigurationFile.DatabaseType = cboDatabaseType.SelectedItem == null ? "" : cboDatabaseType.SelectedItem.ToString();
+            ConfigurationFile.DatabaseType = cboDatabaseType.SelectedItem.ToString();
             ConfigurationFile.DatabaseName = txtDatabaseName.Text;
             ConfigurationFile.UserID = txtUserID.Text;
             ConfigurationFile.NTAuthentication = chkNTAuthentication.Checked;
@@ -425,18 +409,6 @@ namespace SQRDebug
 
         private bool saveTo(string path)
         {
-            // ConfigurationFile.Save ignores write errors, so find out first whether the file can
-            // be written.
-            try
-            {
-                using (new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write)) { }
-            }
-            catch (Exception ex)
-            {
-                TopMostMessageBox.Show("The configuration could not be saved to \"" + path + "\".\r\n\r\n" + ex.Message,
-                    "Save Configuration", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return false;
-            }
             copySettingsToConfiguration();
             ConfigurationFile.Save(path);
             SetDirty(false);
@@ -599,8 +571,8 @@ namespace SQRDebug
             if (RegistrySettings.CheckVersion == "Y")
                 StartVersionCheck();
 
-            // On the first start the wizard opens by itself, resuming after its highest completed
-            // step.
+            // Until the wizard is finished it opens by itself at every start, resuming after its
+            // highest completed step.
             frmWizard wizard = new frmWizard(this);
             if (!wizard.WizardFinished())
                 openWizard(wizard, false);
@@ -640,19 +612,10 @@ namespace SQRDebug
             lnkNewVersion.Visible = true;
         }
 
+        // Only a licensed user gets a link to click (ShowNewVersion).
         private void lnkNewVersion_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (!License.Licensed)
-                return;
-            try
-            {
-                Process.Start(Global.GetDownloadURL());
-            }
-            catch (Exception ex)
-            {
-                TopMostMessageBox.Show("The download page could not be opened.\r\n\r\n" + ex.Message,
-                    "New Version", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            }
+            Process.Start(Global.GetDownloadURL());
         }
 
         // ---------- SETUP WIZARD ----------
@@ -684,8 +647,6 @@ namespace SQRDebug
         {
             frmWizard wizard = (frmWizard)sender;
             bool finished = wizard.WizardFinished();
-            if (_wizard == wizard)
-                _wizard = null;
             if (IsDisposed)
                 return;
 
@@ -762,7 +723,7 @@ namespace SQRDebug
             if (message == null)
                 return true;
             TopMostMessageBox.Show(message, "Configuration Panel", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            if (focus != null && focus.CanFocus)
+            if (focus.CanFocus)
                 focus.Focus();
             return false;
         }
@@ -893,20 +854,19 @@ namespace SQRDebug
                 _runtime = new SQRRuntimeEnvironment(this, _runtime == null ? null : _runtime.Breakpoints, parameters);
                 return StartDebugSession(false);
             }
-            return runWithoutDebugging(dir, parameters);
+            return runWithoutDebugging(parameters);
         }
 
         /// <summary>
         /// Starts SQR on the program itself, in the current directory; the panel stays.
         /// </summary>
-        private bool runWithoutDebugging(string dir, ParameterCollection parameters)
+        private bool runWithoutDebugging(ParameterCollection parameters)
         {
             SQRRuntimeEnvironment runtime = new SQRRuntimeEnvironment(this, null, parameters);
             string arguments = runtime.getCommandLine(CommandLineType.Executable);
             Process process = new Process();
             process.StartInfo.FileName = ExeName;
             process.StartInfo.Arguments = arguments;
-            process.StartInfo.WorkingDirectory = dir;
             process.StartInfo.UseShellExecute = false;
             process.EnableRaisingEvents = true;
             process.Exited += noDebugProcess_Exited;
@@ -955,19 +915,18 @@ namespace SQRDebug
 
             // isSameInput is asked on every run: it also consumes a pending ForceReInit.
             bool same = _sourceStatistics.isSameInput(txtProgram_Text, txtIncludes_Text, txtFlags_Text, txtParms_Text, _parameterCollection);
-            bool reused = same && !_runtime.RetryParse && _targetProgram != null && _targetBuilt;
+            bool reused = same && !_runtime.RetryParse && _targetProgram != null;
             if (!reused)
             {
-                if (_targetProgram != null && _targetBuilt)
+                if (_targetProgram != null)
                     _targetProgram.Dispose();
                 _targetProgram = null;
-                _targetBuilt = false;
                 _sourceStatistics.Init(txtProgram_Text, txtIncludes_Text, txtFlags_Text, txtParms_Text, _parameterCollection);
                 TargetProgram target = new TargetProgram(_runtime, _sourceStatistics, cboDatabaseType_SelectedItem.ToString());
                 Cursor = Cursors.WaitCursor;
                 try
                 {
-                    _targetBuilt = target.Build();
+                    target.Build();
                 }
                 catch (SQRCodeException ex)
                 {
@@ -993,7 +952,7 @@ namespace SQRDebug
             {
                 frmDebug debugger = new frmDebug(this, _runtime);
                 debugger.Start(_targetProgram, ExeName, _runtime.getCommandLine(CommandLineType.Executable),
-                    _runtime.SQRProgramFullName, reused, _targetBuilt);
+                    _runtime.SQRProgramFullName, reused, true);
             }
             catch (Exception ex)
             {
@@ -1011,7 +970,7 @@ namespace SQRDebug
         /// </summary>
         public void ReShow()
         {
-            if (_runtime != null && _runtime.Rerun)
+            if (_runtime.Rerun)
             {
                 _runtime.Rerun = false;
                 // The debugger is still inside its closing handler: the next run starts after it.
