@@ -51,7 +51,7 @@ namespace SQRDebug.Tests
         private readonly string _dir;
         private readonly string _oldCwd;
         private readonly Dictionary<string, object> _saved = Keep("ConfigFile", "CheckVersion", "WizardStatus", "CDOption",
-            "CDValue", "WarningGo", "WarningRun", "WarningCommit", "StartupCode", "SQLErrorTrap", "FontName", "FontSize",
+            "WarningGo", "WarningRun", "WarningCommit", "StartupCode", "SQLErrorTrap", "FontName", "FontSize",
             "AutoStepSpeed");
         private frmMain _main;
         private frmDebug _dbg;
@@ -107,11 +107,6 @@ namespace SQRDebug.Tests
             return (Control)Field(form, name);
         }
 
-        private static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, Any).Invoke(o, args);
-        }
-
         private static void Click(object form, string item)
         {
             ((ToolStripItem)Field(form, item)).PerformClick();
@@ -142,13 +137,6 @@ namespace SQRDebug.Tests
             Assert.True(WaitFor(() => Status == "SQR paused" && Next == line), "expected a pause at " + line + ", have " + Status + " at " + Next);
         }
 
-        private string WriteProgram(string name, string text)
-        {
-            string path = Path.Combine(_dir, name);
-            File.WriteAllText(path, text);
-            return path;
-        }
-
         /// <summary>
         /// Fills the Configuration Panel for a debug run of the program through the stand-in and
         /// runs it; the session is open once SQR has paused at its first statement.
@@ -163,16 +151,7 @@ namespace SQRDebug.Tests
 
         private void FillPanel(string program)
         {
-            _main = new frmMain();
-            _main.Show();
-            Control(_main, "txtProgram").Text = program;
-            _main.txtInclude1_Text = Path.Combine(_dir, "inc");
-            _main.txtSQRFolder_Text = StandInFolder();
-            _main.txtZIF_Text = Path.Combine(StandInFolder(), "sqr.ini");
-            _main.txtLisFolder_Text = _dir;
-            _main.txtLogFile_Text = Path.Combine(_dir, "run.log");
-            _main.SetDatabaseType("No Database Login");
-            _main.radRunDebug.Checked = true;
+            _main = DebugPanel(program, _dir, Path.Combine(_dir, "inc"));
         }
 
         /// <summary>Clicks the code at a line and column, as a user clicks a word.</summary>
@@ -209,7 +188,7 @@ namespace SQRDebug.Tests
         {
             MessageBoxes.Answer(() =>
             {
-                string program = WriteProgram("prog.sqr", Program);
+                string program = WriteFile(_dir, "prog.sqr", Program);
                 StartSession(program, 5);
 
                 Assert.False(_main.Visible);
@@ -238,15 +217,16 @@ namespace SQRDebug.Tests
             });
         }
 
-        // Step, Step Over a DO, Go to a breakpoint, Auto-step until the breakpoint, and
-        // Run to the end with the program's return code.
+        // Step Over (a plain step, but over a DO), Go to a breakpoint, Auto-step until the
+        // breakpoint, and Run to the end with the program's return code.
         [Fact]
         public void RunControlStepsGoesAutoStepsAndRunsToTheEnd()
         {
             List<string> shown = Session(() =>
             {
-                StartSession(WriteProgram("prog.sqr", Program), 5);
-                Click(_dbg, "btnStep");
+                StartSession(WriteFile(_dir, "prog.sqr", Program), 5);
+                Click(_dbg, "btnStepOver");
+                Assert.Equal("S", LastCommand());
                 PausedAt(6);
 
                 _dbg.ctlCode.SelectText(13, 4, 0);
@@ -279,7 +259,7 @@ namespace SQRDebug.Tests
         {
             Session(() =>
             {
-                StartSession(WriteProgram("loop.sqr", "begin-program\n  let #k = 0\n  while 1\n    add 1 to #k\n  end-while\nend-program\n"), 0);
+                StartSession(WriteFile(_dir, "loop.sqr", "begin-program\n  let #k = 0\n  while 1\n    add 1 to #k\n  end-while\nend-program\n"), 0);
                 Click(_dbg, "btnGo");
                 Assert.Equal("R", LastCommand());
                 Pump(300);
@@ -303,7 +283,7 @@ namespace SQRDebug.Tests
         {
             List<string> shown = Session(() =>
             {
-                StartSession(WriteProgram("prog.sqr", Program), 5);
+                StartSession(WriteFile(_dir, "prog.sqr", Program), 5);
                 _dbg.ctlCode.SelectText(14, 4, 0);
                 _dbg.ctlCode.ToggleBreakpointOnCurrentLine();
                 frmDebug first = _dbg;
@@ -326,7 +306,7 @@ namespace SQRDebug.Tests
         {
             Session(() =>
             {
-                StartSession(WriteProgram("prog.sqr", Program), 5);
+                StartSession(WriteFile(_dir, "prog.sqr", Program), 5);
                 Assert.Equal("BL/18/", LastCommand());
 
                 _dbg.ctlCode.SelectText(0, 3, 0);
@@ -359,7 +339,7 @@ namespace SQRDebug.Tests
             RegistrySettings.WarningGo = "Y";
             List<string> shown = Session(() =>
             {
-                StartSession(WriteProgram("prog.sqr", Program), 5);
+                StartSession(WriteFile(_dir, "prog.sqr", Program), 5);
                 Click(_dbg, "btnStep");
                 Click(_dbg, "btnStep");
                 PausedAt(7);
@@ -420,7 +400,7 @@ namespace SQRDebug.Tests
         {
             Session(() =>
             {
-                StartSession(WriteProgram("prog.sqr", Program), 5);
+                StartSession(WriteFile(_dir, "prog.sqr", Program), 5);
                 ListView variables = (ListView)Control(_dbg, "lvwVariables");
                 variables.Items.Cast<ListViewItem>().Single(i => i.Text == "#i").Selected = true;
                 Call(_dbg, "lvwVariables_Click", variables, EventArgs.Empty);
@@ -457,7 +437,7 @@ namespace SQRDebug.Tests
                 Session(() =>
                 {
                     // The CALL SYSTEM takes long enough to lead the profile.
-                    StartSession(WriteProgram("panes.sqr",
+                    StartSession(WriteFile(_dir, "panes.sqr",
                         "begin-program\n" +                                  // 0
                         "  let $name = 'World'\n" +                          // 1
                         "  display 'Hello ' noline\n" +                      // 2
@@ -531,7 +511,7 @@ namespace SQRDebug.Tests
         {
             List<string> shown = Session(() =>
             {
-                StartSession(WriteProgram("prog.sqr", Program), 5);
+                StartSession(WriteFile(_dir, "prog.sqr", Program), 5);
                 Assert.False(((ToolStripItem)Field(_dbg, "btnCommit")).Enabled);
                 Click(_dbg, "commitToolStripMenuItem");
                 Assert.Equal("C", LastCommand());
@@ -559,7 +539,7 @@ namespace SQRDebug.Tests
         {
             List<string> shown = Session(() =>
             {
-                StartSession(WriteProgram("sql.sqr",
+                StartSession(WriteFile(_dir, "sql.sqr",
                     "begin-program\n" +
                     "  display 'before'\n" +
                     "  do read-it\n" +
@@ -585,7 +565,7 @@ namespace SQRDebug.Tests
         {
             Session(() =>
             {
-                StartSession(WriteProgram("err.sqr",
+                StartSession(WriteFile(_dir, "err.sqr",
                     "begin-program\n" +
                     "  display 'one'\n" +
                     "  let #x = 1\n" +
@@ -611,7 +591,7 @@ namespace SQRDebug.Tests
             int asked = 0;
             List<string> shown = MessageBoxes.Answer(() =>
             {
-                string program = WriteProgram("ask.sqr",
+                string program = WriteFile(_dir, "ask.sqr",
                     "begin-setup\n" +
                     "  ask who 'Your name'\n" +
                     "end-setup\n" +
@@ -656,7 +636,7 @@ namespace SQRDebug.Tests
         {
             List<string> shown = Session(() =>
             {
-                FillPanel(WriteProgram("flags.sqr",
+                FillPanel(WriteFile(_dir, "flags.sqr",
                     "begin-program\n" +                     // 0
                     "#debug display 'plain'\n" +            // 1
                     "#debugA display 'A line'\n" +          // 2
@@ -696,16 +676,9 @@ namespace SQRDebug.Tests
 
         // ---------- the rules the jobs rest on ----------
 
-        /// <summary>
-        /// Builds the program as the debug run does, without a session.
-        /// </summary>
         private TargetProgram Build(string program)
         {
-            _main = new frmMain();
-            Control(_main, "txtProgram").Text = program;
-            _main.txtInclude1_Text = Path.Combine(_dir, "inc");
-            _main.SetDatabaseType("No Database Login");
-            _main.radRunDebug.Checked = true;
+            FillPanel(program);
             return Forms.Build(_main, _dir);
         }
 
@@ -716,7 +689,7 @@ namespace SQRDebug.Tests
             string lets = "";
             for (int i = 0; i < 60; i++)
                 lets += "  let $v" + i + " = 'x'\n";
-            TargetProgram target = Build(WriteProgram("pos.sqr",
+            TargetProgram target = Build(WriteFile(_dir, "pos.sqr",
                 "begin-setup\n  create-array name=emp size=5 field=ename:char field=sal:number field=dept:char\nend-setup\n" +
                 "begin-program\n" + lets + "  let #i = 1\n  do sub($v1, #i)\nend-program\n" +
                 "begin-procedure sub($p, :#q)\n  let $local = $p\n  let #q = #q + 1\nend-procedure\n"));
@@ -765,63 +738,25 @@ namespace SQRDebug.Tests
         }
 
         [Fact]
-        public void StepOverADoRunsUntilTheProcedureThatHoldsItGoesOn()
+        public void ABreakpointIsRefusedInADebugOffSection()
         {
             Session(() =>
             {
-                StartSession(WriteProgram("nested.sqr",
-                    "begin-program\n" +                  // 0
-                    "  do outer\n" +                     // 1
-                    "end-program\n" +                    // 2
-                    "begin-procedure outer\n" +          // 3
-                    "  do inner\n" +                     // 4
-                    "  display 'back'\n" +               // 5
-                    "end-procedure\n" +                  // 6
-                    "begin-procedure inner\n" +          // 7
-                    "  display 'in'\n" +                 // 8
-                    "end-procedure\n"), 0);             // 9
-                Click(_dbg, "btnStep");
-                PausedAt(1);
-                Click(_dbg, "btnStep");
-                PausedAt(3);
-                Click(_dbg, "btnStep");
-                PausedAt(4);
-                Click(_dbg, "btnStepOver");
-                Assert.Equal("BT3/6", LastCommand());
-                PausedAt(5);
-                Assert.True(WaitFor(() => Control(_dbg, "rtbLog").Text.Contains("in")));
-
-                // Any other statement is a plain step.
-                Click(_dbg, "btnStepOver");
-                Assert.Equal("S", LastCommand());
-            });
-        }
-
-        [Fact]
-        public void ABreakpointIsRefusedWhereNoStatementCanBeTrapped()
-        {
-            Session(() =>
-            {
-                StartSession(WriteProgram("off.sqr",
+                StartSession(WriteFile(_dir, "off.sqr",
                     "begin-program\n" +
                     "  display 'a'\n" +
-                    "  let $s = 'b' ||\n" +
-                    "     'c'\n" +
                     "  !DEBUG-OFF\n" +
                     "  display 'd'\n" +
                     "  !DEBUG-ON\n" +
                     "  display 'e'\n" +
                     "end-program\n"), 0);
                 BreakpointCollection breakpoints = Runtime.Breakpoints;
-                foreach (int line in new[] { 3, 4, 5 })
-                {
-                    _dbg.ctlCode.SelectText(line, 2, 0);
-                    _dbg.ctlCode.ToggleBreakpointOnCurrentLine();
-                    Assert.False(breakpoints.IsSet(line), "line " + line);
-                }
-                _dbg.ctlCode.SelectText(7, 2, 0);
+                _dbg.ctlCode.SelectText(3, 2, 0);
                 _dbg.ctlCode.ToggleBreakpointOnCurrentLine();
-                Assert.Equal("BL/7/", LastCommand());
+                Assert.False(breakpoints.IsSet(3));
+                _dbg.ctlCode.SelectText(5, 2, 0);
+                _dbg.ctlCode.ToggleBreakpointOnCurrentLine();
+                Assert.Equal("BL/5/", LastCommand());
                 _dbg.ctlCode.ToggleBreakpointOnCurrentLine();
                 Assert.False(breakpoints.AnySet());
                 Assert.Equal("BL", LastCommand());

@@ -21,6 +21,20 @@ namespace SQRDebug.Tests
             return o.GetType().GetField(name, Any).GetValue(o);
         }
 
+        /// <summary>Calls a private method, such as an event handler.</summary>
+        public static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, Any).Invoke(o, args);
+        }
+
+        /// <summary>Writes a program file into the folder, with line feeds only.</summary>
+        public static string WriteFile(string dir, string name, string text)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, text.Replace("\r\n", "\n"));
+            return path;
+        }
+
         /// <summary>Keeps the named registry settings, for Restore to put them back.</summary>
         public static Dictionary<string, object> Keep(params string[] names)
         {
@@ -66,6 +80,25 @@ namespace SQRDebug.Tests
                     return folder;
             }
             throw new InvalidOperationException("The SQR stand-in has not been built (stubs/sqr/bin).");
+        }
+
+        /// <summary>
+        /// The Configuration Panel, shown and set to debug the program through the stand-in, with
+        /// its report and log (run.log) in the folder.
+        /// </summary>
+        public static frmMain DebugPanel(string program, string dir, string include)
+        {
+            frmMain main = new frmMain();
+            main.Show();
+            main.txtProgram_Text = program;
+            main.txtInclude1_Text = include;
+            main.txtSQRFolder_Text = StandInFolder();
+            main.txtZIF_Text = Path.Combine(StandInFolder(), "sqr.ini");
+            main.txtLisFolder_Text = dir;
+            main.txtLogFile_Text = Path.Combine(dir, "run.log");
+            main.SetDatabaseType("No Database Login");
+            main.radRunDebug.Checked = true;
+            return main;
         }
 
         /// <summary>

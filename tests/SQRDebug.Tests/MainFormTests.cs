@@ -15,6 +15,7 @@ namespace SQRDebug.Tests
     public class MainFormTests : IDisposable
     {
         private readonly string _dir;
+        private readonly string _oldCwd = Directory.GetCurrentDirectory();
         private readonly Dictionary<string, object> _saved = Keep("ConfigFile", "CheckVersion", "CDOption", "CDValue",
             "TempFolder", "StartupCode", "BackgroundColor", "WizardStatus");
 
@@ -37,6 +38,7 @@ namespace SQRDebug.Tests
                 f.Dispose();
             // Events left by closed windows must not reach the next test's dialogs.
             Pump(100);
+            Directory.SetCurrentDirectory(_oldCwd);
             try { Directory.Delete(_dir, true); } catch { }
         }
 
@@ -53,9 +55,7 @@ namespace SQRDebug.Tests
 
         private string WriteProgram()
         {
-            string program = Path.Combine(_dir, "report.sqr");
-            File.WriteAllText(program, "begin-program\n  display 'hello'\nend-program\n");
-            return program;
+            return WriteFile(_dir, "report.sqr", "begin-program\n  display 'hello'\nend-program\n");
         }
 
         // The settings, a configuration file saved, loaded again at start, and unsaved
@@ -177,7 +177,7 @@ namespace SQRDebug.Tests
         {
             using (frmMain f = new frmMain())
             {
-                Find<TextBox>(f, "txtProgram").Text = WriteProgram();
+                f.txtProgram_Text = WriteProgram();
                 f.txtDatabaseName_Text = "db";
                 f.txtUserID_Text = "me";
                 f.txtPassword_Text = "secret";
@@ -197,49 +197,41 @@ namespace SQRDebug.Tests
         {
             string work = Path.Combine(_dir, "work");
             Directory.CreateDirectory(work);
-            string oldCwd = Directory.GetCurrentDirectory();
 
-            try
+            using (frmMain f = new frmMain())
             {
-                using (frmMain f = new frmMain())
+                f.txtProgram_Text = WriteProgram();
+                f.txtSQRFolder_Text = StandInFolder();
+                f.txtZIF_Text = Path.Combine(StandInFolder(), "sqr.ini");
+                f.txtLisFolder_Text = work;
+                // A relative log file lands in the current directory.
+                f.txtLogFile_Text = "report.log";
+                f.SetDatabaseType("No Database Login");
+                f.radRunNoDebug.Checked = true;
+
+                RegistrySettings.CDOption = "F";
+                RegistrySettings.CDValue = Path.Combine(_dir, "missing");
+                bool optionsOpened = false;
+                List<string> shown = MessageBoxes.Answer(() => Assert.False(f.Run()), DialogResult.OK, form =>
                 {
-                    Find<TextBox>(f, "txtProgram").Text = WriteProgram();
-                    f.txtSQRFolder_Text = StandInFolder();
-                    f.txtZIF_Text = Path.Combine(StandInFolder(), "sqr.ini");
-                    f.txtLisFolder_Text = work;
-                    // A relative log file lands in the current directory.
-                    f.txtLogFile_Text = "report.log";
-                    f.SetDatabaseType("No Database Login");
-                    f.radRunNoDebug.Checked = true;
+                    if (!(form is frmOptions))
+                        return false;
+                    optionsOpened = true;
+                    form.DialogResult = DialogResult.Cancel;
+                    return true;
+                });
+                Assert.True(optionsOpened);
+                Assert.Contains(shown, t => t.Contains("missing") && t.Contains("does not exist"));
 
-                    RegistrySettings.CDOption = "F";
-                    RegistrySettings.CDValue = Path.Combine(_dir, "missing");
-                    bool optionsOpened = false;
-                    List<string> shown = MessageBoxes.Answer(() => Assert.False(f.Run()), DialogResult.OK, form =>
-                    {
-                        if (!(form is frmOptions))
-                            return false;
-                        optionsOpened = true;
-                        form.DialogResult = DialogResult.Cancel;
-                        return true;
-                    });
-                    Assert.True(optionsOpened);
-                    Assert.Contains(shown, t => t.Contains("missing") && t.Contains("does not exist"));
-
-                    RegistrySettings.CDValue = work;
-                    // The startup code is wrapped in a file in the chosen temporary folder.
-                    RegistrySettings.TempFolder = work;
-                    RegistrySettings.StartupCode = "  create-array name=seen size=1 field=f:number";
-                    MessageBoxes.Answer(() => Assert.True(f.Run()));
-                    Label status = Find<Label>(f, "lblStatus");
-                    Assert.True(WaitFor(() => status.Text.StartsWith("SQR ended"), 60000));
-                    Assert.Equal("SQR ended with return code 0.", status.Text);
-                    Assert.Contains("hello", File.ReadAllText(Path.Combine(work, "report.log")));
-                }
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(oldCwd);
+                RegistrySettings.CDValue = work;
+                // The startup code is wrapped in a file in the chosen temporary folder.
+                RegistrySettings.TempFolder = work;
+                RegistrySettings.StartupCode = "  create-array name=seen size=1 field=f:number";
+                MessageBoxes.Answer(() => Assert.True(f.Run()));
+                Label status = Find<Label>(f, "lblStatus");
+                Assert.True(WaitFor(() => status.Text.StartsWith("SQR ended"), 60000));
+                Assert.Equal("SQR ended with return code 0.", status.Text);
+                Assert.Contains("hello", File.ReadAllText(Path.Combine(work, "report.log")));
             }
         }
 
@@ -249,7 +241,7 @@ namespace SQRDebug.Tests
         {
             using (frmMain f = new frmMain())
             {
-                Find<TextBox>(f, "txtProgram").Text = WriteProgram();
+                f.txtProgram_Text = WriteProgram();
                 f.txtSQRFolder_Text = _dir;
                 f.radRunNoDebug.Checked = true;
                 List<string> shown = MessageBoxes.Answer(() => Assert.False(f.Run()));
@@ -302,34 +294,20 @@ namespace SQRDebug.Tests
         [Fact]
         public void ADebugRunOfAProgramWithAnErrorShowsTheParsersMessage()
         {
-            string sqrFolder = Path.Combine(_dir, "bin");
-            Directory.CreateDirectory(sqrFolder);
-            File.WriteAllText(Path.Combine(sqrFolder, "SQRW.EXE"), "");
-            string zif = Path.Combine(_dir, "SQR.INI");
-            File.WriteAllText(zif, "[Processing-Limits]\n");
-            string program = Path.Combine(_dir, "broken.sqr");
-            File.WriteAllText(program, "#include 'missing.sqc'\nbegin-program\n  display 'x'\nend-program\n");
+            string program = WriteFile(_dir, "broken.sqr", "#include 'missing.sqc'\nbegin-program\n  display 'x'\nend-program\n");
             RegistrySettings.CDOption = "P";
-            string oldCwd = Directory.GetCurrentDirectory();
-            try
+            using (frmMain f = new frmMain())
             {
-                using (frmMain f = new frmMain())
-                {
-                    f.Show();
-                    Find<TextBox>(f, "txtProgram").Text = program;
-                    f.txtSQRFolder_Text = sqrFolder;
-                    f.txtZIF_Text = zif;
-                    f.SetDatabaseType("No Database Login");
-                    f.radRunDebug.Checked = true;
-                    List<string> shown = MessageBoxes.Answer(() => Assert.False(f.Run()));
-                    Assert.Contains(shown, t => t.Contains("missing.sqc") && t.Contains("was not found") && t.Contains("Please correct the code and rerun."));
-                    Assert.Empty(Application.OpenForms.OfType<frmDebug>());
-                    Assert.True(f.Visible);
-                }
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(oldCwd);
+                f.Show();
+                f.txtProgram_Text = program;
+                f.txtSQRFolder_Text = StandInFolder();
+                f.txtZIF_Text = Path.Combine(StandInFolder(), "sqr.ini");
+                f.SetDatabaseType("No Database Login");
+                f.radRunDebug.Checked = true;
+                List<string> shown = MessageBoxes.Answer(() => Assert.False(f.Run()));
+                Assert.Contains(shown, t => t.Contains("missing.sqc") && t.Contains("was not found") && t.Contains("Please correct the code and rerun."));
+                Assert.Empty(Application.OpenForms.OfType<frmDebug>());
+                Assert.True(f.Visible);
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -19,7 +20,7 @@ namespace SQRDebug.Tests
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                foreach (Form f in new List<Form>(OpenForms()))
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (!f.Modal || !f.Visible)
                         continue;
@@ -42,18 +43,11 @@ namespace SQRDebug.Tests
             return texts;
         }
 
-        static IEnumerable<Form> OpenForms()
-        {
-            foreach (Form f in Application.OpenForms)
-                yield return f;
-        }
-
         public static string AllText(Control c)
         {
             string s = c.Text;
             // Mono's message box draws its text itself; it is kept in a private field.
-            System.Reflection.FieldInfo message = c.GetType().GetField("msgbox_text",
-                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            System.Reflection.FieldInfo message = c.GetType().GetField("msgbox_text", Forms.Any);
             if (message != null)
                 s += " " + message.GetValue(c);
             foreach (Control child in c.Controls)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static SQRDebug.Tests.Forms;
@@ -62,7 +61,6 @@ end-heading
             RegistrySettings.CodeAlertsIncl = "N";
             // Finished, so that the wizard does not open with the panel.
             RegistrySettings.WizardStatus = 1 << 29;
-            License.ValidateLicense();
         }
 
         public void Dispose()
@@ -75,32 +73,10 @@ end-heading
             try { Directory.Delete(_dir, true); } catch { }
         }
 
+        /// <summary>Calls an event handler as its control does.</summary>
         private static void Click(object o, string handler)
         {
-            o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, EventArgs.Empty });
-        }
-
-        private string WriteFile(string name, string text)
-        {
-            string path = Path.Combine(_dir, name);
-            File.WriteAllText(path, text.Replace("\r\n", "\n"));
-            return path;
-        }
-
-        /// <summary>The Configuration Panel, set to debug the program through the stand-in.</summary>
-        private frmMain NewPanel(string program)
-        {
-            string stub = StandInFolder();
-            frmMain main = new frmMain();
-            main.Show();
-            main.txtProgram_Text = program;
-            main.txtSQRFolder_Text = stub;
-            main.txtZIF_Text = Path.Combine(stub, "sqr.ini");
-            main.txtLogFile_Text = Path.Combine(_dir, "run.log");
-            main.txtInclude1_Text = _dir;
-            main.SetDatabaseType("No Database Login");
-            main.radRunDebug.Checked = true;
-            return main;
+            Call(o, handler, null, EventArgs.Empty);
         }
 
         private static frmDebug StartSession(frmMain main)
@@ -123,18 +99,12 @@ end-heading
             MessageBoxes.Answer(() => { dbg.Close(); Pump(200); });
         }
 
-        private TargetProgram Build(frmMain main, string program)
-        {
-            main.txtProgram_Text = program;
-            return Forms.Build(main, _dir);
-        }
-
         // Find (Ctrl+F) selects each hit in the code box, starts again at the top after the
         // last one, says so when the text is not there, and its history outlives the session.
         [Fact]
         public void FindSelectsEachHitInTurnAndKeepsItsHistory()
         {
-            using (frmMain main = NewPanel(WriteFile("prog.sqr", PROGRAM)))
+            using (frmMain main = DebugPanel(WriteFile(_dir, "prog.sqr", PROGRAM), _dir, _dir))
             {
                 frmDebug dbg = StartSession(main);
                 Click(dbg, "findToolStripMenuItem_Click");
@@ -177,7 +147,7 @@ end-heading
         [Fact]
         public void TheArrayViewerShowsTheValuesSQRSendsBack()
         {
-            using (frmMain main = NewPanel(WriteFile("prog.sqr", PROGRAM)))
+            using (frmMain main = DebugPanel(WriteFile(_dir, "prog.sqr", PROGRAM), _dir, _dir))
             {
                 frmDebug dbg = StartSession(main);
                 RichTextBox next = (RichTextBox)Field(dbg, "rtbNext");
@@ -224,7 +194,7 @@ end-heading
         [Fact]
         public void CodeAlertsListWhatTheParserFound()
         {
-            using (frmMain main = NewPanel(WriteFile("prog.sqr", PROGRAM)))
+            using (frmMain main = DebugPanel(WriteFile(_dir, "prog.sqr", PROGRAM), _dir, _dir))
             {
                 frmDebug dbg = StartSession(main);
                 Assert.True(((ToolStripButton)Field(dbg, "btnCodeAlerts")).Enabled);
@@ -252,7 +222,7 @@ end-heading
         [Fact]
         public void TheStructureChartColoursTheCallersAndCalleesOfADraggedBox()
         {
-            using (frmMain main = NewPanel(WriteFile("prog.sqr", PROGRAM)))
+            using (frmMain main = DebugPanel(WriteFile(_dir, "prog.sqr", PROGRAM), _dir, _dir))
             {
                 frmDebug dbg = StartSession(main);
                 Click(dbg, "btnChart_Click");
@@ -267,12 +237,11 @@ end-heading
 
                 ChartNode sub = nodes["SUB"];
                 int left = sub.Left;
-                MethodInfo mouse = typeof(Control).GetMethod("OnMouseDown", Any);
-                mouse.Invoke(sub, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
-                typeof(Control).GetMethod("OnMouseMove", Any).Invoke(sub, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 45, 5, 0) });
+                Call(sub, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Call(sub, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 45, 5, 0));
                 Assert.True(WaitFor(() => nodes.Values.All(n => n.BackColor == System.Drawing.Color.Yellow), 2000));
                 Assert.Equal(left + 40, sub.Left);
-                typeof(Control).GetMethod("OnMouseUp", Any).Invoke(sub, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 45, 5, 0) });
+                Call(sub, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 45, 5, 0));
                 Assert.True(WaitFor(() => nodes.Values.All(n => n.BackColor == System.Drawing.Color.LightYellow), 2000));
                 EndSession(dbg);
             }
@@ -283,7 +252,7 @@ end-heading
         [Fact]
         public void ADetachedPaneGoesBackWhenItsWindowCloses()
         {
-            using (frmMain main = NewPanel(WriteFile("prog.sqr", PROGRAM)))
+            using (frmMain main = DebugPanel(WriteFile(_dir, "prog.sqr", PROGRAM), _dir, _dir))
             {
                 frmDebug dbg = StartSession(main);
                 GroupBox log = (GroupBox)Field(dbg, "groupLog");
@@ -318,7 +287,7 @@ end-heading
         [Fact]
         public void TheTutorialFromTheWizardDebugsTutorialSqr()
         {
-            using (frmMain main = NewPanel(""))
+            using (frmMain main = DebugPanel("", _dir, _dir))
             {
                 main.radRunNoDebug.Checked = true;
                 frmWizard wizard = new frmWizard(main);
@@ -347,24 +316,24 @@ end-heading
         [Fact]
         public void CodeAlertsHonourTheMainAndIncludeOptions()
         {
-            WriteFile("inc.sqc", @"begin-procedure incproc
+            WriteFile(_dir, "inc.sqc", @"begin-procedure incproc
   let $inconce = 'b'
   if #count = 1
 #define INCDEF 1
   end-if
 end-procedure
 ");
-            string program = WriteFile("main.sqr", @"begin-program
+            string program = WriteFile(_dir, "main.sqr", @"begin-program
   let $mainonce = 'a'
   let #count = 1
   do incproc
 end-program
 #include 'inc.sqc'
 ");
-            using (frmMain main = NewPanel(program))
+            using (frmMain main = DebugPanel(program, _dir, _dir))
             using (frmCodeAlerts alerts = new frmCodeAlerts())
             {
-                TargetProgram target = Build(main, program);
+                TargetProgram target = Forms.Build(main, _dir);
                 Func<string, string, string> build = (mainOption, includeOption) =>
                 {
                     RegistrySettings.CodeAlertsMain = mainOption;
@@ -393,13 +362,13 @@ end-program
         [Fact]
         public void AChartWithoutBeginProgramShowsTheCodesMessage()
         {
-            string program = WriteFile("noprog.sqr", @"begin-procedure lonely
+            string program = WriteFile(_dir, "noprog.sqr", @"begin-procedure lonely
   display 'x'
 end-procedure
 ");
-            using (frmMain main = NewPanel(program))
+            using (frmMain main = DebugPanel(program, _dir, _dir))
             {
-                TargetProgram target = Build(main, program);
+                TargetProgram target = Forms.Build(main, _dir);
                 using (frmStructureChart chart = new frmStructureChart(program, target.Procedures, target.ProcedureCalls))
                 {
                     chart.Show();
