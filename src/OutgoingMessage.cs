@@ -28,7 +28,8 @@ namespace SQRDebug
     }
 
     /// <summary>
-    /// Two upper-case hex digits per character, matching unHex; "AB" gives "4142".
+    /// Two upper-case hex digits per character, matching unHex; "AB" gives "4142". A character
+    /// above 255, which one byte can't carry, goes as "?".
     /// </summary>
     public static string toHex(string value)
     {
@@ -36,7 +37,7 @@ namespace SQRDebug
       char[] c = value.ToCharArray();
       foreach (char n in c)
       {
-        int n2 = Convert.ToInt16(n);
+        int n2 = n > 255 ? '?' : n;
         sb.Append(("0123456789ABCDEF").Substring(n2 / 16, 1));
         sb.Append(("0123456789ABCDEF").Substring(n2 % 16, 1));
       }

@@ -356,6 +356,7 @@ namespace SQRDebug
 			}
 			else
 			{
+				chkSetWatch.Enabled = true;
 				// Watches are looked up by variable and both subscripts, so each array element can
 				// have its own watch.
 				Watch watch = _runtime.Watches.GetWatch(_variable, _sub1, _sub2);

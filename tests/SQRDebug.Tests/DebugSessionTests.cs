@@ -346,13 +346,14 @@ namespace SQRDebug.Tests
 
                 ClickCode(9, 11);
                 Assert.True(PopupShows("$name", "World"));
-                Control(_dbg, "pnlVarTxtValue").Text = "Earth";
+                // A letter that one byte can't carry goes as "?".
+                Control(_dbg, "pnlVarTxtValue").Text = "Łódź";
                 Call(_dbg, "pnlVarTxtValue_KeyPress", null, new KeyPressEventArgs('\r'));
 
                 ListView variables = (ListView)Control(_dbg, "lvwVariables");
                 variables.Items.Cast<ListViewItem>().Single(i => i.Text == "$name").Selected = true;
                 Call(_dbg, "lvwVariables_Click", variables, EventArgs.Empty);
-                Assert.True(PopupShows("$name", "Earth"));
+                Assert.True(PopupShows("$name", "?ód?"));
 
                 ClickCode(11, 18);
                 Assert.True(PopupShows("{MAXN}", "3"));
@@ -363,8 +364,11 @@ namespace SQRDebug.Tests
 
                 ClickCode(16, 11);
                 Assert.True(PopupShows("#total", "0"));
-                Call(_dbg, "pnlVarLblMore_Click", null, EventArgs.Empty);
-                frmVariable watchForm = Application.OpenForms.OfType<frmVariable>().Single();
+                // A window started for a constant, then again for the variable, can set a watch.
+                frmVariable watchForm = new frmVariable();
+                watchForm.Start(_dbg, Runtime, null, "{MAXN}", 0, 0, false, "3", false);
+                watchForm.Start(_dbg, Runtime, (Variable)Field(Field(_dbg, "_variablePopupManager"), "_var"), "#total", 0, 0, false, "0", false);
+                Assert.True(((CheckBox)Control(watchForm, "chkSetWatch")).Enabled);
                 watchForm.txtValue.Text = "5";
                 ((CheckBox)Control(watchForm, "chkSetWatch")).Checked = true;
                 ((RadioButton)Control(watchForm, "radioWhenChange")).Checked = true;
