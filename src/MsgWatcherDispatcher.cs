@@ -215,7 +215,8 @@ namespace SQRDebug
             catch { }
             if (!shutdownMessageSent)
             {
-              if (hasSQRExited)
+              // Lines SQR wrote before it exited are all read first.
+              if (hasSQRExited && sr.EndOfStream)
               {
                 _worker.ReportProgress(100, null);
                 shutdownMessageSent = true;

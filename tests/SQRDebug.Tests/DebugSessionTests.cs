@@ -218,7 +218,7 @@ namespace SQRDebug.Tests
         }
 
         // Step Over (a plain step, but over a DO), Go to a breakpoint, Auto-step until the
-        // breakpoint, and Run to the end with the program's return code.
+        // breakpoint, and Run to the end with the program's return code, after all that SQR wrote.
         [Fact]
         public void RunControlStepsGoesAutoStepsAndRunsToTheEnd()
         {
@@ -248,6 +248,13 @@ namespace SQRDebug.Tests
                 Click(_dbg, "btnRun");
                 Assert.True(WaitFor(() => Status == "SQR has ended"), Status);
                 Pump(300);
+
+                // The reader is behind when SQR ends: the lines it has not read are still shown.
+                string late = WriteFile(_dir, "late.s2d", "H 00000006\r\nH 00000009\r\n");
+                new MsgWatcherDispatcher(_dbg, late, (Process)Field(_dbg, "_SQRProcess")).Start();
+                Assert.True(WaitFor(() => _dialogs.Count(t => t.StartsWith("End:")) == 2));
+                Pump(300);
+                Assert.Equal("display $name", Control(_dbg, "rtbHistory").Text.Trim().Split('\n').Last().Trim());
             });
             Assert.Contains(shown, t => t.StartsWith("End:") && t.Contains("SQR program has ended with return code 3"));
         }
