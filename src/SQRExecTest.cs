@@ -325,9 +325,8 @@ namespace SQRDebug
 			
 			// This checks the reverse direction: the engine wrote 'ABC' to sFile2, and the Wizard
 			// must be able to read it back the same way.
-			if (!bAbort) {
-				// When the communication test is off, sFile2 is never created, so this step
-				// reports a failure.
+			if (!bAbort && _testCommunicationFiles) {
+				// Only the communication test creates sFile2.
 				oFile2 = new FileInfo(sFile2);
 				if (oFile2.Exists) {
 					try {

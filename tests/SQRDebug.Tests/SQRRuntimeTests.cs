@@ -40,6 +40,9 @@ namespace SQRDebug.Tests
                 Assert.True(test.RunTest(results, errors));
                 Assert.StartsWith("Success", results.Text);
                 Assert.Equal("1", RegistrySettings.LVarFormat);
+                // Without the communication files only the start of SQR is tested.
+                test.TestCommunicationFiles = false;
+                Assert.True(test.RunTest(results, errors), errors.Text);
 
                 f.txtSQRFolder_Text = _dir;
                 Assert.False(test.RunTest(results, errors));
