@@ -115,23 +115,25 @@ namespace SQRDebug {
         public static string GetCurrentVersion() {
             try {
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create("http://www.selberio.example/products.html");
-                HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
-                Stream s = resp.GetResponseStream();
-                byte[] line = new byte[200];
-                int byteCount = s.Read(line, 0, line.Length);
-                string sLine = Encoding.UTF8.GetString(line, 0, byteCount);
-                int index = sLine.IndexOf("DEBUGGER=");
-                if (index == -1)
-                    return null;
-                // The 9 skips the length of "DEBUGGER=". The optional "VERSION " prefix is 8
-                // characters and is matched without regard to case.
-                string rest = sLine.Substring(index + 9);
-                if (rest.Substring(0, 8).ToUpper() == "VERSION ")
-                    rest = rest.Substring(8);
-                index = rest.IndexOf(@"-->");
-                if (index == -1)
-                    return null;
-                return rest.Substring(0, index);
+                // Closing the response closes its stream and frees the connection.
+                using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse()) {
+                    Stream s = resp.GetResponseStream();
+                    byte[] line = new byte[200];
+                    int byteCount = s.Read(line, 0, line.Length);
+                    string sLine = Encoding.UTF8.GetString(line, 0, byteCount);
+                    int index = sLine.IndexOf("DEBUGGER=");
+                    if (index == -1)
+                        return null;
+                    // The 9 skips the length of "DEBUGGER=". The optional "VERSION " prefix is 8
+                    // characters and is matched without regard to case.
+                    string rest = sLine.Substring(index + 9);
+                    if (rest.Substring(0, 8).ToUpper() == "VERSION ")
+                        rest = rest.Substring(8);
+                    index = rest.IndexOf(@"-->");
+                    if (index == -1)
+                        return null;
+                    return rest.Substring(0, index);
+                }
             }
             catch {
                 return null;

@@ -589,7 +589,8 @@ namespace SQRDebug
             Thread t = new Thread(delegate ()
             {
                 string version = Global.GetCurrentVersion();
-                if (version == null || version.CompareTo(Global.VERSION) <= 0)
+                Version newer;
+                if (!Version.TryParse(version, out newer) || newer <= new Version(Global.VERSION))
                     return;
                 try
                 {

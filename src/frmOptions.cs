@@ -754,10 +754,11 @@ namespace SQRDebug
             }
             else
             {
-                // A null return is reported as no connection. Any other value is compared as text
-                // with "2.0.6", and only one that sorts after it is reported as newer. The
+                // A null return is reported as no connection. Any other value is compared as a
+                // version with "2.0.6", and only a higher one is reported as newer. The
                 // download link is shown only when licensed.
-                if (currentVersion.CompareTo("2.0.6") > 0)
+                Version newer;
+                if (Version.TryParse(currentVersion, out newer) && newer > new Version("2.0.6"))
                 {
                     lblCurrentVersion.Text = "Version " + currentVersion + " is now available.";
                     if (License.Licensed)

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static SQRDebug.Tests.Forms;
@@ -262,9 +265,45 @@ namespace SQRDebug.Tests
                 Pump(100);
                 Assert.False(notice.Visible);
 
-                f.ShowNewVersion("9.9.9");
-                Assert.True(notice.Visible);
-                Assert.Contains("9.9.9", notice.Text);
+                // A proxy on this machine answers for the web site: 2.0.10 is newer than 2.0.6,
+                // on the panel and in Tools > Options.
+                IWebProxy oldProxy = WebRequest.DefaultWebProxy;
+                TcpListener site = new TcpListener(IPAddress.Loopback, 0);
+                site.Start();
+                Thread answers = new Thread(delegate ()
+                {
+                    try
+                    {
+                        while (true)
+                            using (TcpClient c = site.AcceptTcpClient())
+                            {
+                                c.GetStream().Read(new byte[4096], 0, 4096);
+                                byte[] page = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\n\r\n<!--DEBUGGER=VERSION 2.0.10-->");
+                                c.GetStream().Write(page, 0, page.Length);
+                            }
+                    }
+                    catch (Exception) { } // the listener has stopped
+                });
+                answers.IsBackground = true;
+                answers.Start();
+                try
+                {
+                    WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)site.LocalEndpoint).Port);
+                    Assert.True(f.StartVersionCheck().Join(60000));
+                    Assert.True(WaitFor(() => notice.Visible, 2000));
+                    Assert.StartsWith("Version 2.0.10 is now available.", notice.Text);
+                    using (frmOptions options = new frmOptions(f, null, "", "", ""))
+                    {
+                        options.Show();
+                        Find<Button>(options, "btnGeneralCheckVersion").PerformClick();
+                        Assert.Equal("Version 2.0.10 is now available.", Find<Label>(options, "lblCurrentVersion").Text);
+                    }
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = oldProxy;
+                    site.Stop();
+                }
 
                 MenuItem(f, "mnuHelp", "mnuHelpAbout").PerformClick();
                 Pump(100);
