@@ -70,7 +70,7 @@ namespace SQRDebug
       pt.y = 0;
 
       //The third arg for EM_GETSCROLLPOS should be zero.
-      SendMessage(this.Handle, WM_USER + 29, System.IntPtr.Zero, ref pt);
+      SendMessage(this.Handle, WM_USER + 221, System.IntPtr.Zero, ref pt);
       return new Point(pt.x, pt.y);
     }
 
@@ -84,7 +84,7 @@ namespace SQRDebug
       pt.y = y;
 
       //The third arg for EM_SETSCROLLPOS should be zero.
-      SendMessage(this.Handle, WM_USER + 30, System.IntPtr.Zero, ref pt);
+      SendMessage(this.Handle, WM_USER + 222, System.IntPtr.Zero, ref pt);
     }
 
     private bool _canPaint = true;
@@ -116,7 +116,9 @@ namespace SQRDebug
         {
           wheelLines = 1;
         }
-        // Sent as EM_LINESCROLL; the sign flips because a positive wheel delta scrolls up.
+        // Sent as EM_LINESCROLL, which scrolls no characters sideways; the sign flips because
+        // a positive wheel delta scrolls up.
+        m.WParam = IntPtr.Zero;
         m.LParam = (IntPtr)(-intWparam * wheelLines);
       }
       // Paint messages are dropped while changes are in progress, so bulk edits don't flicker.
