@@ -865,7 +865,7 @@ namespace SQRDebug
 					}
 					if (lineInfo.CommentStartPos >= 0)
 					{
-						tempStr = lineInfo.InputLine.Substring(0, lineInfo.CommentStartPos - 1);
+						tempStr = lineInfo.InputLine.Substring(0, lineInfo.CommentStartPos);
 					}
 					else
 					{
@@ -1179,7 +1179,6 @@ namespace SQRDebug
 					{
 						opPos = i;
 						op = searchOp;
-						break;
 					}
 				}
 				if (opPos < 0x000F423F)
@@ -1194,13 +1193,18 @@ namespace SQRDebug
 					{
 						leftVal = "'" + leftVal + "'";
 					}
+					// Two numbers are ordered as numbers, anything else as text.
+					double leftNum, rightNum;
+					int order = double.TryParse(leftVal, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out leftNum)
+						&& double.TryParse(rightVal, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out rightNum)
+						? leftNum.CompareTo(rightNum) : string.Compare(leftVal, rightVal);
 					this._IFLevelSwitches[this._currIFLevel] = ((op == "=") && (leftVal == rightVal))
 						|| ((op == "!=") && (leftVal != rightVal))
-						|| ((op == "<=") && (string.Compare(leftVal, rightVal) <= 0))
-						|| ((op == ">=") && (string.Compare(leftVal, rightVal) >= 0))
+						|| ((op == "<=") && (order <= 0))
+						|| ((op == ">=") && (order >= 0))
 						|| ((op == "<>") && (leftVal != rightVal))
-						|| ((op == "<") && (string.Compare(leftVal, rightVal) < 0))
-						|| ((op == ">") && (string.Compare(leftVal, rightVal) > 0));
+						|| ((op == "<") && (order < 0))
+						|| ((op == ">") && (order > 0));
 				}
 				else
 				{
