@@ -519,8 +519,9 @@ public class SQRRuntimeEnvironment
 		thingToStrip = "\"" + badFlag;
 		while ((spaceCharIndex = this._flags.ToUpper().IndexOf(thingToStrip)) != -1)
 		{
-			thingCount = this._flags.IndexOf('"', spaceCharIndex + 1) - spaceCharIndex;
-			// The extra one also removes the closing quote.
+			thingCount = this._flags.IndexOf('"', spaceCharIndex + 1);
+			// The extra one also removes the closing quote; without one the flag runs to the end.
+			thingCount = (thingCount == -1 ? this._flags.Length - 1 : thingCount) - spaceCharIndex;
 			this._flags = this._flags.Remove(spaceCharIndex, thingCount + 1);
 			removedSomething = true;
 		}

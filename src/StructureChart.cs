@@ -677,6 +677,7 @@ namespace SQRDebug
 					if (lineNumber <= lastGoodLine)
 					{
 						misplacedEnvVarMessage = true;
+						withinGenerated = false;
 					}
 					else
 					{

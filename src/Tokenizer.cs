@@ -744,10 +744,10 @@ namespace SQRDebug
                                     if (periodPos > 0 && periodPos < prevToken1.Token.Length - 1)
                                     {
                                         prevToken1.Type = TokenType.Array;
-                                        prevToken1.WhitespaceAfter = false;
 
                                         string currOriginalValue = prevToken1.OriginalValue;
                                         bool currWhitespace = prevToken1.WhitespaceAfter;
+                                        prevToken1.WhitespaceAfter = false;
                                         int currStart = prevToken1.Start;
 
                                         prevToken1.OriginalValue = currOriginalValue.Substring(0, periodPos);

@@ -105,10 +105,7 @@ namespace SQRDebug
 			_frmDebug.pnlVarPopup.BringToFront();
 			if (!_frmDebug.pnlVarTxtValue.ReadOnly)
 			{
-				if (_frmDebug.VariableListHasFocus())
-				{
-					_variableListHadFocus = true;
-				}
+				_variableListHadFocus = _frmDebug.VariableListHasFocus();
 				_frmDebug.pnlVarTxtValue.Focus();
 				_frmDebug.pnlVarTxtValue.SelectionLength = 0;
 			}
