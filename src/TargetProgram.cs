@@ -5,6 +5,7 @@ namespace SQRDebug
 	using System.Collections.Generic;
 	using System.ComponentModel.Design;
 	using System.Drawing;
+	using System.Globalization;
 	using System.IO;
 	using System.Runtime.CompilerServices;
 	using System.Text;
@@ -1195,8 +1196,8 @@ namespace SQRDebug
 					}
 					// Two numbers are ordered as numbers, anything else as text.
 					double leftNum, rightNum;
-					int order = double.TryParse(leftVal, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out leftNum)
-						&& double.TryParse(rightVal, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out rightNum)
+					int order = double.TryParse(leftVal, NumberStyles.Float, CultureInfo.InvariantCulture, out leftNum)
+						&& double.TryParse(rightVal, NumberStyles.Float, CultureInfo.InvariantCulture, out rightNum)
 						? leftNum.CompareTo(rightNum) : string.Compare(leftVal, rightVal);
 					this._IFLevelSwitches[this._currIFLevel] = ((op == "=") && (leftVal == rightVal))
 						|| ((op == "!=") && (leftVal != rightVal))
