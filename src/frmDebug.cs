@@ -52,7 +52,7 @@ namespace SQRDebug
         private ToolStripButton btnRun;
         private ToolStripButton btnRerun;
         private ToolStripButton btnEnd;
-        private ToolStripSeparator toolStripButton1;
+        private ToolStripSeparator toolStripSeparator15;
         private ToolStripButton btnCodeAlerts;
         private ToolStripButton btnChart;
         private ToolStripComboBox cboFontName;
@@ -147,7 +147,7 @@ namespace SQRDebug
         private ToolStripMenuItem contentsToolStripMenuItem;
         private ToolStripMenuItem indexToolStripMenuItem;
         private ToolStripMenuItem searchToolStripMenuItem;
-        private ToolStripMenuItem toolStripMenuItem2;
+        private ToolStripMenuItem aboutToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator12;
         private ToolStripMenuItem SQRErrorsToolStripMenuItem;
         private ToolStripMenuItem codeAlertsToolStripMenuItem;
@@ -236,8 +236,8 @@ namespace SQRDebug
         /// </summary>
         private int _totalElapsedTime;
 
-        private DateTime _existingPDFCreationTime;
-        private DateTime _existingHTMLCreationTime;
+        private DateTime _existingPDFWriteTime;
+        private DateTime _existingHTMLWriteTime;
 
         private int _mouseX;
         private int _mouseY;
@@ -310,7 +310,7 @@ namespace SQRDebug
             this.debuggerPanelHelpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.troubleshootingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator12 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.registerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.saveToolStripButton = new System.Windows.Forms.ToolStripButton();
@@ -341,7 +341,7 @@ namespace SQRDebug
             this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
             this.btnRerun = new System.Windows.Forms.ToolStripButton();
             this.btnEnd = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator15 = new System.Windows.Forms.ToolStripSeparator();
             this.btnCommit = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
             this.lblSeparator2 = new System.Windows.Forms.ToolStripLabel();
@@ -844,7 +844,7 @@ namespace SQRDebug
             this.debuggerPanelHelpToolStripMenuItem,
             this.troubleshootingToolStripMenuItem,
             this.toolStripSeparator12,
-            this.toolStripMenuItem2,
+            this.aboutToolStripMenuItem,
             this.registerToolStripMenuItem});
             this.mnuHelp.Name = "mnuHelp";
             this.mnuHelp.Size = new System.Drawing.Size(40, 20);
@@ -891,12 +891,12 @@ namespace SQRDebug
             this.toolStripSeparator12.Name = "toolStripSeparator12";
             this.toolStripSeparator12.Size = new System.Drawing.Size(201, 6);
             // 
-            // toolStripMenuItem2
+            // aboutToolStripMenuItem
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(204, 22);
-            this.toolStripMenuItem2.Text = "About";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+            this.aboutToolStripMenuItem.Size = new System.Drawing.Size(204, 22);
+            this.aboutToolStripMenuItem.Text = "About";
+            this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
             // 
             // registerToolStripMenuItem
             // 
@@ -932,7 +932,7 @@ namespace SQRDebug
             this.toolStripSeparator6,
             this.btnRerun,
             this.btnEnd,
-            this.toolStripButton1,
+            this.toolStripSeparator15,
             this.btnCommit,
             this.toolStripSeparator7,
             this.lblSeparator2,
@@ -1195,10 +1195,10 @@ namespace SQRDebug
             this.btnEnd.Text = "End";
             this.btnEnd.Click += new System.EventHandler(this.btnEnd_Click);
             // 
-            // toolStripButton1
+            // toolStripSeparator15
             // 
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Size = new System.Drawing.Size(6, 25);
+            this.toolStripSeparator15.Name = "toolStripSeparator15";
+            this.toolStripSeparator15.Size = new System.Drawing.Size(6, 25);
             // 
             // btnCommit
             // 
@@ -2189,9 +2189,9 @@ namespace SQRDebug
 
             btnCommit.Enabled = _targetProgram.DatabaseUsed;
 
-                foreach (string fno in _mainForm.FixedPitchFonts)
+                foreach (string fontName in _mainForm.FixedPitchFonts)
                 {
-                    cboFontName.Items.Add(fno);
+                    cboFontName.Items.Add(fontName);
                 }
 
                 // _fontName is set before the combo text, so the TextChanged handler sees no
@@ -2250,14 +2250,14 @@ namespace SQRDebug
 
                 // The existing report's time is recorded now. SQREnded opens the PDF only if the
                 // file is newer than this, so a stale report from an earlier run is not launched.
-                _existingPDFCreationTime = getFileCreationTime(_PDFPathName);
+                _existingPDFWriteTime = getFileLastWriteTime(_PDFPathName);
 
                 _HTMLPathName =
                     _mainForm.chkLaunchViewer_Checked ?
                     _mainForm.txtLisFolder_Text.Trim() + "\\" + _runtime.SQRProgramBaseName.Trim() + ".htm" :
                     "";
 
-                _existingHTMLCreationTime = getFileCreationTime(_HTMLPathName);
+                _existingHTMLWriteTime = getFileLastWriteTime(_HTMLPathName);
 
                 setStatus("Starting SQR...");
 
@@ -2492,10 +2492,10 @@ namespace SQRDebug
         }
 
         /// <summary>
-        /// Despite its name, this returns the file's last write time. An empty path or a lookup
+        /// Returns the file's last write time. An empty path or a lookup
         /// error returns a fixed date far in the past, so any real file compares as newer.
         /// </summary>
-        private DateTime getFileCreationTime(string pathName)
+        private DateTime getFileLastWriteTime(string pathName)
         {
             if (pathName.Length > 0)
             {
@@ -2620,11 +2620,11 @@ namespace SQRDebug
                 {
                     // The selection changes only when the nearest procedure differs from the last
                     // one, which avoids reselecting and scrolling the map on every step.
-                    if (_currNearestNode == null || (object)_currNearestNode != (object)_nearestNode)
+                    if (_currNearestNode == null || _currNearestNode != _nearestNode)
                     {
                         foreach (TreeNode treeNode in tvwMap.Nodes)
                         {
-                            setNodeBackColor(treeNode, highlightBackColor, nearestNodeBackColor);
+                            selectNearestNode(treeNode, highlightBackColor, nearestNodeBackColor);
                         }
 
                         _nearestNode.EnsureVisible();
@@ -2662,13 +2662,13 @@ namespace SQRDebug
             }
         }
 
-        private void setNodeBackColor(
+        private void selectNearestNode(
             TreeNode node,
             Color highlightBackColor,
             Color defaultBackColor
         )
         {
-            if ((object)node == (object)_nearestNode)
+            if (node == _nearestNode)
             {
                 // The flag is set around the programmatic selection so tvwMap_AfterSelect does not
                 // move the code view to the procedure while the arrow sits on the current line.
@@ -2680,7 +2680,7 @@ namespace SQRDebug
 
             foreach (TreeNode childNode in node.Nodes)
             {
-                setNodeBackColor(childNode, highlightBackColor, defaultBackColor);
+                selectNearestNode(childNode, highlightBackColor, defaultBackColor);
             }
         }
 
@@ -2840,12 +2840,12 @@ namespace SQRDebug
                 // A report is opened only after a real run (handshake received) that produced a
                 // file newer than the one before the run.
                 if (_handshakeReceived &&
-                    getFileCreationTime(_PDFPathName) > _existingPDFCreationTime)
+                    getFileLastWriteTime(_PDFPathName) > _existingPDFWriteTime)
                 {
                     Process.Start(_PDFPathName);
                 }
                 if (_handshakeReceived &&
-                    getFileCreationTime(_HTMLPathName) > _existingHTMLCreationTime)
+                    getFileLastWriteTime(_HTMLPathName) > _existingHTMLWriteTime)
                 {
                     Process.Start(_HTMLPathName);
                 }
@@ -2877,17 +2877,17 @@ namespace SQRDebug
             }
             ShowPrevNext("PREV", _prevStatementLineNo);
 
-            string j2 = string.Empty;
+            string historyText = string.Empty;
             foreach (string item in _historyQueue)
             {
-                j2 = j2 + item + "\n";
+                historyText = historyText + item + "\n";
             }
 
             // The queues are updated even while the pane is hidden, so reopening it shows the full
             // last 100.
             if (_debugPaneHistory.PaneOrFormIsActive)
             {
-                rtbHistory.Text = j2;
+                rtbHistory.Text = historyText;
                 rtbHistory.ScrollToCaret();
                 // Moving the caret to the last character and scrolling again keeps the newest
                 // statement in view at the bottom.
@@ -3049,7 +3049,7 @@ namespace SQRDebug
         {
             if (_totalElapsedTime > 0)
             {
-                int i, j;
+                int i, barLength;
                 int percent;
                 int linesCount;
                 int resultsCount;
@@ -3099,14 +3099,14 @@ namespace SQRDebug
                     // This is the bar length, scaled so the slowest line gets 30 characters. For
                     // example, with a slowest line of 1000, a line of 500 gets 15. Any qualifying
                     // line gets at least 1.
-                    j = (int)(profilerResultsTimes[i] / (float)profilerResultsTimes[MAX_RESULTS - 1] * 30f + 0.49f);
+                    barLength = (int)(profilerResultsTimes[i] / (float)profilerResultsTimes[MAX_RESULTS - 1] * 30f + 0.49f);
 
-                    if (j == 0)
+                    if (barLength == 0)
                     {
-                        j = 1;
+                        barLength = 1;
                     }
 
-                    item = new ListViewItem("lllllllllllllllllllllllllllllll".Substring(0, j));
+                    item = new ListViewItem("lllllllllllllllllllllllllllllll".Substring(0, barLength));
                     item.SubItems.Add(percent.ToString() + "%");
                     loopLine = _targetProgram.SourceLines[profilerResultsLines[i]];
                     item.SubItems.Add(loopLine.ExecCount.ToString());
@@ -3187,8 +3187,8 @@ namespace SQRDebug
                     case 'W':
                         // A watch hit stops auto-stepping before the variable form opens.
                         _autostepping = false;
-                        Form frmVar = new SQRDebug.frmVariable();
-                        ((frmVariable)frmVar).Start(this, _runtime, v, null, msg.VarSpec.Sub1, msg.VarSpec.Sub2, false, msg.Value, true);
+                        frmVariable frmVar = new SQRDebug.frmVariable();
+                        frmVar.Start(this, _runtime, v, null, msg.VarSpec.Sub1, msg.VarSpec.Sub2, false, msg.Value, true);
                         frmVar = null;
                         break;
                 }
@@ -3393,9 +3393,9 @@ namespace SQRDebug
 
         private void lvwVariables_Resize(object sender, EventArgs e)
         {
-            int secondColumnWidth = lvwVariables.Width / 2;
-            lvwVariables.Columns[0].Width = secondColumnWidth;
-            lvwVariables.Columns[1].Width = secondColumnWidth;
+            int columnWidth = lvwVariables.Width / 2;
+            lvwVariables.Columns[0].Width = columnWidth;
+            lvwVariables.Columns[1].Width = columnWidth;
         }
 
         private void lvwVariables_Click(object sender, EventArgs e)
@@ -3493,13 +3493,13 @@ namespace SQRDebug
 
             if (_nextStatementLineNo != -1)
             {
-                SourceLine loopLine = ((SourceLine)(_targetProgram.SourceLines[_nextStatementLineNo]));
-                if (loopLine != null)
+                SourceLine nextLine = _targetProgram.SourceLines[_nextStatementLineNo];
+                if (nextLine != null)
                 {
                     // Stepping over a DO sends BT with the called procedure's start and end lines,
                     // for example "BT120/185". Any other statement, or a DO whose procedure is not
                     // found, becomes a plain step.
-                    if (loopLine.StatementKeyword == "DO")
+                    if (nextLine.StatementKeyword == "DO")
                     {
                         btnPause.Enabled = true;
                         Procedure proc = _targetProgram.Procedures.GetProcedure(_nextStatementLineNo);
@@ -3667,7 +3667,7 @@ namespace SQRDebug
 
         private void tvwMap_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            // Selections made by setNodeBackColor are skipped here.
+            // Selections made by selectNearestNode are skipped here.
             if (!_suppressCodeHighlight)
             {
                 TreeNode node = tvwMap.SelectedNode;
@@ -3742,7 +3742,7 @@ namespace SQRDebug
                 _frmArray,
                 _variablePopupManager);
 
-            Font newFont = new Font(_fontName, (float)smallerFontSize);
+            Font newFont = new Font(_fontName, smallerFontSize);
             tvwMap.Font = newFont;
             lvwVariables.Font = newFont;
             rtbLog.Font = newFont;
@@ -3752,11 +3752,9 @@ namespace SQRDebug
             rtbNext.SelectAll();
             rtbNext.SelectionFont = newFont;
 
-            Font newFont2 = new Font(_fontName, (float)_fontSize);
-            pnlVarTxtValue.Font = newFont2;
+            pnlVarTxtValue.Font = new Font(_fontName, _fontSize);
 
-            Font newFont3 = new Font(pnlVarLblName.Font.FontFamily.ToString(), (float)smallerFontSize);
-            pnlVarLblName.Font = newFont3;
+            pnlVarLblName.Font = new Font(pnlVarLblName.Font.FontFamily.ToString(), smallerFontSize);
 
             int moreHeight = pnlVarLblMore.Height;
             int txtHeight = pnlVarTxtValue.Height;
@@ -3912,11 +3910,11 @@ namespace SQRDebug
         {
             switch (e.KeyChar)
             {
-                case (char)27:      // Escape key
+                case (char)Keys.Escape:
                     pnlVarPopup.SendToBack();
                     e.Handled = true;
                     break;
-                case (char)13:      // Return key
+                case (char)Keys.Enter:
                     // Enter closes the popup only when the new value is accepted. Otherwise the
                     // popup stays open for a correction.
                     if (_variablePopupManager.SetNewValue(pnlVarTxtValue.Text))
@@ -4119,7 +4117,7 @@ namespace SQRDebug
             catch { }
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmAbout form = new frmAbout();
             form.Show();
