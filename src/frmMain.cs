@@ -222,8 +222,7 @@ namespace SQRDebug
         /// </summary>
         public void SetBackgroundColor()
         {
-            Color bgColor = RegistrySettings.BackgroundColor;
-            this.BackColor = bgColor;
+            this.BackColor = RegistrySettings.BackgroundColor;
         }
 
         // ---------- HELPERS ----------

@@ -85,7 +85,7 @@ namespace SQRDebug
             this.chkCodeAlertsMain = new System.Windows.Forms.CheckBox();
             this.pnlSyntaxHighlighting = new System.Windows.Forms.Panel();
             this.label35 = new System.Windows.Forms.Label();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.pnlSyntaxSample = new System.Windows.Forms.Panel();
             this.rtbSyntaxSample = new System.Windows.Forms.RichTextBox();
             this.label13 = new System.Windows.Forms.Label();
             this.pnlSyntaxOtherSelect = new System.Windows.Forms.Panel();
@@ -147,11 +147,11 @@ namespace SQRDebug
             this.chkWarningDebugOff = new System.Windows.Forms.CheckBox();
             this.label20 = new System.Windows.Forms.Label();
             this.pnlSourceIndicators = new System.Windows.Forms.Panel();
-            this.panel3 = new System.Windows.Forms.Panel();
+            this.pnlLocalWidth = new System.Windows.Forms.Panel();
             this.radioLocalWidth0 = new System.Windows.Forms.RadioButton();
             this.radioLocalWidth2 = new System.Windows.Forms.RadioButton();
             this.radioLocalWidth1 = new System.Windows.Forms.RadioButton();
-            this.panel2 = new System.Windows.Forms.Panel();
+            this.pnlIncludeWidth = new System.Windows.Forms.Panel();
             this.radioIncludeWidth0 = new System.Windows.Forms.RadioButton();
             this.radioIncludeWidth2 = new System.Windows.Forms.RadioButton();
             this.radioIncludeWidth1 = new System.Windows.Forms.RadioButton();
@@ -207,7 +207,7 @@ namespace SQRDebug
             this.pnlCompatibility.SuspendLayout();
             this.pnlCodeAlerts.SuspendLayout();
             this.pnlSyntaxHighlighting.SuspendLayout();
-            this.panel1.SuspendLayout();
+            this.pnlSyntaxSample.SuspendLayout();
             this.pnlBackground.SuspendLayout();
             this.pnlBackgroundSample.SuspendLayout();
             this.groupBox1.SuspendLayout();
@@ -215,8 +215,8 @@ namespace SQRDebug
             this.pnlWarnings.SuspendLayout();
             this.pnlWarnings2.SuspendLayout();
             this.pnlSourceIndicators.SuspendLayout();
-            this.panel3.SuspendLayout();
-            this.panel2.SuspendLayout();
+            this.pnlLocalWidth.SuspendLayout();
+            this.pnlIncludeWidth.SuspendLayout();
             this.pnlIndicatorSample.SuspendLayout();
             this.pnlSQLErrorTrap.SuspendLayout();
             this.pnlTempFileFolder.SuspendLayout();
@@ -665,7 +665,7 @@ namespace SQRDebug
             this.pnlSyntaxHighlighting.BackColor = System.Drawing.SystemColors.Window;
             this.pnlSyntaxHighlighting.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.pnlSyntaxHighlighting.Controls.Add(this.label35);
-            this.pnlSyntaxHighlighting.Controls.Add(this.panel1);
+            this.pnlSyntaxHighlighting.Controls.Add(this.pnlSyntaxSample);
             this.pnlSyntaxHighlighting.Controls.Add(this.label13);
             this.pnlSyntaxHighlighting.Controls.Add(this.pnlSyntaxOtherSelect);
             this.pnlSyntaxHighlighting.Controls.Add(this.btnSyntaxOtherSelect);
@@ -711,14 +711,14 @@ namespace SQRDebug
             this.label35.TabIndex = 32;
             this.label35.Text = "Sample:";
             // 
-            // panel1
+            // pnlSyntaxSample
             // 
-            this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panel1.Controls.Add(this.rtbSyntaxSample);
-            this.panel1.Location = new System.Drawing.Point(18, 256);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(350, 83);
-            this.panel1.TabIndex = 31;
+            this.pnlSyntaxSample.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pnlSyntaxSample.Controls.Add(this.rtbSyntaxSample);
+            this.pnlSyntaxSample.Location = new System.Drawing.Point(18, 256);
+            this.pnlSyntaxSample.Name = "pnlSyntaxSample";
+            this.pnlSyntaxSample.Size = new System.Drawing.Size(350, 83);
+            this.pnlSyntaxSample.TabIndex = 31;
             // 
             // rtbSyntaxSample
             // 
@@ -1317,8 +1317,8 @@ namespace SQRDebug
             // 
             this.pnlSourceIndicators.BackColor = System.Drawing.SystemColors.Window;
             this.pnlSourceIndicators.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pnlSourceIndicators.Controls.Add(this.panel3);
-            this.pnlSourceIndicators.Controls.Add(this.panel2);
+            this.pnlSourceIndicators.Controls.Add(this.pnlLocalWidth);
+            this.pnlSourceIndicators.Controls.Add(this.pnlIncludeWidth);
             this.pnlSourceIndicators.Controls.Add(this.label14);
             this.pnlSourceIndicators.Controls.Add(this.pnlIndicatorSample);
             this.pnlSourceIndicators.Controls.Add(this.pnlLocalSelect);
@@ -1337,15 +1337,15 @@ namespace SQRDebug
             this.pnlSourceIndicators.Size = new System.Drawing.Size(392, 360);
             this.pnlSourceIndicators.TabIndex = 16;
             // 
-            // panel3
+            // pnlLocalWidth
             // 
-            this.panel3.Controls.Add(this.radioLocalWidth0);
-            this.panel3.Controls.Add(this.radioLocalWidth2);
-            this.panel3.Controls.Add(this.radioLocalWidth1);
-            this.panel3.Location = new System.Drawing.Point(123, 119);
-            this.panel3.Name = "panel3";
-            this.panel3.Size = new System.Drawing.Size(112, 60);
-            this.panel3.TabIndex = 40;
+            this.pnlLocalWidth.Controls.Add(this.radioLocalWidth0);
+            this.pnlLocalWidth.Controls.Add(this.radioLocalWidth2);
+            this.pnlLocalWidth.Controls.Add(this.radioLocalWidth1);
+            this.pnlLocalWidth.Location = new System.Drawing.Point(123, 119);
+            this.pnlLocalWidth.Name = "pnlLocalWidth";
+            this.pnlLocalWidth.Size = new System.Drawing.Size(112, 60);
+            this.pnlLocalWidth.TabIndex = 40;
             // 
             // radioLocalWidth0
             // 
@@ -1386,15 +1386,15 @@ namespace SQRDebug
             this.radioLocalWidth1.UseVisualStyleBackColor = true;
             this.radioLocalWidth1.Click += new System.EventHandler(this.radioLocalWidth1_Click);
             // 
-            // panel2
+            // pnlIncludeWidth
             // 
-            this.panel2.Controls.Add(this.radioIncludeWidth0);
-            this.panel2.Controls.Add(this.radioIncludeWidth2);
-            this.panel2.Controls.Add(this.radioIncludeWidth1);
-            this.panel2.Location = new System.Drawing.Point(123, 47);
-            this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(112, 60);
-            this.panel2.TabIndex = 39;
+            this.pnlIncludeWidth.Controls.Add(this.radioIncludeWidth0);
+            this.pnlIncludeWidth.Controls.Add(this.radioIncludeWidth2);
+            this.pnlIncludeWidth.Controls.Add(this.radioIncludeWidth1);
+            this.pnlIncludeWidth.Location = new System.Drawing.Point(123, 47);
+            this.pnlIncludeWidth.Name = "pnlIncludeWidth";
+            this.pnlIncludeWidth.Size = new System.Drawing.Size(112, 60);
+            this.pnlIncludeWidth.TabIndex = 39;
             // 
             // radioIncludeWidth0
             // 
@@ -1979,7 +1979,7 @@ namespace SQRDebug
             this.pnlCodeAlerts.PerformLayout();
             this.pnlSyntaxHighlighting.ResumeLayout(false);
             this.pnlSyntaxHighlighting.PerformLayout();
-            this.panel1.ResumeLayout(false);
+            this.pnlSyntaxSample.ResumeLayout(false);
             this.pnlBackground.ResumeLayout(false);
             this.pnlBackground.PerformLayout();
             this.pnlBackgroundSample.ResumeLayout(false);
@@ -1993,10 +1993,10 @@ namespace SQRDebug
             this.pnlWarnings2.PerformLayout();
             this.pnlSourceIndicators.ResumeLayout(false);
             this.pnlSourceIndicators.PerformLayout();
-            this.panel3.ResumeLayout(false);
-            this.panel3.PerformLayout();
-            this.panel2.ResumeLayout(false);
-            this.panel2.PerformLayout();
+            this.pnlLocalWidth.ResumeLayout(false);
+            this.pnlLocalWidth.PerformLayout();
+            this.pnlIncludeWidth.ResumeLayout(false);
+            this.pnlIncludeWidth.PerformLayout();
             this.pnlIndicatorSample.ResumeLayout(false);
             this.pnlSQLErrorTrap.ResumeLayout(false);
             this.pnlSQLErrorTrap.PerformLayout();
@@ -2083,7 +2083,7 @@ namespace SQRDebug
         private System.Windows.Forms.RadioButton radCDOptionEnvVar;
         private System.Windows.Forms.TextBox txtCDOptionFolderValue;
         private System.Windows.Forms.TextBox txtCDOptionEnvVarValue;
-        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel pnlSyntaxSample;
         private System.Windows.Forms.RichTextBox rtbSyntaxSample;
         private System.Windows.Forms.Panel pnlNoneSelected;
         private System.Windows.Forms.Label label1;
@@ -2121,8 +2121,8 @@ namespace SQRDebug
         private System.Windows.Forms.Panel pnlIncludeDefault;
         private System.Windows.Forms.Button btnIncludeDefault;
         private System.Windows.Forms.Panel pnlCodeMargin;
-        private System.Windows.Forms.Panel panel3;
-        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Panel pnlLocalWidth;
+        private System.Windows.Forms.Panel pnlIncludeWidth;
         private System.Windows.Forms.RadioButton radioIncludeWidth0;
         private System.Windows.Forms.RadioButton radioIncludeWidth2;
         private System.Windows.Forms.RadioButton radioIncludeWidth1;

@@ -1036,7 +1036,7 @@ namespace SQRDebug
             string tempFolder = RegistrySettings.TempFolder;            
 
             // The test runs against the folder as currently entered (trimmed), or "" for the
-            // standard folder. The value read at 949 is put back at 968, so running the test does
+            // standard folder. The value read first is put back at the end, so running the test does
             // not change the setting on its own. Only Save does that.
             RegistrySettings.TempFolder = (radioTempFolderSpecified.Checked == true ? txtTempFolder.Text.Trim() : "");
 
@@ -1059,7 +1059,7 @@ namespace SQRDebug
                 lbl13_Results.Text = "Test failed. Please check your entry and try again.";
             }
 
-            // Restores the value saved at 949. This only happens when RunTest returns.
+            // Restores the value saved first. This only happens when RunTest returns.
             RegistrySettings.TempFolder = tempFolder;
             
         }

@@ -1836,7 +1836,7 @@ namespace SQRDebug
             txtFlags.Text = _frmMain.txtFlags_Text;
 
             // Find full path to SQR.INI for step 19 if Windows\System folder
-            int ii2;
+            int backslashIndex;
             string dir = Environment.SystemDirectory;
             // System paths of 4 characters or fewer skip the folder search and get no file path.
             if (dir.Length > 4)
@@ -1845,10 +1845,10 @@ namespace SQRDebug
                 // search from index 4 skips the root backslash at index 2 and finds the one at
                 // index 10, giving "C:\Windows\SQR.INI". Without a second backslash, the whole
                 // system directory is used.
-                ii2 = dir.IndexOf("\\", 4);
-                if (ii2 > 4)
+                backslashIndex = dir.IndexOf("\\", 4);
+                if (backslashIndex > 4)
                 {
-                    dir = dir.Substring(0, ii2);
+                    dir = dir.Substring(0, backslashIndex);
                 }
                 _viewerIniFilePath = dir + "\\SQR.INI";
                 bool fileExists = false;
@@ -2773,24 +2773,24 @@ namespace SQRDebug
         private void chkNTAuthentication_Click(object sender, EventArgs e)
         {
             _frmMain.chkNTAuthentication_Checked = this.chkNTAuthentication.Checked;
-            string debugger;
+            string dbNameTerm;
             if (this.cboDatabaseType.SelectedItem != null
                 && this.cboDatabaseType.SelectedItem.ToString() == "ODBC")
             {
                 // ODBC
-                debugger = "DSN";
+                dbNameTerm = "DSN";
             }
             else
             {
-                debugger = "name";
+                dbNameTerm = "name";
             }
-            this.lbl17_3.Text = "Database " + debugger;
+            this.lbl17_3.Text = "Database " + dbNameTerm;
             // Checking NT Authentication clears the user ID and password, and their TextChanged
             // handlers clear them in _frmMain too.
             if (chkNTAuthentication.Checked == true)
             {
                 // Selected NT Auth
-                this.lbl17_2.Text = "Enter your database " + debugger + ". Since you use NT Authentication, we won't need a user ID or password.";
+                this.lbl17_2.Text = "Enter your database " + dbNameTerm + ". Since you use NT Authentication, we won't need a user ID or password.";
                 txtUserID.Text = "";
                 txtUserID.Enabled = false;
                 txtPassword.Text = "";
@@ -2810,7 +2810,7 @@ namespace SQRDebug
                 {
                     envText = "application";
                 }
-                this.lbl17_2.Text = "Enter your database " + debugger + ", database user ID (for logging into the database, NOT your "
+                this.lbl17_2.Text = "Enter your database " + dbNameTerm + ", database user ID (for logging into the database, NOT your "
                     + envText + " user ID) and database password.";
                 txtUserID.Enabled = true;
                 txtPassword.Enabled = true;
