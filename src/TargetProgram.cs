@@ -201,13 +201,13 @@ namespace SQRDebug
 			{
 				this._sourceStatistics.Add(new SQRDebug.SourceFileDir(s, false));
 			}
-			foreach (Variable userVariable in SymbolTable.PredefinedVariables)
+			foreach (Variable predefinedVariable in SymbolTable.PredefinedVariables)
 			{
-				userVariable.ReferenceCount = 2;
-				userVariable.ReferencedInDebugOnSection = true;
-				userVariable.ReferencedInMainProgram = true;
-				this._variables[userVariable.InternalName] = userVariable;
-				if (userVariable.Name.Substring(0, 1) == "$")
+				predefinedVariable.ReferenceCount = 2;
+				predefinedVariable.ReferencedInDebugOnSection = true;
+				predefinedVariable.ReferencedInMainProgram = true;
+				this._variables[predefinedVariable.InternalName] = predefinedVariable;
+				if (predefinedVariable.Name.Substring(0, 1) == "$")
 				{
 					this._varCountChar++;
 				}
@@ -466,8 +466,6 @@ namespace SQRDebug
 					Symbol symbol;
 					Variable var;
 					TokenInfo thisToken;
-					TokenInfo tk1;
-					TokenInfo tk2;
 					int oneCharConstantAscii;
 					if (this._encodingUsed == null)
 					{
@@ -722,13 +720,13 @@ namespace SQRDebug
 										if (((this._currINCLUDELevel == 0) && (RegistrySettings.CodeAlertsMain == "Y")) || ((this._currINCLUDELevel > 0) && (RegistrySettings.CodeAlertsIncl == "Y")))
 										{
 											oneCharConstantAscii = tokenInfo.Token.ToCharArray()[1];
-											if ((oneCharConstantAscii >= 0x41) && (oneCharConstantAscii <= 90))
+											if ((oneCharConstantAscii >= 'A') && (oneCharConstantAscii <= 'Z'))
 											{
-												this._oneCharConstantsFound[oneCharConstantAscii - 0x41, 0] = true;
+												this._oneCharConstantsFound[oneCharConstantAscii - 'A', 0] = true;
 											}
-											else if ((oneCharConstantAscii >= 0x61) && (oneCharConstantAscii <= 0x7a))
+											else if ((oneCharConstantAscii >= 'a') && (oneCharConstantAscii <= 'z'))
 											{
-												this._oneCharConstantsFound[oneCharConstantAscii - 0x61, 1] = true;
+												this._oneCharConstantsFound[oneCharConstantAscii - 'a', 1] = true;
 											}
 										}
 									}
@@ -742,8 +740,7 @@ namespace SQRDebug
 										var.ReferenceCount++;
 										if (((this._inLOCALProc && (this._currStatement != null)) && (this._currStatement.StatementKeyword() == "BEGIN-PROCEDURE")) && (icnt > 0))
 										{
-											tk1 = (TokenInfo)lineInfo.Tokens[icnt - 1];
-											if (tk1.Token == ":")
+											if (((TokenInfo)lineInfo.Tokens[icnt - 1]).Token == ":")
 											{
 												var.DefinedAsIO = true;
 											}
@@ -773,8 +770,7 @@ namespace SQRDebug
 										if ((this._inLOCALProc && (this._currStatement.StatementKeyword() == "BEGIN-PROCEDURE")) && (icnt > 0))
 										{
 											var.PassedAsParameter = true;
-											tk2 = (TokenInfo)lineInfo.Tokens[icnt - 1];
-											if (tk2.Token == ":")
+											if (((TokenInfo)lineInfo.Tokens[icnt - 1]).Token == ":")
 											{
 												var.DefinedAsIO = true;
 											}
@@ -837,7 +833,7 @@ namespace SQRDebug
 			{
 				if (reader != null)
 				{
-					((IDisposable)reader).Dispose();
+					reader.Dispose();
 				}
 			}
 			this._currINCLUDELevel--;
@@ -995,8 +991,8 @@ namespace SQRDebug
 				{
 					continue;
 				}
-				string text1 = this._currStatement.TokenValue(icnt);
-				if (text1 == "NAME")
+				string optionName = this._currStatement.TokenValue(icnt);
+				if (optionName == "NAME")
 				{
 					string arrayName = this._currStatement.Token(icnt + 2).OriginalValue;
 					if (arrayName.Length != 0)
@@ -1008,7 +1004,7 @@ namespace SQRDebug
 					var.ReferenceCount = 0;
 					this._variables[var.InternalName] = var;
 				}
-				else if (text1 == "SIZE")
+				else if (optionName == "SIZE")
 				{
 					try
 					{
@@ -1019,7 +1015,7 @@ namespace SQRDebug
 					{
 					}
 				}
-				else if (text1 == "EXTENT")
+				else if (optionName == "EXTENT")
 				{
 					try
 					{
@@ -1030,7 +1026,7 @@ namespace SQRDebug
 					{
 					}
 				}
-				else if (text1 == "FIELD")
+				else if (optionName == "FIELD")
 				{
 					if (this._currStatement.TokenValue(icnt + 3) != ":")
 					{
@@ -1085,8 +1081,8 @@ namespace SQRDebug
 			{
 				throw new SQRCodeException("Invalid ASK statement:\n" + lineInfo.InputLine, true);
 			}
-			string var = lineInfo.TokenValue(1);
-			if ((var.Length != 0) && ((string)this._subVarCurrValues[var] != null))
+			string subVarName = lineInfo.TokenValue(1);
+			if ((subVarName.Length != 0) && ((string)this._subVarCurrValues[subVarName] != null))
 			{
 				alreadyDefined = true;
 			}
@@ -1111,9 +1107,9 @@ namespace SQRDebug
 						throw new SQRCodeException("Cancelled.", false);
 					}
 				}
-				TokenInfo tk1 = (TokenInfo)lineInfo.Tokens[1];
-				this._subVars.Add(new SubVar(tk1.Token, this._lineNo, userResponse, this._flowControlLevel));
-				this._subVarCurrValues[tk1.Token] = userResponse;
+				TokenInfo subVarToken = (TokenInfo)lineInfo.Tokens[1];
+				this._subVars.Add(new SubVar(subVarToken.Token, this._lineNo, userResponse, this._flowControlLevel));
+				this._subVarCurrValues[subVarToken.Token] = userResponse;
 			}
 			this.EmitSource(lineInfo.InputLine);
 		}
@@ -1122,10 +1118,10 @@ namespace SQRDebug
 		{
 			if (this.IsActiveCode && lineInfo.Tokens.Count >= 2)
 			{
-				TokenInfo tk1 = (TokenInfo)lineInfo.Tokens[1];
+				TokenInfo subVarToken = (TokenInfo)lineInfo.Tokens[1];
 				string subVarValue = lineInfo.TokenThruEndOfLine(2);
-				this._subVars.Add(new SubVar(tk1.Token, this._lineNo, subVarValue, this._flowControlLevel));
-				this._subVarCurrValues[tk1.Token] = subVarValue;
+				this._subVars.Add(new SubVar(subVarToken.Token, this._lineNo, subVarValue, this._flowControlLevel));
+				this._subVarCurrValues[subVarToken.Token] = subVarValue;
 			}
 		}
 
@@ -1138,10 +1134,10 @@ namespace SQRDebug
 			}
 			if (thisLineActive)
 			{
-				string var = lineInfo.TokenValue(1);
-				if (var.Length != 0)
+				string subVarName = lineInfo.TokenValue(1);
+				if (subVarName.Length != 0)
 				{
-					string subVarCurrValue = (string)this._subVarCurrValues[var];
+					string subVarCurrValue = (string)this._subVarCurrValues[subVarName];
 					this._IFLevelSwitches[this._currIFLevel] = ((token.Token == "#IFDEF") && (subVarCurrValue != null)) || ((token.Token == "#IFNDEF") && (subVarCurrValue == null));
 				}
 				else
@@ -1403,7 +1399,7 @@ namespace SQRDebug
 		{
 			if (this.okToEmitTrap())
 			{
-				this.EmitSource(Global.DO_SQRProcName_Paren + 99999999.ToString() + ")");
+				this.EmitSource(Global.DO_SQRProcName_Paren + DebuggerSQRSource.FLUSH_LINE.ToString() + ")");
 			}
 		}
 

@@ -96,11 +96,11 @@ namespace SQRDebug
             int i, j;
             int tokenCount = 0;
             char currChar;
-            string prevToken = "";
-            bool exitFix = false;
+            string firstTokenValue = "";
+            bool lastTokenOnLine = false;
 
-            bool IDseen = false;
-            bool YESseen = false;
+            bool debugPrefixSeen = false;
+            bool compilerDirectiveSeen = false;
             bool inPrintParens = false;
 
             // The result starts with the unresolved line; InputLine is replaced further down only
@@ -323,7 +323,7 @@ namespace SQRDebug
                 // Create token and put it on token list
                 TokenInfo currToken = new TokenInfo();
                 currToken.Start = i;
-                IDseen = false;
+                debugPrefixSeen = false;
 
                 // In inactive code, the rest of the line after the first token (minus the comment, if any)
                 // is returned as a single 'other' token.
@@ -346,7 +346,7 @@ namespace SQRDebug
                 currChar = _inputChars[i];
 
                 // Quoted string
-                if (currChar == '\'' || rule == TokenizerRule.QuotedString || (currChar == '\"' && (rule == TokenizerRule.DefaultGroup || prevToken == "#INCLUDE")))
+                if (currChar == '\'' || rule == TokenizerRule.QuotedString || (currChar == '\"' && (rule == TokenizerRule.DefaultGroup || firstTokenValue == "#INCLUDE")))
                 {
 
                     currToken.Type = TokenType.Constant;
@@ -394,7 +394,7 @@ namespace SQRDebug
                         {
                             currToken.Token = _inputLine.Substring(currToken.Start, _length - currToken.Start);
                         }
-                        exitFix = true;
+                        lastTokenOnLine = true;
                     }
                 }
 
@@ -491,14 +491,14 @@ namespace SQRDebug
                         {
                             // Last token on line (and no comment)
                             currToken.OriginalValue = _inputLine.Substring(currToken.Start, parseLength - currToken.Start);
-                            exitFix = true;
+                            lastTokenOnLine = true;
                         }
                         else
                         {
                             currToken.OriginalValue = _inputLine.Substring(currToken.Start, i - currToken.Start);
                         }
                         currToken.Token = currToken.OriginalValue.ToUpper();
-                        bool IDsAreNotIDVars = false;
+                        bool isKnownSymbol = false;
 
 
                         // Characterize token, unless comment
@@ -527,7 +527,7 @@ namespace SQRDebug
                             {
                                 // A known symbol is never treated as a variable, array or constant
                                 // below.
-                                IDsAreNotIDVars = true;
+                                isKnownSymbol = true;
                                 if (tokenCount == 1)
                                 {
                                     // A DEBUG prefix is dropped from the line's tokens, and
@@ -536,13 +536,13 @@ namespace SQRDebug
                                     // rest of the line is not tokenized.
                                     if (currSym.IsDEBUG && ResolveSubVars)
                                     {
-                                        IDseen = true;
+                                        debugPrefixSeen = true;
                                         currLine.IsDEBUG = true;
                                         tokenCount = 0;
                                         if (_runtime != null && _runtime.DEBUGSwitchActive(currToken.Token) == false)
                                         {
                                             currLine.IsInactiveDEBUG = true;
-                                            exitFix = true;
+                                            lastTokenOnLine = true;
                                         }
                                     }
                                     else
@@ -561,11 +561,11 @@ namespace SQRDebug
                                         }
 
                                         // Directive lines are kept out of the current statement
-                                        // (see YESseen below).
+                                        // (see compilerDirectiveSeen below).
                                         if (currSym.CompilerDirective)
                                         {
                                             currToken.Type = TokenType.CompilerDirective;
-                                            YESseen = true;
+                                            compilerDirectiveSeen = true;
                                             currLine.InCurrentStatement = false;
                                         }
                                         else if (currSym.PredefinedVariable)
@@ -618,7 +618,7 @@ namespace SQRDebug
                         }
 
                         // If token type still unknown, check for variable, array, constant
-                        if (!IDsAreNotIDVars)
+                        if (!isKnownSymbol)
                         {
 
                             // Look for variables
@@ -638,7 +638,7 @@ namespace SQRDebug
                                         currToken.OriginalValue = _inputLine.Substring(currToken.Start, equalsPos);
                                         currToken.Token = currToken.OriginalValue.ToUpper();
                                         i = currToken.Start + equalsPos;
-                                        exitFix = false;
+                                        lastTokenOnLine = false;
                                     }
 
                                     // Remove ending comma or close parens
@@ -647,7 +647,7 @@ namespace SQRDebug
                                         currToken.OriginalValue = _inputLine.Substring(currToken.Start, currToken.Token.Length - 1);
                                         currToken.Token = currToken.OriginalValue.ToUpper();
                                         i = currToken.Start + currToken.Token.Length;
-                                        exitFix = false;
+                                        lastTokenOnLine = false;
                                     }
                                 }
                                 else if (inSELECT)
@@ -659,7 +659,7 @@ namespace SQRDebug
                                         currToken.OriginalValue = _inputLine.Substring(currToken.Start, currToken.Token.Length - 1);
                                         currToken.Token = currToken.OriginalValue.ToUpper();
                                         i = currToken.Start + currToken.Token.Length;
-                                        exitFix = false;
+                                        lastTokenOnLine = false;
                                     }
                                 }
                             }
@@ -686,7 +686,7 @@ namespace SQRDebug
                                     i = currToken.Start + 1;
                                     currToken.Token = ":";
                                     currToken.OriginalValue = ":";
-                                    exitFix = false;
+                                    lastTokenOnLine = false;
                                 }
 
                                 // this is a hack to deal with a syntax quirk of BEGIN-SELECT syntax of (...)-db$, which would be detected as tokens
@@ -699,7 +699,7 @@ namespace SQRDebug
                                         i = currToken.Start + 3;
                                         currToken.Token = "-DB";
                                         currToken.OriginalValue = currToken.OriginalValue.Substring(0, 3);
-                                        exitFix = false;
+                                        lastTokenOnLine = false;
                                     }
                                 }
 
@@ -718,7 +718,7 @@ namespace SQRDebug
                 }
 
                 // DEBUG prefix tokens are not added to the line
-                if (!IDseen)
+                if (!debugPrefixSeen)
                 {
                     // Set whitespace before and after token
                     currToken.WhitespaceBefore = isWhitespace(currToken.Start - 1);
@@ -736,22 +736,22 @@ namespace SQRDebug
                                 // Special handling for aliases appearing as array[]
                                 if (currToken.Token == "(")
                                 {
-                                    TokenInfo prevToken1 = (TokenInfo)currLine.Tokens[currLine.Tokens.Count - 1];
+                                    TokenInfo prevToken = (TokenInfo)currLine.Tokens[currLine.Tokens.Count - 1];
 
-                                    int periodPos = prevToken1.Token.IndexOf(".");
+                                    int periodPos = prevToken.Token.IndexOf(".");
                                     // The period must have text on both sides. A leading or
                                     // trailing "." leaves the token as it is.
-                                    if (periodPos > 0 && periodPos < prevToken1.Token.Length - 1)
+                                    if (periodPos > 0 && periodPos < prevToken.Token.Length - 1)
                                     {
-                                        prevToken1.Type = TokenType.Array;
+                                        prevToken.Type = TokenType.Array;
 
-                                        string currOriginalValue = prevToken1.OriginalValue;
-                                        bool currWhitespace = prevToken1.WhitespaceAfter;
-                                        prevToken1.WhitespaceAfter = false;
-                                        int currStart = prevToken1.Start;
+                                        string currOriginalValue = prevToken.OriginalValue;
+                                        bool currWhitespace = prevToken.WhitespaceAfter;
+                                        prevToken.WhitespaceAfter = false;
+                                        int currStart = prevToken.Start;
 
-                                        prevToken1.OriginalValue = currOriginalValue.Substring(0, periodPos);
-                                        prevToken1.Token = prevToken1.OriginalValue.ToUpper();
+                                        prevToken.OriginalValue = currOriginalValue.Substring(0, periodPos);
+                                        prevToken.Token = prevToken.OriginalValue.ToUpper();
 
                                         TokenInfo tempToken;
 
@@ -796,16 +796,16 @@ namespace SQRDebug
 
                     currLine.Tokens.Add(currToken);
 
-                    // prevToken keeps only the first token of the line, which is what the #INCLUDE
+                    // firstTokenValue keeps only the first token of the line, which is what the #INCLUDE
                     // check above compares against.
-                    if (tokenCount == 1) prevToken = currToken.Token;
+                    if (tokenCount == 1) firstTokenValue = currToken.Token;
                 }
 
                 // Tokens from compiler-directive lines never reach the statement.
-                if (_currStatement != null && !YESseen) _currStatement.Add(currToken);
+                if (_currStatement != null && !compilerDirectiveSeen) _currStatement.Add(currToken);
 
                 // Check to see if portion of input we just scanned was last token in line: if so, exit loop
-                if (exitFix) break;
+                if (lastTokenOnLine) break;
 
             }
 
@@ -992,7 +992,7 @@ namespace SQRDebug
             // Walks the statement from the separator word on. For example, "GET $a FROM arr(#i) $"
             // has its parentheses closed, so it returns true. Without the separator word it
             // returns false.
-            bool nonConstantsSeenInParentheses = false;
+            bool parenthesisOpen = false;
             int posSep = _currStatement.FirstPositionWithinStatement(separatorWord);
             if (posSep >= 0)
             {
@@ -1001,14 +1001,14 @@ namespace SQRDebug
                     switch (_currStatement.TokenValue(i))
                     {
                         case "(":
-                            nonConstantsSeenInParentheses = true;
+                            parenthesisOpen = true;
                             break;
                         case ")":
-                            nonConstantsSeenInParentheses = false;
+                            parenthesisOpen = false;
                             break;
                     }
                 }
-                return !nonConstantsSeenInParentheses;
+                return !parenthesisOpen;
             }
             return false;
         }
