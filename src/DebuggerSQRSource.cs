@@ -44,7 +44,7 @@ namespace SQRDebug
 			// The counter runs in a fixed order on every call, so the same long name always maps
 			// to the same short name, for example #where_ always becomes #0 and $where_ becomes
 			// $1.
-			int temp = 0;
+			int shortNameNo = 0;
 			s = s.Trim();
 
 			// there is a conflict if the procedure name is too close to 
@@ -56,89 +56,89 @@ namespace SQRDebug
 				// contains ends in the same way, for example #out1_ is listed after #out_, which
 				// works only because "#out_" is not a substring of "#out1_"; adding a name that is
 				// a suffix-free prefix of another needs care.
-				s = s.Replace("#where_", "#" + temp++);
-				s = s.Replace("$where_", "$" + temp++);
-				s = s.Replace("#initialized_", "#" + temp++);
-				s = s.Replace("#dummy_", "#" + temp++);
-				s = s.Replace("#savewhere_", "#" + temp++);
-				s = s.Replace("#stepping_", "#" + temp++);
-				s = s.Replace("#checkbreaks_", "#" + temp++);
-				s = s.Replace("#profiling_", "#" + temp++);
-				s = s.Replace("$profile_", "$" + temp++);
-				s = s.Replace("$prfstmt_", "$" + temp++);
-				s = s.Replace("#prftime_", "#" + temp++);
-				s = s.Replace("#breakfound_", "#" + temp++);
-				s = s.Replace("#maxlen_", "#" + temp++);
-				s = s.Replace("$breakpoints_", "$" + temp++);
-				s = s.Replace("$tempbreakrangefrom_", "$" + temp++);
-				s = s.Replace("#tempbreakrangefrom_", "#" + temp++);
-				s = s.Replace("$tempbreakrangethru_", "$" + temp++);
-				s = s.Replace("#tempbreakrangethru_", "#" + temp++);
-				s = s.Replace("$remove_", "$" + temp++);
-				s = s.Replace("#start_", "#" + temp++);
-				s = s.Replace("#watchlen_", "#" + temp++);
-				s = s.Replace("$watches_", "$" + temp++);
-				s = s.Replace("$var_", "$" + temp++);
-				s = s.Replace("$stored_", "$" + temp++);
-				s = s.Replace("$oper_", "$" + temp++);
-				s = s.Replace("$compare_", "$" + temp++);
-				s = s.Replace("#totallength_", "#" + temp++);
-				s = s.Replace("#next_", "#" + temp++);
-				s = s.Replace("#complen_", "#" + temp++);
-				s = s.Replace("$val_", "$" + temp++);
-				s = s.Replace("#type_", "#" + temp++);
-				s = s.Replace("#valn_", "#" + temp++);
-				s = s.Replace("#comparen_", "#" + temp++);
-				s = s.Replace("$out_", "$" + temp++);
-				s = s.Replace("#p_", "#" + temp++);
-				s = s.Replace("$dummy_", "$" + temp++);
-				s = s.Replace("$history_", "$" + temp++);
-				s = s.Replace("$in_", "$" + temp++);
-				s = s.Replace("$line_", "$" + temp++);
-				s = s.Replace("$varspec_", "$" + temp++);
-				s = s.Replace("#inct_", "#" + temp++);
-				s = s.Replace("#pollstat_", "#" + temp++);
-				s = s.Replace("#space_", "#" + temp++);
-				s = s.Replace("$seq_", "$" + temp++);
-				s = s.Replace("$t_", "$" + temp++);
-				s = s.Replace("#i_", "#" + temp++);
-				s = s.Replace("#j_", "#" + temp++);
-				s = s.Replace("#row_", "#" + temp++);
-				s = s.Replace("#col_", "#" + temp++);
-				s = s.Replace("#sub1_", "#" + temp++);
-				s = s.Replace("#sub2_", "#" + temp++);
-				s = s.Replace("#val_", "#" + temp++);
-				s = s.Replace("$s_", "$" + temp++);
-				s = s.Replace("#p2_", "#" + temp++);
-				s = s.Replace("#len_", "#" + temp++);
-				s = s.Replace("#lastwatch_", "#" + temp++);
-				s = s.Replace("$watchspec_", "$" + temp++);
-				s = s.Replace("#entry_", "#" + temp++);
-				s = s.Replace("#break_", "#" + temp++);
-				s = s.Replace("$tag_", "$" + temp++);
-				s = s.Replace("$modifier_", "$" + temp++);
-				s = s.Replace("$hex_", "$" + temp++);
-				s = s.Replace("#length_", "#" + temp++);
-				s = s.Replace("$out1_", "$" + temp++);
-				s = s.Replace("$out2_", "$" + temp++);
-				s = s.Replace("$out3_", "$" + temp++);
-				s = s.Replace("$out4_", "$" + temp++);
-				s = s.Replace("$colvar1_", "$" + temp++);
-				s = s.Replace("$colvar2_", "$" + temp++);
-				s = s.Replace("$colvar3_", "$" + temp++);
-				s = s.Replace("$colvar4_", "$" + temp++);
-				s = s.Replace("$colvar5_", "$" + temp++);
-				s = s.Replace("$colvar6_", "$" + temp++);
-				s = s.Replace("$colvar7_", "$" + temp++);
-				s = s.Replace("$colvar8_", "$" + temp++);
-				s = s.Replace("$colvar9_", "$" + temp++);
-				s = s.Replace("$colvar10_", "$" + temp++);
-				s = s.Replace("$colvar11_", "$" + temp++);
-				s = s.Replace("$colvar12_", "$" + temp++);
-				s = s.Replace("$colvar13_", "$" + temp++);
-				s = s.Replace("$colvar14_", "$" + temp++);
-				s = s.Replace("$temp_", "$" + temp++);
-				s = s.Replace("#temp_", "#" + temp++);
+				s = s.Replace("#where_", "#" + shortNameNo++);
+				s = s.Replace("$where_", "$" + shortNameNo++);
+				s = s.Replace("#initialized_", "#" + shortNameNo++);
+				s = s.Replace("#dummy_", "#" + shortNameNo++);
+				s = s.Replace("#savewhere_", "#" + shortNameNo++);
+				s = s.Replace("#stepping_", "#" + shortNameNo++);
+				s = s.Replace("#checkbreaks_", "#" + shortNameNo++);
+				s = s.Replace("#profiling_", "#" + shortNameNo++);
+				s = s.Replace("$profile_", "$" + shortNameNo++);
+				s = s.Replace("$prfstmt_", "$" + shortNameNo++);
+				s = s.Replace("#prftime_", "#" + shortNameNo++);
+				s = s.Replace("#breakfound_", "#" + shortNameNo++);
+				s = s.Replace("#maxlen_", "#" + shortNameNo++);
+				s = s.Replace("$breakpoints_", "$" + shortNameNo++);
+				s = s.Replace("$tempbreakrangefrom_", "$" + shortNameNo++);
+				s = s.Replace("#tempbreakrangefrom_", "#" + shortNameNo++);
+				s = s.Replace("$tempbreakrangethru_", "$" + shortNameNo++);
+				s = s.Replace("#tempbreakrangethru_", "#" + shortNameNo++);
+				s = s.Replace("$remove_", "$" + shortNameNo++);
+				s = s.Replace("#start_", "#" + shortNameNo++);
+				s = s.Replace("#watchlen_", "#" + shortNameNo++);
+				s = s.Replace("$watches_", "$" + shortNameNo++);
+				s = s.Replace("$var_", "$" + shortNameNo++);
+				s = s.Replace("$stored_", "$" + shortNameNo++);
+				s = s.Replace("$oper_", "$" + shortNameNo++);
+				s = s.Replace("$compare_", "$" + shortNameNo++);
+				s = s.Replace("#totallength_", "#" + shortNameNo++);
+				s = s.Replace("#next_", "#" + shortNameNo++);
+				s = s.Replace("#complen_", "#" + shortNameNo++);
+				s = s.Replace("$val_", "$" + shortNameNo++);
+				s = s.Replace("#type_", "#" + shortNameNo++);
+				s = s.Replace("#valn_", "#" + shortNameNo++);
+				s = s.Replace("#comparen_", "#" + shortNameNo++);
+				s = s.Replace("$out_", "$" + shortNameNo++);
+				s = s.Replace("#p_", "#" + shortNameNo++);
+				s = s.Replace("$dummy_", "$" + shortNameNo++);
+				s = s.Replace("$history_", "$" + shortNameNo++);
+				s = s.Replace("$in_", "$" + shortNameNo++);
+				s = s.Replace("$line_", "$" + shortNameNo++);
+				s = s.Replace("$varspec_", "$" + shortNameNo++);
+				s = s.Replace("#inct_", "#" + shortNameNo++);
+				s = s.Replace("#pollstat_", "#" + shortNameNo++);
+				s = s.Replace("#space_", "#" + shortNameNo++);
+				s = s.Replace("$seq_", "$" + shortNameNo++);
+				s = s.Replace("$t_", "$" + shortNameNo++);
+				s = s.Replace("#i_", "#" + shortNameNo++);
+				s = s.Replace("#j_", "#" + shortNameNo++);
+				s = s.Replace("#row_", "#" + shortNameNo++);
+				s = s.Replace("#col_", "#" + shortNameNo++);
+				s = s.Replace("#sub1_", "#" + shortNameNo++);
+				s = s.Replace("#sub2_", "#" + shortNameNo++);
+				s = s.Replace("#val_", "#" + shortNameNo++);
+				s = s.Replace("$s_", "$" + shortNameNo++);
+				s = s.Replace("#p2_", "#" + shortNameNo++);
+				s = s.Replace("#len_", "#" + shortNameNo++);
+				s = s.Replace("#lastwatch_", "#" + shortNameNo++);
+				s = s.Replace("$watchspec_", "$" + shortNameNo++);
+				s = s.Replace("#entry_", "#" + shortNameNo++);
+				s = s.Replace("#break_", "#" + shortNameNo++);
+				s = s.Replace("$tag_", "$" + shortNameNo++);
+				s = s.Replace("$modifier_", "$" + shortNameNo++);
+				s = s.Replace("$hex_", "$" + shortNameNo++);
+				s = s.Replace("#length_", "#" + shortNameNo++);
+				s = s.Replace("$out1_", "$" + shortNameNo++);
+				s = s.Replace("$out2_", "$" + shortNameNo++);
+				s = s.Replace("$out3_", "$" + shortNameNo++);
+				s = s.Replace("$out4_", "$" + shortNameNo++);
+				s = s.Replace("$colvar1_", "$" + shortNameNo++);
+				s = s.Replace("$colvar2_", "$" + shortNameNo++);
+				s = s.Replace("$colvar3_", "$" + shortNameNo++);
+				s = s.Replace("$colvar4_", "$" + shortNameNo++);
+				s = s.Replace("$colvar5_", "$" + shortNameNo++);
+				s = s.Replace("$colvar6_", "$" + shortNameNo++);
+				s = s.Replace("$colvar7_", "$" + shortNameNo++);
+				s = s.Replace("$colvar8_", "$" + shortNameNo++);
+				s = s.Replace("$colvar9_", "$" + shortNameNo++);
+				s = s.Replace("$colvar10_", "$" + shortNameNo++);
+				s = s.Replace("$colvar11_", "$" + shortNameNo++);
+				s = s.Replace("$colvar12_", "$" + shortNameNo++);
+				s = s.Replace("$colvar13_", "$" + shortNameNo++);
+				s = s.Replace("$colvar14_", "$" + shortNameNo++);
+				s = s.Replace("$temp_", "$" + shortNameNo++);
+				s = s.Replace("#temp_", "#" + shortNameNo++);
 			}
 			// Comma-space squeezing is turned off while user variable lists are emitted, because
 			// those lines carry the report's own expressions and spacing.
@@ -194,26 +194,26 @@ namespace SQRDebug
 			int busBufferLen = 8000;
 			// Profile data is flushed before it can reach the file record length, leaving 32
 			// characters of room for the tag and padding.
-			int maxHistory = busBufferLen - 32;
+			int maxProfileLen = busBufferLen - 32;
 			// Variable values are sent in chunks of at most this many characters per output
 			// record.
 			int maxMessage = 1000;
 			int index;
 			String[] args;
-			String call;
-			int len;
+			String varList;
+			int tokenIndex;
 			int col;
-			bool hex;
+			bool numeric;
 			int i;
 			// Index of the first variable row that describes array columns (contains " * "); -1
 			// when there is none. Row 0 is never examined.
-			int stored = -1;
+			int firstArrayRow = -1;
 
 			for (index = 1; index < _variableRows.Length; index++)
 			{
 				if (_variableRows[index].IndexOf(" * ") >= 0)
 				{
-					stored = index;
+					firstArrayRow = index;
 					break;
 				}
 			}
@@ -425,7 +425,7 @@ namespace SQRDebug
 			WriteSQR("  if length($history_) > 792");
 			WriteSQR("    let $history_ = substr($history_, 9, 792)");
 			WriteSQR("  end-if");
-			WriteSQR("  if length($profile_) >= " + maxHistory + "");
+			WriteSQR("  if length($profile_) >= " + maxProfileLen + "");
 			WriteSQR("    do debugproc_WriteAccumulatedData('P', $profile_)");
 			WriteSQR("  end-if");
 			Skip();
@@ -505,9 +505,9 @@ namespace SQRDebug
 			WriteSQR("      do debugproc_SetVar($varspec_, $val_)");
 			// Variables in array rows are echoed back after a set so the debugger can refresh
 			// them.
-			if (stored != -1)
+			if (firstArrayRow != -1)
 			{
-				WriteSQR("      if to_number(substr($varspec_, 2, 4)) >= " + stored);
+				WriteSQR("      if to_number(substr($varspec_, 2, 4)) >= " + firstArrayRow);
 				WriteSQR("        do debugproc_GetVar($varspec_, $val_, #type_)");
 				WriteSQR("        do debugproc_WriteVariable('A', ' ', $varspec_, $val_)");
 				WriteSQR("      end-if");
@@ -674,47 +674,47 @@ namespace SQRDebug
 					args = _variableRows[index].Split(s);
 					if (_variableRows[index].IndexOf(" * ") == -1)
 					{
-						call = "";
+						varList = "";
 						for (i = 0; i < args.Length; i++)
 						{
 							if (args[i].StartsWith("&"))
 							{
-								call += "$dummy_ ";
+								varList += "$dummy_ ";
 							}
 							else if (args[i] == "#_END-FILE")
 							{
-								call += "#_DBG-_SaveEOF ";
+								varList += "#_DBG-_SaveEOF ";
 							}
 							else
 							{
-								call = call + args[i] + " ";
+								varList = varList + args[i] + " ";
 							}
 						}
-						WriteSQR("      get " + call + " from DBG-_(0)");
+						WriteSQR("      get " + varList + " from DBG-_(0)");
 					}
 					else
 					{
 						// In array rows, character columns come first and the "*" marker switches
 						// to numeric columns starting after _charCols.
 						col = 0;
-						hex = false;
-						for (len = 0; len < args.Length; len++)
+						numeric = false;
+						for (tokenIndex = 0; tokenIndex < args.Length; tokenIndex++)
 						{
-							if (args[len] == "*")
+							if (args[tokenIndex] == "*")
 							{
 								col = _charCols;
-								hex = true;
+								numeric = true;
 							}
-							else if (args[len].Trim().Length > 0)
+							else if (args[tokenIndex].Trim().Length > 0)
 							{
-								if (args[len].IndexOfAny(punct) >= 0)
+								if (args[tokenIndex].IndexOfAny(punct) >= 0)
 								{
-									WriteSQR("      get " + (hex ? "#" : "$") + "temp_ from DBG-_(0) f" + ++col);
-									WriteSQR("      put " + (hex ? "#" : "$") + "temp_ into " + args[len].Replace(".", "(#sub1_) ") + "(#sub2_)");
+									WriteSQR("      get " + (numeric ? "#" : "$") + "temp_ from DBG-_(0) f" + ++col);
+									WriteSQR("      put " + (numeric ? "#" : "$") + "temp_ into " + args[tokenIndex].Replace(".", "(#sub1_) ") + "(#sub2_)");
 								}
 								else
 								{
-									WriteSQR("      let " + args[len] + "(#sub1_, #sub2_) = DBG-_.f" + ++col + "(0)");
+									WriteSQR("      let " + args[tokenIndex] + "(#sub1_, #sub2_) = DBG-_.f" + ++col + "(0)");
 								}
 							}
 						}
@@ -737,32 +737,32 @@ namespace SQRDebug
 			{
 				_preserveCommaSpace = true;
 				WriteSQR("  evaluate #row_");
-				char[] soff = new char[] { ' ' };
+				char[] separators = new char[] { ' ' };
 				for (index = 1; index < _variableRows.Length; index++)
 				{
 					WriteSQR("    when = " + index);
-					String[] offs = _variableRows[index].Split(soff);
+					String[] tokens = _variableRows[index].Split(separators);
 					if (_variableRows[index].IndexOf(" * ") == -1)
 					{
 						String buffer = "";
-						int y = 0;
-						for( int g = 0; g < offs.Length; g++ )
+						int colvarNo = 0;
+						for( int g = 0; g < tokens.Length; g++ )
 						{
-							if (offs[g].StartsWith("&"))
+							if (tokens[g].StartsWith("&"))
 							{
-								y++;
+								colvarNo++;
 								// Tokens starting with '&' are copied to numbered $colvarN_
 								// variables first; only 14 such names are shortened by WriteSQR.
-								WriteSQR("      move " + offs[g] + " to $colvar" + y + "_");
-								buffer += "$colvar" + y + "_ ";
+								WriteSQR("      move " + tokens[g] + " to $colvar" + colvarNo + "_");
+								buffer += "$colvar" + colvarNo + "_ ";
 							}
-							else if (offs[g] == "#_END-FILE")
+							else if (tokens[g] == "#_END-FILE")
 							{
 								buffer += "#_DBG-_SaveEOF ";
 							}
 							else
 							{
-								buffer = buffer + offs[g] + " ";
+								buffer = buffer + tokens[g] + " ";
 							}
 						}
 						WriteSQR("      put " + buffer + " into DBG-_(0)");
@@ -770,24 +770,24 @@ namespace SQRDebug
 					else
 					{
 						col = 0;
-						hex = false;
-						for (len = 0; len < offs.Length; len++)
+						numeric = false;
+						for (tokenIndex = 0; tokenIndex < tokens.Length; tokenIndex++)
 						{
-							if (offs[len] == "*")
+							if (tokens[tokenIndex] == "*")
 							{
 								col = _charCols;
-								hex = true;
+								numeric = true;
 							}
-							else if (offs[len].Trim().Length > 0)
+							else if (tokens[tokenIndex].Trim().Length > 0)
 							{
-								if (offs[len].IndexOfAny(punct) >= 0)
+								if (tokens[tokenIndex].IndexOfAny(punct) >= 0)
 								{
-									WriteSQR("      get " + (hex ? "#" : "$") + "temp_ from " + offs[len].Replace(".", "(#sub1_) ") + "(#sub2_)");
-									WriteSQR("      put " + (hex ? "#" : "$") + "temp_ into DBG-_(0) f" + ++col);
+									WriteSQR("      get " + (numeric ? "#" : "$") + "temp_ from " + tokens[tokenIndex].Replace(".", "(#sub1_) ") + "(#sub2_)");
+									WriteSQR("      put " + (numeric ? "#" : "$") + "temp_ into DBG-_(0) f" + ++col);
 								}
 								else
 								{
-									WriteSQR("      let DBG-_.f" + ++col + "(0) = " + offs[len] + "(#sub1_, #sub2_)");
+									WriteSQR("      let DBG-_.f" + ++col + "(0) = " + tokens[tokenIndex] + "(#sub1_, #sub2_)");
 								}
 							}
 						}

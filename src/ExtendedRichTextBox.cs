@@ -98,7 +98,7 @@ namespace SQRDebug
       if (m.Msg == WM_MOUSEWHEEL && Environment.OSVersion.Platform == PlatformID.Win32NT)
       {
         // The high word of wParam is the signed wheel delta; one notch is 120, so -240 gives -2.
-        int intWparam = (short)((int)((long)m.WParam) >> 16) / 120;
+        int wheelNotches = (short)((int)((long)m.WParam) >> 16) / 120;
 
         // RTF default scroll behavior is 4 lines per wheel click.
         // we want to scroll the same as the linenumber, so fix it here.
@@ -119,7 +119,7 @@ namespace SQRDebug
         // Sent as EM_LINESCROLL, which scrolls no characters sideways; the sign flips because
         // a positive wheel delta scrolls up.
         m.WParam = IntPtr.Zero;
-        m.LParam = (IntPtr)(-intWparam * wheelLines);
+        m.LParam = (IntPtr)(-wheelNotches * wheelLines);
       }
       // Paint messages are dropped while changes are in progress, so bulk edits don't flicker.
       if (m.Msg != WM_PAINT || _canPaint)

@@ -34,12 +34,11 @@ namespace SQRDebug
     public static string toHex(string value)
     {
       StringBuilder sb = new StringBuilder(value.Length * 2);
-      char[] c = value.ToCharArray();
-      foreach (char n in c)
+      foreach (char ch in value)
       {
-        int n2 = n > 255 ? '?' : n;
-        sb.Append(("0123456789ABCDEF").Substring(n2 / 16, 1));
-        sb.Append(("0123456789ABCDEF").Substring(n2 % 16, 1));
+        int code = ch > 255 ? '?' : ch;
+        sb.Append(("0123456789ABCDEF").Substring(code / 16, 1));
+        sb.Append(("0123456789ABCDEF").Substring(code % 16, 1));
       }
       return sb.ToString();
     }

@@ -52,11 +52,11 @@ namespace SQRDebug
 		{
 			#region " Variables "
 			 Process oProcess = new Process();
-			 string sTmpEnvVar = Global.TempWorkDir;
-			 string sFile1 = sTmpEnvVar + "SQRDebug_Wizard_SQR_test_comm1.tmp";
-			 string sFile2 = sTmpEnvVar + "SQRDebug_Wizard_SQR_test_comm2.tmp";
-			 string sFile3 = sTmpEnvVar + "SQRDebug_Wizard_SQR_test_log.tmp";
-			 string sFile4 = sTmpEnvVar + "SQRDebug_Wizard_SQR_test_sqr.tmp";
+			 string sTmpDir = Global.TempWorkDir;
+			 string sFile1 = sTmpDir + "SQRDebug_Wizard_SQR_test_comm1.tmp";
+			 string sFile2 = sTmpDir + "SQRDebug_Wizard_SQR_test_comm2.tmp";
+			 string sFile3 = sTmpDir + "SQRDebug_Wizard_SQR_test_log.tmp";
+			 string sFile4 = sTmpDir + "SQRDebug_Wizard_SQR_test_sqr.tmp";
 			 string sCmdLine;
 			 string sQuote = "\"";
 			#endregion
@@ -96,11 +96,11 @@ namespace SQRDebug
 						// The file holds the ASCII bytes for "ABC" followed by CR LF. The
 						// generated program compares the line it reads against 'ABC', so a
 						// mismatch points to an encoding setting.
-						aBinary[0] = Convert.ToByte(65);
-						aBinary[1] = Convert.ToByte(66);
-						aBinary[2] = Convert.ToByte(67);
-						aBinary[3] = Convert.ToByte((13));
-						aBinary[4] = Convert.ToByte((10));
+						aBinary[0] = Convert.ToByte('A');
+						aBinary[1] = Convert.ToByte('B');
+						aBinary[2] = Convert.ToByte('C');
+						aBinary[3] = Convert.ToByte('\r');
+						aBinary[4] = Convert.ToByte('\n');
 						
 						fs.Write(aBinary, 0, aBinary.Length);
 						

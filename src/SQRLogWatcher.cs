@@ -67,7 +67,7 @@ namespace SQRDebug
     {
       if (_pendingLogUpdates.Length > 0)
       {
-        bool rebuildStringBuilder = false;
+        bool appendFailed = false;
 
         try
         {
@@ -88,11 +88,11 @@ namespace SQRDebug
         {
           // If the append fails, the buffer is kept and its text is tried again, along with
           // anything newer, on the next tick.
-          rebuildStringBuilder = true;
+          appendFailed = true;
         }
 
         // Only a successful append, or a skip during shutdown, clears the buffer.
-        if (!rebuildStringBuilder)
+        if (!appendFailed)
           _pendingLogUpdates = new System.Text.StringBuilder(100000);
       }
     }

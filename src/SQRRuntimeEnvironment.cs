@@ -62,12 +62,12 @@ public class SQRRuntimeEnvironment
 		RandomizeTempFilePathPrefix();
 		// Include folders are semicolon-separated; quotes and spaces are trimmed, empty entries
 		// dropped, and each kept folder gets a trailing directory separator.
-		foreach (string stringIncludeFolder1 in this._mainForm.txtIncludes_Text.Split(
+		foreach (string rawIncludeFolder in this._mainForm.txtIncludes_Text.Split(
 			new char[] {';'}))
 		{
-			if (stringIncludeFolder1 != null)
+			if (rawIncludeFolder != null)
 			{
-				string stringIncludeFolder = stringIncludeFolder1.Trim(new char[] {'"', ' '});
+				string stringIncludeFolder = rawIncludeFolder.Trim(new char[] {'"', ' '});
 				if (stringIncludeFolder.Length > 0)
 				{
 					if (!stringIncludeFolder.EndsWith(Path.DirectorySeparatorChar.ToString())) stringIncludeFolder += Path.DirectorySeparatorChar;
@@ -167,7 +167,7 @@ public class SQRRuntimeEnvironment
 	public string getCommandLine(CommandLineType type)
 	{
 		StringBuilder commandLineSB = new StringBuilder(300);
-		string commandTail;
+		string errorFilePath;
 		string commandLine;
 		if (type == CommandLineType.Displayable)
 		{
@@ -283,16 +283,14 @@ public class SQRRuntimeEnvironment
 		// Debug runs get no -I here because the temp exec file is run instead.
 		if (_mainForm.RunType != "D" || type == CommandLineType.Displayable)
 		{
-			// Despite its name, this is true once a folder has been added and then puts ";" before
-			// each later one.
-			bool firstOne = false;
+			bool anyAdded = false;
 			string includeFolders = "-I";
 			foreach (string includeFolder in _includeFolders)
 			{
-				if (firstOne)
+				if (anyAdded)
 					includeFolders += ";";
 				includeFolders += includeFolder;
-				firstOne = true;
+				anyAdded = true;
 			}
 			commandLineSB.Append(Quote(includeFolders));
 		}
@@ -343,9 +341,9 @@ public class SQRRuntimeEnvironment
 		// The error file is registered for cleanup whenever the debug command line is built.
 		if (_mainForm.RunType == "D" && type == CommandLineType.Executable)
 		{
-			commandTail = _tempFilePathPrefix + "err.tmp";
-			commandLineSB.Append(Quote("-E" + commandTail));
-			TempFileCleaner.Add(commandTail);
+			errorFilePath = _tempFilePathPrefix + "err.tmp";
+			commandLineSB.Append(Quote("-E" + errorFilePath));
+			TempFileCleaner.Add(errorFilePath);
 			commandLineSB.Append("-XCB -XMB ");
 		}
 		commandLineSB.Append(_parms);
@@ -507,22 +505,22 @@ public class SQRRuntimeEnvironment
 		// Padding with spaces lets a flag at either end match " -X" and still find a closing
 		// space.
 		this._flags = " " + this._mainForm.txtFlags_Text + " ";
-		int spaceCharIndex;
+		int matchIndex;
 		int thingCount;
 		string thingToStrip = " " + badFlag;
-		while ((spaceCharIndex = this._flags.ToUpper().IndexOf(thingToStrip)) != -1)
+		while ((matchIndex = this._flags.ToUpper().IndexOf(thingToStrip)) != -1)
 		{
-			thingCount = this._flags.IndexOf(' ', spaceCharIndex + 1) - spaceCharIndex;
-			this._flags = this._flags.Remove(spaceCharIndex, thingCount);
+			thingCount = this._flags.IndexOf(' ', matchIndex + 1) - matchIndex;
+			this._flags = this._flags.Remove(matchIndex, thingCount);
 			removedSomething = true;
 		}
 		thingToStrip = "\"" + badFlag;
-		while ((spaceCharIndex = this._flags.ToUpper().IndexOf(thingToStrip)) != -1)
+		while ((matchIndex = this._flags.ToUpper().IndexOf(thingToStrip)) != -1)
 		{
-			thingCount = this._flags.IndexOf('"', spaceCharIndex + 1);
+			thingCount = this._flags.IndexOf('"', matchIndex + 1);
 			// The extra one also removes the closing quote; without one the flag runs to the end.
-			thingCount = (thingCount == -1 ? this._flags.Length - 1 : thingCount) - spaceCharIndex;
-			this._flags = this._flags.Remove(spaceCharIndex, thingCount + 1);
+			thingCount = (thingCount == -1 ? this._flags.Length - 1 : thingCount) - matchIndex;
+			this._flags = this._flags.Remove(matchIndex, thingCount + 1);
 			removedSomething = true;
 		}
 		if (removedSomething) 

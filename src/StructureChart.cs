@@ -148,7 +148,7 @@ namespace SQRDebug
 			{
 				// Load stops here, so no lines are linked, no centering runs and the form keeps
 				// its designer size.
-				ChartNode errorMsgNode = new ChartNode("Did not find BEGIN-PROGRAM or BEGIN-REPORT" +
+				new ChartNode("Did not find BEGIN-PROGRAM or BEGIN-REPORT" +
 					"\nin the SQR program.  The chart cannot be drawn.", 1, 20, this, false);
 				return;
 			}
@@ -557,15 +557,15 @@ namespace SQRDebug
 				lastGoodLine = 999999;
 			}
 
-			string at = "Approximate location of error";
+			string linkText = "Approximate location of error";
 			string text;
-			int sqlLine = -1;
+			int viewLine = -1;
 			
 			char [] colonMarker = new char[]{':'};
 			char [] dotMarker = new char[]{'.'};			
 			Font underlineFont = new Font(rtbErrors.Font, FontStyle.Underline);
 
-			bool misplacedEnvVarMessage = false;
+			bool userCodeErrorSeen = false;
 			bool doDisplayEnvVarAlert = false;
 			string storeString = null;
 
@@ -594,7 +594,7 @@ namespace SQRDebug
 				// Insert line reference if this is the end of an error message
 				if (lineIsBlank || text.StartsWith(@"(SQR "))
 				{
-					if (sqlLine >= 0)
+					if (viewLine >= 0)
 					{
 						if (keepOutput)
 						{
@@ -608,18 +608,18 @@ namespace SQRDebug
 									rtbErrors.SelectionStart = rtbErrors.Text.Length;
 									rtbErrors.SelectionColor = System.Drawing.Color.FromArgb(0, 0, 255);
 									rtbErrors.SelectionFont = underlineFont;
-									rtbErrors.SelectedText = at;
+									rtbErrors.SelectedText = linkText;
 
 									rtbErrors.SelectionStart = rtbErrors.Text.Length;
 									rtbErrors.SelectionColor = System.Drawing.Color.White;
-									rtbErrors.AppendText("*" + sqlLine.ToString() + "*\n");
+									rtbErrors.AppendText("*" + viewLine.ToString() + "*\n");
 								}
 							}
 							// Lets a Close click set _cancelErrorsDisplay, which the loop checks
 							// at the start of each line.
 							System.Windows.Forms.Application.DoEvents();
 						}
-						sqlLine = -1;
+						viewLine = -1;
 					}
 				}	
 
@@ -631,25 +631,25 @@ namespace SQRDebug
 								
 				// If the line appears to be a line number lead-in, set the line number
 				// number to the value that appears in the line;
-				int errorLine = 0;
+				int leadInKind = 0;
 				if (text.StartsWith("Error on line "))
 				{
-					errorLine = 1;
+					leadInKind = 1;
 				}
 				if (text.StartsWith(@"(SQR ") 
 					&& text.Contains(" on line "))
 				{
-					errorLine = 2;
+					leadInKind = 2;
 				}
 				if (text.StartsWith("Warning on line "))
 				{
-					errorLine = 3;
+					leadInKind = 3;
 				}
-				if (errorLine > 0)
+				if (leadInKind > 0)
 				{
 					int lineNumber;
 
-					switch (errorLine)
+					switch (leadInKind)
 					{
 						case 1: 
 							lineNumber = int.Parse(text.Substring(14).Trim(colonMarker));
@@ -673,10 +673,10 @@ namespace SQRDebug
 							lineNumber = 0;
 							break;
 					}
-					sqlLine = sourceLines.GetViewLineFromExecLine(lineNumber);
+					viewLine = sourceLines.GetViewLineFromExecLine(lineNumber);
 					if (lineNumber <= lastGoodLine)
 					{
-						misplacedEnvVarMessage = true;
+						userCodeErrorSeen = true;
 						withinGenerated = false;
 					}
 					else
@@ -685,7 +685,7 @@ namespace SQRDebug
 						// Once a user-code error has been seen, a following generated-code error
 						// stops all output. Output resumes at "Errors were found in the program
 						// file."
-						if (misplacedEnvVarMessage)
+						if (userCodeErrorSeen)
 						{
 							keepOutput = false;
 						}
@@ -789,8 +789,8 @@ namespace SQRDebug
 			{
 				// From the click point, the text up to the first '*' is the rest of the link, so
 				// element 1 is the view line number.
-				string sqlLineString = rtbErrors.Text.Substring(rtbErrors.SelectionStart).Split(starMarker, 3)[1];
-				_frmDebug.ctlCode.HighlightCodeLine(int.Parse(sqlLineString));
+				string viewLineString = rtbErrors.Text.Substring(rtbErrors.SelectionStart).Split(starMarker, 3)[1];
+				_frmDebug.ctlCode.HighlightCodeLine(int.Parse(viewLineString));
 				this.Focus();
 			}
 		}

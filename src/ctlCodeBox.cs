@@ -114,7 +114,7 @@ namespace SQRDebug
         {
             _fontName = fontName;
             _fontSize = fontSize;
-            rtbCode.Font = new Font(fontName, (float)fontSize);
+            rtbCode.Font = new Font(fontName, fontSize);
         }
 
         /// <summary>
