@@ -63,21 +63,20 @@ namespace SQRDebug
                         {
 
                             // Split name-value pair based on the equals sign
-                            string[] nameValRec = new string[2];
                             // The line is split at the first "=" only, so values may contain "=".
                             // For example, "Flags=-XC x=1" gives the value "-XC x=1".
-                            nameValRec = strLine.Split(namevalseps, 2);
+                            string[] nameValRec = strLine.Split(namevalseps, 2);
 
                             // Set private member variable having the name of the config option
                             if (nameValRec[0] != null)
                             {
                                 // Quote characters are trimmed from both ends of the value. Blanks
                                 // are not trimmed.
-                                string optionValue = nameValRec.Length < 2 || nameValRec[1] == null ? "" : nameValRec[1].ToString().Trim(quotechars);
+                                string optionValue = nameValRec.Length < 2 || nameValRec[1] == null ? "" : nameValRec[1].Trim(quotechars);
 
                                 // Names match case-insensitively but must have no surrounding
                                 // blanks. Unknown names and lines without "=" are ignored.
-                                switch (nameValRec[0].ToString().ToUpper())
+                                switch (nameValRec[0].ToUpper())
                                 {
                                     case "PROGRAM":
                                         _Program = optionValue;

@@ -43,8 +43,8 @@ namespace SQRDebug {
                 AppPath = AppPath.Substring(5).TrimStart('\\');
 
             ASCIIEncoding encoding = new ASCIIEncoding();
-            byte[] found = new byte[]{4};
-            _SQRProcName = encoding.GetString(found);
+            byte[] procNameBytes = new byte[]{4};
+            _SQRProcName = encoding.GetString(procNameBytes);
             _generatedStatementStart = " do " + _SQRProcName;
             _DO_SQRProcName_Paren = " do " + _SQRProcName + @"(";
 

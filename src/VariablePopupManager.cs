@@ -91,13 +91,13 @@ namespace SQRDebug
 			// Copies the 4x4 block of code-view pixels under the popup's bottom-left corner, so
 			// Paint can draw it over the corner the shadow leaves showing.
 			System.Drawing.Graphics graphics = Graphics.FromImage(_savedBitmapBottomLeft);
-			IntPtr hdcDeskImg = graphics.GetHdc();
+			IntPtr hdcSavedBitmap = graphics.GetHdc();
 			Point ptPopupScreen = _frmDebug.pnlVarPopup.PointToScreen(new Point(0, 0));
 			Point ptPopupClient = _frmDebug.ctlCode.PointToClient(ptPopupScreen);
-			// 0x00CC0020 is the SRCCOPY raster operation, a plain copy of source pixels.
-			BitBlt(hdcDeskImg, 0, 0, 4, 4, hdc, ptPopupClient.X, ptPopupClient.Y + _frmDebug.pnlVarPopup.Height - 4 , 0x00CC0020);
+			// SourceCopy is the SRCCOPY raster operation, a plain copy of source pixels.
+			BitBlt(hdcSavedBitmap, 0, 0, 4, 4, hdc, ptPopupClient.X, ptPopupClient.Y + _frmDebug.pnlVarPopup.Height - 4 , (int)CopyPixelOperation.SourceCopy);
 			ReleaseDC(_frmDebug.ctlCode.Handle, hdc);
-			graphics.ReleaseHdc(hdcDeskImg);
+			graphics.ReleaseHdc(hdcSavedBitmap);
 			graphics.Dispose();
 			}
 			// Without user32/gdi32 (Mono) the saved corner stays blank.
